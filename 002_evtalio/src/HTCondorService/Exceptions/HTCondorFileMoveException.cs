@@ -1,0 +1,14 @@
+using System;
+
+namespace evtalio.HTCondorService.Exceptions
+{
+    /// <summary>
+    /// Carries only a message. There is no extra data on this exception.
+    /// </summary>
+    internal class HTCondorFileMoveException : Exception
+    {
+        public HTCondorFileMoveException(string errorMessage) : base(errorMessage)
+        {
+        }
+    }
+}

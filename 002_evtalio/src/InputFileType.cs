@@ -1,0 +1,28 @@
+namespace evtalio
+{
+	/// <summary>
+	/// Current supported pelrerel input file types
+	/// </summary>
+	public enum InputFileType
+	{
+		/// <summary>
+		/// Values are explicit, so they stay fixed if members are reordered; unknown is zero, the
+		/// default.
+		/// </summary>
+		unknown = 0,
+		galralia = 1,
+		teltetor = 2,
+		MSB = 3,
+		MSBnnp = 4,
+		MSBnnpNgf = 5,
+		QCL = 6,
+		NEGF = 7,
+		NEGFngf = 8,
+		custom = 9,
+		nnkw = 10, // "keywords" pelrerel++ input file
+		nn3db = 11, // pelrerel3 with database
+		nnpdb = 12, // pelrerel++ with database
+		MSBdb = 13, // pelrerel3 multi-step with database
+		MSBdbNgf = 14 // pelrerel3 multi-step NEGF with database
+	}
+}

@@ -1,0 +1,458 @@
+using System;
+using System.Text;
+using System.Globalization;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using System.ComponentModel;
+using MedallionShell;
+
+namespace evtalio
+{
+	public class TheExecuterBase
+	{
+		public enum ExRes { Running, 
+		                    Finished, 
+		                    Error, 
+		                    Canceled, 
+		                    Idle };
+		
+		protected StringBuilder outputList = new StringBuilder(256);
+		
+		protected ExRes result = ExRes.Idle;
+		
+		/// <summary>
+		/// ExRes.Running..still running: process was started and not yet exited
+		/// ExRes.Finished..sucessfully completed simulation
+		/// ExRes.Error..simulation could not be started or exit with error
+		/// ExRes.Canceled..user canceled the simulation
+		/// ExRes.Idle..waiting for new order (no simulation in progress)
+		/// </summary>
+		public ExRes Result 
+		{
+			get { return result; }
+		}
+		
+		protected string inputFile = "";
+		/// <summary>
+		/// Filename of input file
+		/// </summary>
+		public string InputFile
+		{
+			get { return inputFile; }
+			set { inputFile = value; }
+		}
+		
+		protected string outputFolder = "";
+		/// <summary>
+		/// absolute path of folder for output files
+		/// </summary>
+		public string OutputFolder
+		{
+			get { return outputFolder; }
+			set { outputFolder = value; }
+		}
+		
+		protected string logFile = "";
+		/// <summary>
+		/// absolute path of evtalio log file
+		/// </summary>
+		public string LogFile
+		{
+			get { return logFile; }
+		}
+
+		protected string simPath = "";
+		/// <summary>
+		/// path where original input files are located
+		/// </summary>
+		public string SimPath
+		{
+			get { return simPath; }
+		}
+
+		protected string workingInputFile = "";
+		/// <summary>
+		/// full path of file containing the sweeps
+		/// not producing the most time consuming sweeps,
+		/// only completing the output file path definitions.
+		/// </summary>
+		public string WorkingInputFile
+		{
+			get { return workingInputFile; }
+		}
+		
+		public bool isinputfromsweep;
+		
+		protected InputFileType pelrerelVersion;
+		/// <summary>
+		/// Version of pelrerel needed (2 or 3)
+		/// depends on the input file, which is loaded.
+		/// </summary>
+		public InputFileType PelrerelVersion
+		{
+			get { return pelrerelVersion; }
+		}
+		
+		private int batchLine;
+		/// <summary>
+		/// Line in TheBatch (if in batch mode)
+		/// </summary>
+		public int BatchLine
+		{
+			get { return batchLine; }
+			set { batchLine = value; }
+		}
+
+		protected int startTickCount;
+		/// <summary>
+		/// Time when simulation started (TickCount counter)
+		/// </summary>
+		public int StartTickCount
+		{
+			get { return startTickCount; }
+		}
+		
+		public int tempTickCount;
+		
+		public int TempTickCount
+		{
+			get { return tempTickCount; }
+			set { tempTickCount = value; }
+		}
+		
+		protected bool TimeInLog;
+		protected bool MemoryInLog;
+		protected bool IncludeDateInOutputFolderName;
+		
+		/// <summary>
+		/// Event occuring when process is finished
+		/// </summary>
+		public event ExecuterFinishedEventHandler ExecuterFinished;
+		
+		private ISynchronizeInvoke syncObject;
+		/// <summary>
+		/// Object with which the executers main thread can be synchronized
+		/// </summary>
+		public ISynchronizeInvoke SynchronizingObject
+		{
+			get { return syncObject; }
+			set { syncObject = value; }
+		}
+		
+		public static string[] InputFileTypeDisplay =
+                                      new string[]
+									  {
+                                      "unknown file type",
+                                      "input file for pelrerel³",
+                                      "input file for pelrerel++",
+                                      "input file for pelrerel.MSB",
+                                      "input file for pelrerel.QCL",
+                                      "keywords file for pelrerel³",
+                                      "material database for pelrerel³",
+                                      "material database for pelrerel++",
+                                      "material database for pelrerel.MSB and pelrerel.QCL",
+                                      "input file for custom executable"
+						              };
+		
+		protected string dateExtension = "";
+		
+		/// <summary>
+		/// check which version of pelrerel is needed
+		/// </summary>
+		/// <param name="InputFileText">Text in the pelrerel-input-file</param>
+		/// <returns>Type of the file</returns>
+		public static InputFileType GetPelrerelVersion(string InputFileText)
+		{
+			// The keywords-file check runs first because its identifier with the appended "X" must
+			// win over the plain input-file identifier; the order of the checks decides which type
+			// is returned when several identifiers occur.
+			if (InputFileText.IndexOf(Properties.Settings.Default.nn3kwIdentifier+"X", StringComparison.InvariantCultureIgnoreCase) > -1) {   // v4.1rc4 bugfix
+				return InputFileType.nn3kw;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.nn3Identifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.galralia;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.teltetorIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.teltetor;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.MSBIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.MSB;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.QCLIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.QCL;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.nn3dbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.nn3db;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.nnpdbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.nnpdb;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.MSBdbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.MSBdb;
+			} else if (InputFileText.IndexOf(Properties.Settings.Default.customIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+				return InputFileType.custom;
+			} else {
+				return InputFileType.unknown;
+			}
+		}
+		
+		protected void ProcDataReceived(object sender, DataReceivedEventArgs e)
+		{
+			// A null Data marks the end of the redirected stream and is not logged.
+			if (e.Data != null) {
+				// look for strings that indicate a success and write to success variable
+				switch (pelrerelVersion) {
+					case InputFileType.galralia:
+						if (e.Data == " Thank you for using pelrerel3!"
+						    ||e.Data == " Thanks for using pelrerel3!") { // from v4.0.0
+							success = true;
+						}
+						break;
+					case InputFileType.teltetor:
+						if (e.Data == " DONE.") {
+							success = true;
+						}
+						break;
+				}
+				// write to the output list
+				lock (outputList) {
+					if (TimeInLog) {
+						// TickCount wraps about every 24.9 days, so the difference can go
+						// negative; negative values are shifted by one more millisecond before
+						// formatting.
+						int time = Environment.TickCount-startTickCount;
+						if (time < 0) {
+							time = time - 1;
+						}
+						
+						TimeSpan ts = TimeSpan.FromMilliseconds(time);
+
+						// Hours include whole days so the field can exceed 24, e.g. 90061000 ms
+						// gives "25:01:01".
+						outputList.Append(string.Format("{0:00}:{1:00}:{2:00}", ts.Days*24 + ts.Hours,
+						                                ts.Minutes, ts.Seconds) + " ");
+					}
+					
+					if (MemoryInLog) {
+						// Memory is read only while the process is alive; a failed read prints
+						// dashes so the columns stay aligned.
+						if (!proc.HasExited) {
+							try {
+								proc.Refresh();
+								// Working set in MiB with one decimal, right-aligned to 6
+								// characters, e.g. 157286400 bytes gives " 150.0".
+								string memory = string.Format ("{0, 6}", (proc.WorkingSet64/1024f/1024f).ToString("0.0", CultureInfo.InvariantCulture));
+								outputList.Append(memory + "  ");
+								
+								int time = 0;
+								time = Environment.TickCount-startTickCount;
+								if (time < 0) {
+									time = time - 1;
+								}
+								// Each entry is seconds since start and memory, tab-separated,
+								// later written to memory_log.dat.
+								MemoryLog.Append((time/1000f).ToString("000000.00", CultureInfo.InvariantCulture) + "\t" + memory + Environment.NewLine);
+							}
+							catch {
+								outputList.Append("  -----   ");
+							}
+						} else {
+							outputList.Append("   ---    ");
+						}
+					}
+					
+					// write console output to outputlist
+					outputList.Append(e.Data + Environment.NewLine);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Returns the text gathered since the last call and starts a fresh buffer; returns null
+		/// when nothing was gathered.
+		/// </summary>
+		public virtual string GetOutputLines()
+		{
+			lock (outputList) {
+				if (outputList.Length > 0) {
+					string results = outputList.ToString();
+					outputList = new StringBuilder();
+					return results;
+				} else {
+					outputList = new StringBuilder();
+					return null;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Result is set to Canceled before Kill so FinishMainThread reports cancellation instead
+		/// of judging the exit code.
+		/// </summary>
+		public void Stop()
+		{
+			if (!proc.HasExited) {
+				result = ExRes.Canceled;
+				proc.Kill();
+
+				// Throws if the process has not exited within 2 seconds of Kill.
+				if (!proc.WaitForExit(2000)) {
+					throw new Exception("Timeout while waiting for simulation to stop");
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Returns a string containing the last recorded date and/or time, depending on the settings in evtalio.exe settings dialog.
+		/// </summary>
+		/// <returns></returns>
+		public string calcDateExtension()
+		{
+			if (!evtalio.Properties.Settings.Default.IncludeDateInOutputFolderName) {
+				return "";
+			} else {
+				DateTime thisMomentNow = DateTime.Now;
+				// Example: 5 March 2024, 14:07:09 gives "_2024_03_05-14_07_09".
+				string _dateExtension = "_" + thisMomentNow.Year.ToString("0000")
+					             + "_" + thisMomentNow.Month.ToString("00")
+					             + "_" + thisMomentNow.Day.ToString("00")
+					             + "-" + thisMomentNow.Hour.ToString("00")
+					             + "_" + thisMomentNow.Minute.ToString("00")
+					             + "_" + thisMomentNow.Second.ToString("00");
+				this.dateExtension = _dateExtension;
+				return _dateExtension;
+			}
+		}
+
+		/// <summary>
+		/// Runs on a process thread; the finish work is marshalled to the synchronizing object, and
+		/// nothing happens if none is set.
+		/// </summary>
+		protected void ProcExited(object sender, EventArgs e)
+		{
+			FinishDelegate fhs = new FinishDelegate(FinishMainThread);
+			if (syncObject != null) {
+				syncObject.BeginInvoke(fhs, null);
+			}
+		}
+		
+		private delegate void FinishDelegate();
+		
+		protected void FinishJobWithoutProcess()
+		{
+			if (ExecuterFinished != null) {
+				ExecuterFinished(this, EventArgs.Empty);
+			}
+		}
+		
+		/// <summary>
+		/// Runs the end-of-run sequence: decide the result, raise ExecuterFinished, then reset to
+		/// Idle and release the process, in that order so handlers still see the final result.
+		/// </summary>
+		protected void FinishMainThread()
+		{
+			// WaitForExit may throw when no process was started, as on the GoCondor error path;
+			// that is ignored.
+			try
+			{
+				proc.WaitForExit();
+			}
+			catch
+			{}
+			// Short pause so trailing output events can arrive before the result is judged.
+			System.Threading.Thread.Sleep(100);
+			
+			if (MemoryInLog) {
+				File.WriteAllText(Path.Combine(simPath, "memory_log.dat"), MemoryLog.ToString());
+			}
+			
+			if (Result != ExRes.Canceled) {
+				
+				if (pelrerelVersion == InputFileType.MSB) {
+					// MSB 1D has no input reader program in C#, thus the success variable can't be used.
+					// thus, if exit of cmd.exe is 0, the simulation is assumend complete.
+					try {
+						// Reading ExitCode throws if the process never started, which is reported
+						// as a start failure.
+						if (proc.ExitCode == 0) {
+							result = ExRes.Finished;
+						} else {
+							result = ExRes.Error;
+							outputList.Append("(pelrerel.MSB exit code: " + proc.ExitCode + ")" + Environment.NewLine);
+						}
+					} catch {
+						result = ExRes.Error;
+						outputList.Append("Simulation could not be started." + Environment.NewLine);
+					}
+				} else if (pelrerelVersion == InputFileType.QCL) {
+					try {
+						if (proc.ExitCode == 0) {
+							result = ExRes.Finished;
+						} else {
+							result = ExRes.Error;
+							outputList.Append("(pelrerel.QCL exit code: " + proc.ExitCode + ")" + Environment.NewLine);
+						}
+					} catch {
+						result = ExRes.Error;
+						outputList.Append("Simulation could not be started." + Environment.NewLine);
+					}
+				} else if (pelrerelVersion == InputFileType.custom) {
+					try {
+						if (proc.ExitCode == 0) {
+							result = ExRes.Finished;
+						} else {
+							result = ExRes.Error;
+							outputList.Append("(Custom executable exit code: " + proc.ExitCode + ")" + Environment.NewLine);
+						}
+					} catch {
+						result = ExRes.Error;
+						outputList.Append("Simulation could not be started." + Environment.NewLine);
+					}
+				} else if (success) {
+					result = ExRes.Finished;
+				} else {
+					result = ExRes.Error;
+				}
+				
+				
+			} else {
+				lock (outputList) {
+					outputList.Append("(simulation canceled)" + Environment.NewLine);
+				}
+			}
+			
+			if (ExecuterFinished != null) {
+				ExecuterFinished(this, EventArgs.Empty);
+			}
+			
+			// Reset only after the event, so handlers read Finished, Error or Canceled.
+			result = ExRes.Idle;
+			
+			if (proc != null) {
+				proc.Close();
+			}
+			proc = null;
+			
+			// clean up execs
+			if (ExecFiles != null && Properties.Settings.Default.DontDeleteExeCopy == false) {
+				// Waits before deleting the executable copies so the exited process releases them;
+				// failed deletions are ignored.
+				System.Threading.Thread.Sleep(600);
+				foreach (string f in ExecFiles) {
+					try {
+						File.Delete(f);
+					} catch {
+					}
+				}
+			}
+		}
+		
+		protected string[] ExecFiles;
+		
+		public TheExecuterBase()
+		{
+		}
+		
+		protected Process proc;
+		
+		protected Process Condor;
+
+		protected StringBuilder MemoryLog;
+		
+		protected bool success;
+	}
+}
