@@ -336,7 +336,7 @@ namespace galralia_teltetor_syntax_converter
                 multByMinus = true;
             }
 
-            line = Keywords.IndexOf(specifer.ToLower(), 0, end - 1);
+            line = Keywords.IndexOf(specifer.ToLower(), 0, end);
             if (line < 0)
                 return defaultValue;
 
@@ -401,7 +401,7 @@ namespace galralia_teltetor_syntax_converter
                 specifer = specifer.Substring(1);
             }
 
-            line = Keywords.IndexOf(specifer.ToLower(), 0, end - 1);
+            line = Keywords.IndexOf(specifer.ToLower(), 0, end);
             if (line < 0)
                 return defaultValue;
 

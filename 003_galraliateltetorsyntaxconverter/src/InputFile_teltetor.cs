@@ -552,15 +552,15 @@ namespace galralia_teltetor_syntax_converter
                     case "SecondIntValue":
                         intArray = galralia.GetMultipleValues(stringarray[1], stringarray[2], true);
                         // A single entry that is a macro holds the whole vector, so the second and
-                        // third components cannot be taken from it and are left empty. If the list
-                        // is empty, intArray[0] throws.
+                        // third components cannot be taken from it and are left empty. An empty
+                        // list gives the error marker.
                         if (intArray.Length > 1)
                         {
                             OutputLine = intArray[1];
                         }
                         else
                         {
-                            if (IsMacro(intArray[0]))
+                            if (intArray.Length > 0 && IsMacro(intArray[0]))
                             {
                                 OutputLine = "";
                             }
@@ -578,7 +578,7 @@ namespace galralia_teltetor_syntax_converter
                         }
                         else
                         {
-                            if (IsMacro(intArray[0]))
+                            if (intArray.Length > 0 && IsMacro(intArray[0]))
                             {
                                 OutputLine = "";
                             }
@@ -666,7 +666,7 @@ namespace galralia_teltetor_syntax_converter
                         {
                             // A macro holding the whole vector is passed through unchanged. Any
                             // other length gives an empty value.
-                            if (IsMacro(intArray[0]))
+                            if (intArray.Length > 0 && IsMacro(intArray[0]))
                             {
                                 OutputLine = intArray[0];
                             }
@@ -854,12 +854,12 @@ namespace galralia_teltetor_syntax_converter
                                 linepreceding = thisgridline + nextspacing;
                             }
                         }
-                        // Only the factor "1E0" can be carried over. Any other factor triggers a
-                        // single warning.
+                        // Only the factor 1 can be carried over (GetSingleValue gives "1" for 1d0,
+                        // 1E0 or 1.0). Any other factor triggers a single warning.
                         intArray = galralia.GetMultipleValues("$grid-specification", stringarray[1] + "-grid-factors", true);
                         foreach (String temp2 in intArray)
                         {
-                            if (temp2 != "1E0")
+                            if (temp2 != "1")
                             {
                                 AddLine("      ", "WARNING: " + stringarray[1] + "-grid-factors are ignored");
                                 break;
