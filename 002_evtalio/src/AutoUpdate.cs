@@ -11,8 +11,8 @@ using System.Threading.Tasks;
 namespace evtalio
 {
     /// <summary>
-    /// Checks the update and news feeds over HTTPS and offers the download page; results are kept
-    /// in fields between calls.
+    /// Checks the update and news feeds (addresses from the settings UpdateUrl and AlertUrl) and offers
+    /// the download page (DownloadUrl); results are kept in fields between calls.
     /// </summary>
     public class AutoUpdate
     {
@@ -22,11 +22,13 @@ namespace evtalio
         private readonly char[] linesep = new char[] { '\n' };
         private readonly char[] clmsep = new char[] { ',' };
         private readonly char[] datesep = new char[] { ':' };
-        private readonly Uri updateUri = new Uri("https://www.pelrerel.com/update/update.php"); // only https here allowed
-        private readonly Uri alertUri = new Uri("https://www.pelrerel.com/update/alert.txt"); // only https here allowed
+        private readonly string updateUri = Properties.Settings.Default.UpdateUrl;
+        private readonly string alertUri = Properties.Settings.Default.AlertUrl;
 
         public async Task CheckForUpdateAsync(string versionNumber)
         {
+            // Only the version number is compared: an informational suffix such as "+commit" is dropped.
+            versionNumber = versionNumber.Split('+', ' ')[0];
             // Any failure comes back as the literal "ERROR", so the check below treats a network
             // fault and a body containing that word alike.
             var onlineStream = await GetOnlineStreamAsync(updateUri);
@@ -44,7 +46,7 @@ namespace evtalio
             {
                 if (MessageBox.Show(string.Concat("There exists a newer version of pelrerel: ", Environment.NewLine, this.versionsOfInterest, Environment.NewLine, "(Your current version is: ", versionNumber, ")", Environment.NewLine, Environment.NewLine, "We recommend to download the newest stable version ", this.stableRelease, " from www.pelrerel.com.", Environment.NewLine, "Do you want to access the website now?"), "Update available", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Process.Start(new ProcessStartInfo("https://www.pelrerel.com/download/") { UseShellExecute = true});
+                    Process.Start(new ProcessStartInfo(Properties.Settings.Default.DownloadUrl) { UseShellExecute = true});
                 }
             }
         }
@@ -209,14 +211,14 @@ namespace evtalio
             }
         }
 
-        private async Task<string> GetOnlineStreamAsync(Uri website)
+        private async Task<string> GetOnlineStreamAsync(string website)
         {
             var ret = "ERROR";
             try
             {
                 // The handler is added again on every call, so it runs once per call made so far.
                 ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
-                // Set the protocol (TLS 1.2) as otherwise, it would not work
+                // TLS 1.2 for https addresses
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                 // Don't use "using var" here as it would also dispose / close Stream

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Diagnostics;
 using System.Threading;
-using pelrerel.Licensing;
 using Autofac;
 using NLog;
 

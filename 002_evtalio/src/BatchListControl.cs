@@ -1,6 +1,7 @@
 namespace evtalio
 {
     using global::evtalio.RemoteExecutionService;
+    using Job = global::evtalio.RemoteExecutionService.Job;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -575,7 +575,6 @@ namespace evtalio
             this.instPathTB.Location = new System.Drawing.Point(103, 3);
             this.instPathTB.Margin = new System.Windows.Forms.Padding(3, 0, 0, 0);
             this.instPathTB.Name = "instPathTB";
-            this.instPathTB.PlaceholderText = "(e.g. C:\\condor)";
             this.instPathTB.Size = new System.Drawing.Size(216, 23);
             this.instPathTB.TabIndex = 5;
             this.instPathTB.TextChanged += new System.EventHandler(this.instPathTB_TextChanged);

@@ -360,7 +360,6 @@ namespace evtalio
             customExeTB.Location = new Point(213, 6);
             customExeTB.Margin = new Padding(4, 3, 4, 3);
             customExeTB.Name = "customExeTB";
-            customExeTB.PlaceholderText = "(required)";
             customExeTB.Size = new Size(236, 23);
             customExeTB.TabIndex = 10;
             // 
@@ -408,7 +407,6 @@ namespace evtalio
             customDatabaseTB.Location = new Point(213, 6);
             customDatabaseTB.Margin = new Padding(4, 3, 4, 3);
             customDatabaseTB.Name = "customDatabaseTB";
-            customDatabaseTB.PlaceholderText = "(optional)";
             customDatabaseTB.Size = new Size(236, 23);
             customDatabaseTB.TabIndex = 10;
             // 
@@ -456,7 +454,6 @@ namespace evtalio
             customFilesFolderTB.Location = new Point(213, 6);
             customFilesFolderTB.Margin = new Padding(4, 3, 4, 3);
             customFilesFolderTB.Name = "customFilesFolderTB";
-            customFilesFolderTB.PlaceholderText = "(optional)";
             customFilesFolderTB.Size = new Size(236, 23);
             customFilesFolderTB.TabIndex = 10;
             customFilesFolderTB.Leave += new EventHandler(customFilesFolderTB_Leave);
@@ -634,7 +631,6 @@ namespace evtalio
             htcondorOutTB.Location = new Point(186, 3);
             htcondorOutTB.Margin = new Padding(4, 3, 4, 3);
             htcondorOutTB.Name = "htcondorOutTB";
-            htcondorOutTB.PlaceholderText = "Use default: '.', or multiple entries separated by comma...";
             htcondorOutTB.Size = new Size(324, 23);
             htcondorOutTB.TabIndex = 7;
             // 
@@ -656,7 +652,6 @@ namespace evtalio
             customCommandLineTB.Location = new Point(186, 29);
             customCommandLineTB.Margin = new Padding(4, 0, 4, 0);
             customCommandLineTB.Name = "customCommandLineTB";
-            customCommandLineTB.PlaceholderText = "Use $INPUTFILE to insert name at a certain position...";
             customCommandLineTB.Size = new Size(324, 23);
             customCommandLineTB.TabIndex = 12;
             // 

@@ -310,7 +310,14 @@ public class EditorControl : UserControl
         lineNumberRTB.Font = richTextBox1.Font;
         lineNumberRTB.SelectAll();
         lineNumberRTB.ZoomFactor = richTextBox1.ZoomFactor;
+        LoadKeywordFiles();
+    }
 
+    /// <summary>
+    /// Finds the keyword and converter folders and reads the keyword file of each input format.
+    /// </summary>
+    public void LoadKeywordFiles()
+    {
         #region read simulator syntax tree
 
         try
@@ -594,13 +601,16 @@ public class EditorControl : UserControl
     }
 
     /// <summary>
-    /// Returns false when the path is already open in a tab; then the watcher and the autocomplete
-    /// and highlighting switches are left unchanged.
+    /// Returns false when the path is already open in a tab; then the autocomplete and highlighting
+    /// switches are left unchanged.
     /// </summary>
     public virtual bool OpenFile(string FileName)
     {
         // updating hides the bulk load from TextChanged and SelectionChanged.
         this.updating = true;
+        // The watcher is off until the file is loaded and its access time set, so neither is
+        // reported as an outside change (under Mono a changed access time raises Changed too).
+        fileSystemWatcher1.EnableRaisingEvents = false;
         bool wasNotEditorTabOpen = true;
         if (MainFormReference.tabExists(FileName))
         {
@@ -612,6 +622,12 @@ public class EditorControl : UserControl
         RichTextBox1_SelectionChanged(this, null);
         this.fileName = FileName;
         Settings.Default.EditorFileName = FileName;
+        FileInfo info1 = new FileInfo(fileName);
+        if (!info1.IsReadOnly && !IOQueries.IsInProgramFiles(fileName))
+        {
+            // The access time is only touched for writable files outside Program Files.
+            File.SetLastAccessTime(fileName, DateTime.Now);
+        }
 
         if (wasNotEditorTabOpen)
         {
@@ -631,12 +647,6 @@ public class EditorControl : UserControl
         }
         #endregion
         richTextBox1.Focus();
-        FileInfo info1 = new FileInfo(fileName);
-        if (!info1.IsReadOnly && !IOQueries.IsInProgramFiles(fileName))
-        {
-            // The access time is only touched for writable files outside Program Files.
-            File.SetLastAccessTime(fileName, DateTime.Now);
-        }
         return wasNotEditorTabOpen;
     }
 
@@ -1113,6 +1123,12 @@ public class EditorControl : UserControl
 
     public void UpdateEditButtonStates()
     {
+        // A new tab's editor gets its main form only after the tab page is added, and adding it
+        // may already select it.
+        if (mainForm == null)
+        {
+            return;
+        }
         MainFormReference.CutCopyClearEnabled = CanCutCopy;
         MainFormReference.PasteEnabled = CanPaste;
         MainFormReference.UndoEnabled = CanUndo;
@@ -2021,11 +2037,11 @@ public class EditorControl : UserControl
                 break;
             case 1:
                 inputcontrol.FindResults = "1 match";
-                this.richTextBox1.Find(this.find, this.richTextBox1.SelectionStart, RichTextBoxFinds.None);
+                FindAndSelect(this.richTextBox1.SelectionStart, -1, RichTextBoxFinds.None);
                 break;
             default:
                 inputcontrol.FindResults = matches.ToString() + " matches";
-                this.richTextBox1.Find(this.find, this.richTextBox1.SelectionStart, RichTextBoxFinds.None);
+                FindAndSelect(this.richTextBox1.SelectionStart, -1, RichTextBoxFinds.None);
                 break;
         }
         UpdateFindButtons();
@@ -2049,7 +2065,7 @@ public class EditorControl : UserControl
         }
         // Reverse search covers 0 up to one before the caret, so the current hit is not found
         // again.
-        this.richTextBox1.Find(this.find, 0, this.richTextBox1.SelectionStart - 1, RichTextBoxFinds.Reverse);
+        FindAndSelect(0, this.richTextBox1.SelectionStart - 1, RichTextBoxFinds.Reverse);
         UpdateFindButtons();
     }
 
@@ -2069,8 +2085,21 @@ public class EditorControl : UserControl
             FindTextBox_TextChanged();
             return;
         }
-        this.richTextBox1.Find(this.find, this.richTextBox1.SelectionStart + 1, RichTextBoxFinds.None);
+        FindAndSelect(this.richTextBox1.SelectionStart + 1, -1, RichTextBoxFinds.None);
         UpdateFindButtons();
+    }
+
+    /// <summary>
+    /// Finds the search text between start and end (-1: end of text) and selects it; Mono's
+    /// RichTextBox.Find only returns the position.
+    /// </summary>
+    private void FindAndSelect(int start, int end, RichTextBoxFinds options)
+    {
+        int found = this.richTextBox1.Find(this.find, start, end, options);
+        if (found >= 0)
+        {
+            this.richTextBox1.Select(found, this.find.Length);
+        }
     }
 
     public void UpdateFindButtons()
@@ -2177,8 +2206,15 @@ public class EditorControl : UserControl
             LineNumbersChanged();
             // Re-posting the current scroll position keeps the line-number box aligned after the
             // line count changes.
-            int scrollval = User32.GetScrollPos(this.richTextBox1.Handle, Orientation.Vertical);
-            User32.PostMessageA(this.richTextBox1.Handle, Win32.WM_VSCROLL, Win32.SB_THUMBPOSITION + 0x10000 * scrollval, 0);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                int scrollval = User32.GetScrollPos(this.richTextBox1.Handle, Orientation.Vertical);
+                User32.PostMessageA(this.richTextBox1.Handle, Win32.WM_VSCROLL, Win32.SB_THUMBPOSITION + 0x10000 * scrollval, 0);
+            }
+            else
+            {
+                UpdateNumbering();
+            }
         }
     }
 
@@ -2603,9 +2639,13 @@ public class EditorControl : UserControl
         nnNEGFvariables.Clear();
     }
 
+    /// <summary>
+    /// Called when '=' is typed: once it is in the text, the proposals become the values of the
+    /// keyword before it (the choices of a choice keyword).
+    /// </summary>
     public void Readchoices()
     {
-
+        this.BeginInvoke(new MethodInvoker(() => Read_keywords(richTextBox1.SelectionStart)));
     }
 
     public void Read_keywords(int place)
@@ -3309,9 +3349,23 @@ public class EditorControl : UserControl
     private void UpdateNumbering()
     {
         this.lineNumberRTB.Width = this.getLineNumberWidth();
-        int vscrollvalue = User32.GetScrollPos(richTextBox1.Handle, Orientation.Vertical);
-        User32.SetScrollPos(lineNumberRTB.Handle, Orientation.Vertical, vscrollvalue, true);
-        User32.PostMessageA(lineNumberRTB.Handle, Win32.WM_VSCROLL, Win32.SB_THUMBPOSITION + 0x10000 * vscrollvalue, 0);
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        {
+            int vscrollvalue = User32.GetScrollPos(richTextBox1.Handle, Orientation.Vertical);
+            User32.SetScrollPos(lineNumberRTB.Handle, Orientation.Vertical, vscrollvalue, true);
+            User32.PostMessageA(lineNumberRTB.Handle, Win32.WM_VSCROLL, Win32.SB_THUMBPOSITION + 0x10000 * vscrollvalue, 0);
+        }
+        else
+        {
+            // Without scroll messages the numbers are scrolled to the editor's first visible line
+            // (the one at half a line from the top): to the end first, so that going back up puts
+            // that line at the top.
+            int firstLine = richTextBox1.GetLineFromCharIndex(richTextBox1.GetCharIndexFromPosition(new Point(0, richTextBox1.Font.Height / 2)));
+            lineNumberRTB.Select(lineNumberRTB.TextLength, 0);
+            lineNumberRTB.ScrollToCaret();
+            lineNumberRTB.Select(Math.Max(0, lineNumberRTB.GetFirstCharIndexFromLine(Math.Min(firstLine, lineNumberRTB.Lines.Length - 1))), 0);
+            lineNumberRTB.ScrollToCaret();
+        }
     }
 
     private void RichTextBox1_FontChanged(object sender, EventArgs e)

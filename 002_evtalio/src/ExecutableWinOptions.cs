@@ -20,7 +20,7 @@ namespace evtalio
 
             this.nn3ExeTB.Text = Settings.Default.NN3ExeWin;
             this.teltetorExeTB.Text = Settings.Default.TELTETORExeWin;
-            this.nnMsbExeTB.Text = Settings.Default.NNMsbExeWin;
+            this.nnMsbExeTB.Text = Settings.Default.MSBExecutable;
             this.nnNegfExeTB.Text = Settings.Default.NegfPPExeWin;
             this.nnNegfClassicExeTB.Text = Settings.Default.NegfCSharpExeWin;
             // This runs after the text boxes are filled. Setting the check box here can raise
@@ -38,7 +38,7 @@ namespace evtalio
             {
                 evtalio.Properties.Settings.Default.NN3ExeWin = this.nn3ExeTB.Text;
                 evtalio.Properties.Settings.Default.TELTETORExeWin = this.teltetorExeTB.Text;
-                evtalio.Properties.Settings.Default.NNMsbExeWin = this.nnMsbExeTB.Text;
+                evtalio.Properties.Settings.Default.MSBExecutable = this.nnMsbExeTB.Text;
                 evtalio.Properties.Settings.Default.NegfPPExeWin = this.nnNegfExeTB.Text;
                 evtalio.Properties.Settings.Default.NegfCSharpExeWin = this.nnNegfClassicExeTB.Text;
                 // Both NEGF paths are stored whatever the flag says. The flag only decides which

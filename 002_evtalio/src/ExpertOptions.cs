@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Licensing;
 using evtalio.Options;
 using ScienceKit;
 //-*- coding:utf-8 -*-

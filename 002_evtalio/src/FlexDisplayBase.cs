@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace evtalio
 {

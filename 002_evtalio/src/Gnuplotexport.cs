@@ -77,6 +77,30 @@ namespace evtalio
 		}
 
         /// <summary>
+        /// Fills nameAddition with one entry per selected overlay curve. A curve whose value name
+        /// is shared by a curve of another file gets " (folder/file)" appended, so the key
+        /// entries stay distinct; all other entries are empty.
+        /// </summary>
+        public void getAdditionalLabels(Datasets datafield, List<int> itemsselected, List<int> itemnumber)
+        {
+            nameAddition = new String[itemsselected.Count];
+            for (int i = 0; i < itemsselected.Count; i++)
+            {
+                SciData item = datafield.OverlayItems[itemnumber[i]];
+                nameAddition[i] = "";
+                for (int j = 0; j < itemsselected.Count; j++)
+                {
+                    SciData other = datafield.OverlayItems[itemnumber[j]];
+                    if (other != item && other.ValueName[itemsselected[j]] == item.ValueName[itemsselected[i]])
+                    {
+                        nameAddition[i] = " (" + Path.GetFileName(Path.GetDirectoryName(item.Filename)) + "/" + Path.GetFileNameWithoutExtension(item.Filename) + ")";
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Writes terminal, title variables, ranges, grid and data style, then either references,
         /// copies or generates the style sheet. TITLE, LABEL_X, LABEL_Y and KEY_TITLE are defined
         /// as script variables before the style part. The sheet only refers to them by name, which

@@ -23,6 +23,13 @@ namespace evtalio
 		nn3db = 11, // pelrerel3 with database
 		nnpdb = 12, // pelrerel++ with database
 		MSBdb = 13, // pelrerel3 multi-step with database
-		MSBdbNgf = 14 // pelrerel3 multi-step NEGF with database
+		MSBdbNgf = 14, // pelrerel3 multi-step NEGF with database
+		// Other names the code uses for the values above.
+		Unknown = unknown,
+		none = unknown,
+		nn3kw = nnkw,
+		nn2 = teltetor, // text template in '$' syntax, read like teltetor
+		xml = MSB, // XML template (Variables/Constant elements)
+		xml2 = NEGF // XML template (Variables/Constant elements)
 	}
 }

@@ -18,6 +18,11 @@ namespace evtalio
 		oldtxt,
 		standard,
 		education,
-		professional
+		professional,
+		// Thresholds: a version at or above GALRALIA is a valid licence (the free version
+		// included); at or above NN3Grid it is also valid for the cloud, which free and
+		// evaluation licences are not.
+		GALRALIA = freeTest,
+		NN3Grid = oldtxt
 	}
 }

@@ -5,8 +5,7 @@ using Microsoft.Win32;
 using System.IO;
 using System.Security.Cryptography;
 using NLog;
-using MedallionShell;
-using Licensing;
+using Medallion.Shell;
 using evtalio.Options;
 
 namespace evtalio

@@ -1,4 +1,3 @@
-using Licensing;
 using evtalio.Properties;
 using System;
 using System.Diagnostics;

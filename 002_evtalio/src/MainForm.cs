@@ -641,7 +641,7 @@ namespace evtalio
             string nn3database = "database_galralia.in";
             // The free test license selects a separate database file name, and the same name is
             // used for both candidate folders.
-            if(LicVersionGALRALIA == Licensing.LicenseFileType.freeTest)
+            if(LicVersionGALRALIA == LicenseFileType.freeTest)
 			{
             	nn3database = "database_galralia_free.in";
 			}
@@ -723,7 +723,7 @@ namespace evtalio
             string nnpp3database = "database_teltetor.in";
             // As with the galralia database, the free test license switches to a separate database file
             // name.
-            if(LicVersionTELTETOR == Licensing.LicenseFileType.freeTest)
+            if(LicVersionTELTETOR == LicenseFileType.freeTest)
             {
             	nnpp3database = "database_teltetor_free.in";
             }

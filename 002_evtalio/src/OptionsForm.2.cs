@@ -317,6 +317,7 @@ namespace evtalio
                 Properties.Settings.Default.TabReplaceWithSpaces = replacetabwithspacesbox.Checked;
                 Properties.Settings.Default.SyntaxHighDefaultEnabled = defaultSyntaxHighlightCheckBox.Checked;
                 Properties.Settings.Default.Keywordhelp = keywordcheckbox.Checked;
+                Properties.Settings.Default.MonospaceFont = EditorFontLabel.Font;
                 SaveSHGroupBox();
                 
                 // Settings under tab page "Simulation"

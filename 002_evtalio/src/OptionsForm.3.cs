@@ -720,6 +720,352 @@ namespace evtalio
 
 
 
+        #region Executables, databases, licences, output folder, Python: browse buttons
+
+        /// <summary>
+        /// Shared by the executable "..." buttons: starts in the folder of the current path and
+        /// reopens the dialog while the chosen file is evtalio itself. Cancel keeps the text box.
+        /// </summary>
+        private void BrowseExecutable(TextBox textBox, string product, string filter)
+        {
+            openFileDialog1.Title = "Choose " + product;
+            openFileDialog1.Filter = filter;
+            try
+            {
+                if (Directory.Exists(Path.GetDirectoryName(textBox.Text)))
+                {
+                    openFileDialog1.InitialDirectory = Path.GetDirectoryName(textBox.Text);
+                    openFileDialog1.FileName = Path.GetFileName(textBox.Text);
+                }
+            }
+            catch (Exception error)
+            {
+                this.logger.Error(error, "Tried to browse for the " + product + " but failed.");
+            }
+            while (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                if (Path.GetFileName(openFileDialog1.FileName).IndexOf("evtalio") > -1)
+                {
+                    MessageBox.Show("Please select the " + product + Environment.NewLine + ", not evtalio.", "Wrong file selected", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
+                }
+                textBox.Text = openFileDialog1.FileName;
+                return;
+            }
+        }
+
+        private const string WinExeFilter = "Executable files|*.exe;*.bat|All files|*.*";
+        private const string LinExeFilter = "Executable files|*.exe;*.bat;*|All files|*.*";
+
+        private void teltetorExeWinButton_Click(object sender, EventArgs e) { BrowseExecutable(teltetorExeWinTB, "pelrerel++ executable file for Windows", WinExeFilter); }
+        private void teltetorExeLinButton_Click(object sender, EventArgs e) { BrowseExecutable(teltetorExeLinTB, "pelrerel++ executable file for Linux", LinExeFilter); }
+        private void nn3ExeWinButton_Click(object sender, EventArgs e) { BrowseExecutable(nn3ExeWinTB, "pelrerel³ executable file for Windows", WinExeFilter); }
+        private void nn3ExeLinButton_Click(object sender, EventArgs e) { BrowseExecutable(nn3ExeLinTB, "pelrerel³ executable file for Linux", LinExeFilter); }
+        private void NegfPPExeWinButton_Click(object sender, EventArgs e) { BrowseExecutable(NegfPPExeWinTB, "pelrerel.NEGF executable file for Windows", WinExeFilter); }
+        private void NegfPPExeLinButton_Click(object sender, EventArgs e) { BrowseExecutable(NegfPPExeLinTB, "pelrerel.NEGF executable file for Linux", LinExeFilter); }
+        private void NegfCsharpExeWinButton_Click(object sender, EventArgs e) { BrowseExecutable(NegfCsharpExeWinTB, "pelrerel.NEGF_classic executable file for Windows", WinExeFilter); }
+        private void buttonMSB_Click(object sender, EventArgs e) { BrowseExecutable(MSBExecutableEdit, "pelrerel.MSB executable file", WinExeFilter); }
+
+        private void ButtonPython_Click(object sender, EventArgs e)
+        {
+            openFileDialogPythonExe.Title = "Choose Python or CMD executable file";
+            try
+            {
+                if (Directory.Exists(Path.GetDirectoryName(pythonExecutableEdit.Text)))
+                {
+                    openFileDialogPythonExe.InitialDirectory = Path.GetDirectoryName(pythonExecutableEdit.Text);
+                    openFileDialogPythonExe.FileName = Path.GetFileName(pythonExecutableEdit.Text);
+                }
+                else
+                {
+                    openFileDialogPythonExe.FileName = "";
+                    openFileDialogPythonExe.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+                }
+            }
+            catch (Exception error)
+            {
+                this.logger.Error(error, "Tried to ButtonPython_Click.openFileDialogPythonExe but failed.");
+            }
+            while (openFileDialogPythonExe.ShowDialog() == DialogResult.OK)
+            {
+                if (Path.GetFileName(openFileDialogPythonExe.FileName).IndexOf("evtalio") > -1)
+                {
+                    MessageBox.Show("Please select the Python executable" + Environment.NewLine + "file, not evtalio.", "Wrong file selected", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
+                }
+                pythonExecutableEdit.Text = openFileDialogPythonExe.FileName;
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Shared by the database "..." buttons: starts in the folder of the current path, else two
+        /// levels above the product's executable, else two levels above evtalio's folder.
+        /// </summary>
+        private void BrowseDatabase(TextBox textBox, OpenFileDialog dialog, string exePath)
+        {
+            try
+            {
+                if (Directory.Exists(Path.GetDirectoryName(textBox.Text)))
+                {
+                    dialog.InitialDirectory = Path.GetDirectoryName(textBox.Text);
+                    dialog.FileName = Path.GetFileName(textBox.Text);
+                }
+                else
+                {
+                    dialog.FileName = "";
+                    if (exePath != "")
+                        dialog.InitialDirectory = Path.GetDirectoryName(Path.GetDirectoryName(exePath));
+                    else
+                        dialog.InitialDirectory = Path.GetDirectoryName(Path.GetDirectoryName(Application.StartupPath));
+                }
+            }
+            catch (Exception error)
+            {
+                this.logger.Error(error, "Tried to browse for a database file but failed.");
+            }
+            if (dialog.ShowDialog() == DialogResult.OK)
+                textBox.Text = dialog.FileName;
+        }
+
+        private void buttonDatabaseFile_teltetor_Click(object sender, EventArgs e) { BrowseDatabase(textBoxDatabase_teltetor, openFileDialogDatabase_teltetor, teltetorExeWinTB.Text.Trim()); }
+        private void buttonDatabaseFile_galralia_Click(object sender, EventArgs e) { BrowseDatabase(textBoxDatabase_galralia, openFileDialogDatabase_galralia, nn3ExeWinTB.Text.Trim()); }
+        private void buttonDatabaseFile_MSB_Click(object sender, EventArgs e) { BrowseDatabase(textBoxDatabase_MSB, openFileDialogDatabase_MSB, teltetorExeWinTB.Text.Trim()); }
+        private void NegfPPDtbaseButton_Click(object sender, EventArgs e) { BrowseDatabase(NegfPPDtbaseTB, openFileDialogDatabase_NEGF, NegfPPExeWinTB.Text.Trim()); }
+        private void NegfDtbaseCsharpButton_Click(object sender, EventArgs e) { BrowseDatabase(NegfCsharpDtbaseTB, openFileDialogDatabase_NEGF, NegfCsharpExeWinTB.Text.Trim()); }
+
+        /// <summary>
+        /// Shared by the licence "..." buttons. Cancel keeps the text box; a new path is checked on
+        /// Apply or when the dialog closes with OK.
+        /// </summary>
+        private void BrowseLicense(TextBox textBox, OpenFileDialog dialog)
+        {
+            try
+            {
+                if (Directory.Exists(Path.GetDirectoryName(textBox.Text)))
+                {
+                    dialog.InitialDirectory = Path.GetDirectoryName(textBox.Text);
+                    dialog.FileName = Path.GetFileName(textBox.Text);
+                }
+                else
+                {
+                    dialog.FileName = "";
+                }
+            }
+            catch (Exception error)
+            {
+                this.logger.Error(error, "Tried to browse for a license file but failed.");
+            }
+            if (dialog.ShowDialog() == DialogResult.OK)
+                textBox.Text = dialog.FileName;
+        }
+
+        private void buttonLicenseFilennp_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFilennp, openFileDialogLicense); }
+        private void buttonLicensenn3_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFilenn3, openFileDialogLicensenn3); }
+        private void buttonLicenseFileMSB_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFileMSB, openFileDialogLicenseMSB); }
+        private void buttonLicenseFileQCL_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFileQCL, openFileDialogLicenseQCL); }
+
+        // Any change of a licence path makes the shown status invalid until the next check.
+        private void textBoxLicenseFilennp_TextChanged(object sender, EventArgs e)
+        {
+            groupBoxLicenseTELTETOR.BackColor = Color.Transparent;
+            labelValidityTELTETOR.Text = "not verified yet";
+            licChanges = true;
+        }
+
+        private void textBoxLicenseFilenn3_TextChanged(object sender, EventArgs e)
+        {
+            groupBoxLicenseGALRALIA.BackColor = Color.Transparent;
+            labelValidityGALRALIA.Text = "not verified yet";
+            licChanges = true;
+        }
+
+        private void textBoxLicenseFileMSB_TextChanged(object sender, EventArgs e)
+        {
+            groupBoxLicenseMSB.BackColor = Color.Transparent;
+            labelValidityMSB.Text = "not verified yet";
+            licChanges = true;
+        }
+
+        private void textBoxLicenseFileQCL_TextChanged(object sender, EventArgs e)
+        {
+            groupBoxLicenseQCL.BackColor = Color.Transparent;
+            labelValidityQCL.Text = "not verified yet";
+            licChanges = true;
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            // The browser opens at the folder currently typed in the box.
+            folderBrowserDialog1.SelectedPath = simOutputEdit.Text;
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                simOutputEdit.Text = folderBrowserDialog1.SelectedPath;
+            }
+        }
+
+        private void simOutputEdit_Leave(object sender, EventArgs e)
+        {
+            simOutputEdit.Text = simOutputEdit.Text.Trim();
+            // An empty path skips the prompt. If the user answers No, the missing path stays in
+            // the box and is saved on OK.
+            if (!Directory.Exists(simOutputEdit.Text) && simOutputEdit.Text != "")
+            {
+                DialogResult dres = MessageBox.Show(
+                    "The folder '" + simOutputEdit.Text + "' does not exist." + Environment.NewLine + Environment.NewLine + "Would you like to create it?",
+                    "Folder not found", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (dres == DialogResult.Yes)
+                {
+                    try
+                    {
+                        Directory.CreateDirectory(simOutputEdit.Text);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Cannot create directory", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // The box falls back to the last saved folder rather than keep a path that failed.
+                        simOutputEdit.Text = Properties.Settings.Default.SimOutput;
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Check boxes that enable their dependent controls
+
+        /// <summary>
+        /// Keeps exactly one NEGF executable usable: the C++ rows (Windows and Linux) when checked,
+        /// the classic C# row otherwise. The flag itself is stored when the dialog closes with OK.
+        /// </summary>
+        private void UseNegfPPVrsCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            bool usePP = useNegfPPVrsCheckBox.Checked;
+            NegfPPExeWinTB.Enabled = NegfPPExeWinLabel.Enabled = NegfPPExeWinButton.Enabled = usePP;
+            NegfPPExeLinTB.Enabled = NegfPPExeLinLabel.Enabled = NegfPPExeLinButton.Enabled = usePP;
+            NegfCsharpExeWinTB.Enabled = NegfCsharpExeWinLabel.Enabled = NegfCsharpExeWinButton.Enabled = !usePP;
+        }
+
+        /// <summary>
+        /// The executable-copy options, the AppData path and the tolerance field are shown only in
+        /// expert mode; their values are kept and saved either way.
+        /// </summary>
+        private void ShowNonworkingCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            copyExecutableCheckBox.Visible = ShowNonworkingCheckBox.Checked;
+            DontDeleteExeCopyCheckBox.Visible = ShowNonworkingCheckBox.Checked;
+            AppPathLabel.Visible = ShowNonworkingCheckBox.Checked;
+            AppPathLinkLabel.Visible = ShowNonworkingCheckBox.Checked;
+            TolConstantPointsFloat.Visible = TolConstantPointsFloat.Enabled = ShowNonworkingCheckBox.Checked;
+            TolConstantPointsLabel.Visible = TolConstantPointsLabel.Enabled = ShowNonworkingCheckBox.Checked;
+        }
+
+        private void copyExecutableCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            DontDeleteExeCopyCheckBox.Enabled = copyExecutableCheckBox.Checked;
+            // Unchecking the copy option also clears "do not delete", so a disabled box never saves true.
+            if (!copyExecutableCheckBox.Checked)
+                DontDeleteExeCopyCheckBox.Checked = false;
+        }
+
+        /// <summary>
+        /// The timeout and the kill/softkill choice can be edited only while auto-cancel is on.
+        /// </summary>
+        private void AutoCancelCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            AutoCancelTimeFloatTextBox.Enabled = AutoCancelCheckBox.Checked;
+            killRadioButton.Enabled = AutoCancelCheckBox.Checked;
+            softkillRadioButton.Enabled = AutoCancelCheckBox.Checked;
+        }
+
+        /// <summary>
+        /// The log save interval is editable only while periodic saving is on.
+        /// </summary>
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            logsaveinterval.Enabled = Savelog_periodicalyCheckBox.Checked;
+        }
+
+        private void replacetabwithspacesbox_CheckedChanged(object sender, EventArgs e)
+        {
+            // The tab width can only be edited while tab replacement is on.
+            tabSpacesNumericUpDown.Enabled = replacetabwithspacesbox.Checked;
+        }
+
+        #endregion
+
+        #region Editor font, syntax colours, Gnuplot settings
+
+        /// <summary>
+        /// The chosen font is shown on EditorFontLabel; it is stored as MonospaceFont when the
+        /// dialog closes with OK.
+        /// </summary>
+        private void button3_Click(object sender, EventArgs e)
+        {
+            // Only fixed-pitch fonts are offered. Mono's FontDialog throws when it measures none
+            // of the installed fonts as fixed-pitch; then all fonts are offered.
+            try { fontDialog1.FixedPitchOnly = true; }
+            catch (ArgumentOutOfRangeException) { fontDialog1.FixedPitchOnly = false; }
+            fontDialog1.Font = EditorFontLabel.Font;
+            if (fontDialog1.ShowDialog() == DialogResult.OK)
+            {
+                EditorFontLabel.Font = fontDialog1.Font;
+                EditorFontLabel.Text = fontDialog1.Font.Name + " " + fontDialog1.Font.Size.ToString("0") + " pt";
+                Properties.Settings.Default.EditorSettingsChanged = true;
+            }
+        }
+
+        /// <summary>
+        /// Copies the 16 syntax colour buttons into the settings; index i belongs to shButton(i+1),
+        /// as in LoadSHGroupBox.
+        /// </summary>
+        private void SaveSHGroupBox()
+        {
+            Properties.Settings.Default.SyntaxHlgthColorCollection[0] = ColorTranslator.ToHtml(shButton1.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[1] = ColorTranslator.ToHtml(shButton2.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[2] = ColorTranslator.ToHtml(shButton3.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[3] = ColorTranslator.ToHtml(shButton4.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[4] = ColorTranslator.ToHtml(shButton5.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[5] = ColorTranslator.ToHtml(shButton6.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[6] = ColorTranslator.ToHtml(shButton7.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[7] = ColorTranslator.ToHtml(shButton8.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[8] = ColorTranslator.ToHtml(shButton9.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[9] = ColorTranslator.ToHtml(shButton10.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[10] = ColorTranslator.ToHtml(shButton11.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[11] = ColorTranslator.ToHtml(shButton12.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[12] = ColorTranslator.ToHtml(shButton13.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[13] = ColorTranslator.ToHtml(shButton14.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[14] = ColorTranslator.ToHtml(shButton15.BackColor);
+            Properties.Settings.Default.SyntaxHlgthColorCollection[15] = ColorTranslator.ToHtml(shButton16.BackColor);
+        }
+
+        /// <summary>
+        /// Writes the Gnuplot tab into the settings (also before a stylesheet is created, so the
+        /// file reflects the values shown).
+        /// </summary>
+        private void setGnuplotSettings()
+        {
+            Properties.Settings.Default.GpltFont = gpltFontDialog.Font;
+            if (superscriptRadioButton.Checked) Properties.Settings.Default.GpltSubpscript = "noenhanced";
+            else Properties.Settings.Default.GpltSubpscript = "enhanced";
+            Properties.Settings.Default.GpltPathStylesheet = pathStylesTextBox.Text;
+            Properties.Settings.Default.GpltSeparateStyle = styleLinkRadioButton.Checked;
+            Properties.Settings.Default.GpltLineThickness = (int)gpltLineThickness.Value;
+            Properties.Settings.Default.GpltBorderThickness = (int)gpltBorderThickness.Value;
+            Properties.Settings.Default.GpltKeyEnabled = gpltKeyCheckBox.Checked;
+            Properties.Settings.Default.GpltKeyBoxed = keyBoxedCheckBox.Checked;
+            Properties.Settings.Default.GpltKeyFontsize = (int)gpltKeyFontSize.Value;
+
+            // Same three-part format the constructor reads back, e.g. "Right,Bottom,Outside".
+            string P1 = "", P2 = "", P3 = "";
+            if (Pos1ComboBox.SelectedIndex != -1) P1 = Pos1ComboBox.Items[Pos1ComboBox.SelectedIndex].ToString();
+            if (Pos2ComboBox.SelectedIndex != -1) P2 = Pos2ComboBox.Items[Pos2ComboBox.SelectedIndex].ToString();
+            if (Pos3ComboBox.SelectedIndex != -1) P3 = Pos3ComboBox.Items[Pos3ComboBox.SelectedIndex].ToString();
+            Properties.Settings.Default.GpltKeyPosition = P1 + "," + P2 + "," + P3;
+        }
+
+        #endregion
+
         #region Dispose
 
         protected override void Dispose(bool disposing)

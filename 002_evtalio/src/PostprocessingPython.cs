@@ -82,11 +82,11 @@ namespace evtalio
                     error = "Error: " + error;
                 }
 
-                System.Windows.MessageBox.Show("Function call finished." + Environment.NewLine + "Selected simulation file: " + pathSimFile + Environment.NewLine + Environment.NewLine + "Selected Python script: " + pythonScriptPath + Environment.NewLine + Environment.NewLine + "Output: "  + Environment.NewLine + result + Environment.NewLine + error, "Calling Python script");
+                System.Windows.Forms.MessageBox.Show("Function call finished." + Environment.NewLine + "Selected simulation file: " + pathSimFile + Environment.NewLine + Environment.NewLine + "Selected Python script: " + pythonScriptPath + Environment.NewLine + Environment.NewLine + "Output: "  + Environment.NewLine + result + Environment.NewLine + error, "Calling Python script");
             }
             catch (Exception e)
             {
-                System.Windows.MessageBox.Show("Execution of postprocessing failed" + Environment.NewLine + e, "Error", System.Windows.MessageBoxButton.OK);
+                System.Windows.Forms.MessageBox.Show("Execution of postprocessing failed" + Environment.NewLine + e, "Error", System.Windows.Forms.MessageBoxButtons.OK);
             }
     
         }

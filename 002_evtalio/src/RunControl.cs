@@ -1,6 +1,5 @@
 namespace evtalio
 {
-    using Licensing;
     using evtalio.Exceptions;
     using evtalio.HTCondorService.Exceptions;
     using System;
@@ -232,7 +231,7 @@ namespace evtalio
             {
                 // The cluster info window is placed inside the active form, inset 8 px at the
                 // sides and 105 px at the top.
-                Rectangle theForm = Form.ActiveForm.DesktopBounds;
+                Rectangle theForm = (Form.ActiveForm ?? this.mainForm).DesktopBounds;
                 // Created is false before the first Show and after the window has been closed, so
                 // a new window is built in both cases.
                 if (clusterInfoForm.Created == false)
@@ -245,7 +244,7 @@ namespace evtalio
                 }
                 else
                 {
-                    theForm = Form.ActiveForm.DesktopBounds;
+                    theForm = (Form.ActiveForm ?? this.mainForm).DesktopBounds;
                     clusterInfoForm.Show();
                     clusterInfoForm.SetDesktopBounds(theForm.X + 8, theForm.Y + 105, theForm.Width - 16, theForm.Height - 132);
                     clusterInfoForm.BringToFront();
@@ -532,8 +531,18 @@ namespace evtalio
                 return;
             }
 
-            // Thread holds the executor index the line was started on.
-            this.StopSimulation(line, this.batchListControl1[line].Thread);
+            // Thread holds the executor index the line was started on. That executor must still be
+            // working on this line, or a finished line would stop another simulation.
+            int ex = this.batchListControl1[line].Thread;
+            if (this.executer == null || ex >= this.executer.Length || this.executer[ex] == null
+                || this.executer[ex].BatchLine != line || this.executer[ex].Result == TheExecutorBase.ExRes.Idle)
+            {
+                MessageBox.Show("The selected simulation is not running.",
+                        "Cannot stop selected simulation", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            this.StopSimulation(line, ex);
         }
 
         /// <summary>
@@ -613,6 +622,8 @@ namespace evtalio
             if (this.batchListControl1[line_].Status == BatchLineStatus.Done || this.batchListControl1[line_].Status == BatchLineStatus.Canceled || this.batchListControl1[line_].Status == BatchLineStatus.Error)
             {
                 (this.executer[ex_] as TheExecutorRemote).SetExecutorFree();
+                // The executor takes the next job, whose status must not be shown on this line.
+                this.batchListControl1[line_].Executor = null;
             }
         }
 
@@ -924,6 +935,7 @@ namespace evtalio
             this.BatchListControl1_CurrentRowChanged();
 
             theExecutor.BatchLine = line;
+            batchListControl1[line].Thread = ex;
             theExecutor.InputFile = batchListControl1[line].LongFilename;
 
             // this subfolder must not exist yet:
@@ -1062,6 +1074,8 @@ namespace evtalio
             {
                 MessageBox.Show("Could not submit job to RemoteExecution: \n\n" + submitException.Message.Replace("\r\n", ""),
                     "Cluster Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                batchListControl1[line].Status = BatchLineStatus.Error;
+                batchListControl1.UpdateBatchLine(line, System.DateTime.Now.Ticks);
             }
         }
 

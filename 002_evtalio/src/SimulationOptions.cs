@@ -372,7 +372,6 @@ namespace evtalio
             this.simOutputTB.Location = new System.Drawing.Point(94, 0);
             this.simOutputTB.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.simOutputTB.Name = "simOutputTB";
-            this.simOutputTB.PlaceholderText = "(Be careful because simulation output can exceed 1 GB!)";
             this.simOutputTB.Size = new System.Drawing.Size(335, 23);
             this.simOutputTB.TabIndex = 10;
             this.simOutputTB.Leave += new System.EventHandler(this.simOutputTB_Leave);

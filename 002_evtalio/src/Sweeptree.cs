@@ -23,25 +23,38 @@ namespace evtalio
         }
     }
 
-    public class Sweeptree : List<Sweeptree> //an item of the tree is a Sweeptree object, and each item has a list of children, who are also items
+    /// <summary>
+    /// One sweep: a node of the TreeView in the template tab (TreeNode parent and Nodes) and, for
+    /// the ID-keyed tree RootTree, an item whose children are kept by ID (ParentSweep, Addnode).
+    /// </summary>
+    public class SweepTreeNode : TreeNode //an item of the tree is a SweepTreeNode object, and each item has a list of children, who are also items
     {//every sweeptree has a parent, unless it's the root, which doesn't have one
         public string ID;
         public bool isEnabled;//stores wether the tree is enabled, for knowing which variable is being swept through without having to try and parse the string mixing all informpations
         public int variableindex = -1;
         public bool israngetype;
         public double minvalue, maxvalue;
-        public int novalues;
+        public double stepvalues; // step of a range (stored as "novalues" in saved sweep files)
         public List<string> values = new List<string>();
         public string name;
-        public Sweeptree Parent { get; private set; }//has a link to the parent tree
+        // positions of the variable in the range and list combo box sources of TreeTemplate
+        public int listboxindex = -1;
+        public int ranngeboxindex = -1;
+        // used while input files are written: index of the current value and number of values
+        public int indexcounter;
+        public int numberofparentnodes;
+        public string relativepath = "";
+        public string filename = "";
+        public TemplateFile templatefile;
+        public SweepTreeNode ParentSweep { get; private set; }//has a link to the parent tree
 
-        private readonly Dictionary<string, Sweeptree> _children = new Dictionary<string, Sweeptree>();
+        private readonly Dictionary<string, SweepTreeNode> _children = new Dictionary<string, SweepTreeNode>();
 
-        public Sweeptree(string id)
+        public SweepTreeNode(string id) : base(id)
         {
             this.ID = id;
         }
-        public Sweeptree GetChild(string id)//returns an item from a tree via its ID
+        public SweepTreeNode GetChild(string id)//returns an item from a tree via its ID
         {
             // Throws KeyNotFoundException for an unknown ID; check with IsChildExists first.
             return this._children[id];
@@ -51,19 +64,19 @@ namespace evtalio
             return this._children.ContainsKey(id);
         }
 
-        public List<Sweeptree> GetChilds()//returns the list of all childen this item contains
+        public List<SweepTreeNode> GetChilds()//returns the list of all childen this item contains
         {
             // Returns a copy, so adding to or removing from it leaves the tree unchanged.
-            return new List<Sweeptree>(this._children.Values);
+            return new List<SweepTreeNode>(this._children.Values);
         }
-        public void Addnode(Sweeptree item)//adds the item given as an argument to the tree
+        public void Addnode(SweepTreeNode item)//adds the item given as an argument to the tree
         {
-            if (item.Parent != null)//first removes the item from its previous parent
-                item.Parent._children.Remove(item.ID);
+            if (item.ParentSweep != null)//first removes the item from its previous parent
+                item.ParentSweep._children.Remove(item.ID);
 
             // If the ID is already taken under this parent, the Add below throws after the item
             // has been detached and re-parented, leaving it unlisted anywhere.
-            item.Parent = this;
+            item.ParentSweep = this;
             this._children.Add(item.ID, item);//then adds it to the new parent
         }
     }

@@ -5,11 +5,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
-using MedallionShell;
+using Medallion.Shell;
 
 namespace evtalio
 {
-	public class TheExecuterBase
+	public class TheExecutorBase
 	{
 		public enum ExRes { Running, 
 		                    Finished, 
@@ -40,7 +40,9 @@ namespace evtalio
 		public string InputFile
 		{
 			get { return inputFile; }
-			set { inputFile = value; }
+			// A new input file needs its type detected again, so a reused executor does not keep
+			// the previous file's type.
+			set { inputFile = value; pelrerelVersion = InputFileType.unknown; }
 		}
 		
 		protected string outputFolder = "";
@@ -147,12 +149,17 @@ namespace evtalio
                                       "input file for pelrerel³",
                                       "input file for pelrerel++",
                                       "input file for pelrerel.MSB",
+                                      "input file for pelrerel.MSB (run by pelrerel++)",
+                                      "input file for pelrerel.MSB in NEGF syntax (run by pelrerel++)",
                                       "input file for pelrerel.QCL",
+                                      "input file for pelrerel.NEGF",
+                                      "input file for pelrerel.NEGF (.negf syntax)",
+                                      "input file for custom executable",
                                       "keywords file for pelrerel³",
                                       "material database for pelrerel³",
                                       "material database for pelrerel++",
                                       "material database for pelrerel.MSB and pelrerel.QCL",
-                                      "input file for custom executable"
+                                      "material database for pelrerel.MSB in NEGF syntax"
 						              };
 		
 		protected string dateExtension = "";
@@ -167,27 +174,44 @@ namespace evtalio
 			// The keywords-file check runs first because its identifier with the appended "X" must
 			// win over the plain input-file identifier; the order of the checks decides which type
 			// is returned when several identifiers occur.
-			if (InputFileText.IndexOf(Properties.Settings.Default.nn3kwIdentifier+"X", StringComparison.InvariantCultureIgnoreCase) > -1) {   // v4.1rc4 bugfix
-				return InputFileType.nn3kw;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.nn3Identifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			if (Properties.Settings.Default.IdentifierNnkw != "" && HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNnkw+"X")) {   // v4.1rc4 bugfix
+				return InputFileType.nnkw;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierGalralia)) {
 				return InputFileType.galralia;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.teltetorIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierTeltetor)) {
 				return InputFileType.teltetor;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.MSBIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
-				return InputFileType.MSB;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.QCLIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSBnnpNgf)) {
+				return InputFileType.MSBnnpNgf;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSB)) {
+				// An MSB input file is run by pelrerel++ when the expert setting says so.
+				return Properties.Settings.Default.UseTeltetorForMSB ? InputFileType.MSBnnp : InputFileType.MSB;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierQCL)) {
 				return InputFileType.QCL;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.nn3dbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNEGFngf)) {
+				return InputFileType.NEGFngf;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNEGF)) {
+				return InputFileType.NEGF;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNn3db)) {
 				return InputFileType.nn3db;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.nnpdbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNnpdb)) {
 				return InputFileType.nnpdb;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.MSBdbIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSBdbNgf)) {
+				return InputFileType.MSBdbNgf;
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSBdb)) {
 				return InputFileType.MSBdb;
-			} else if (InputFileText.IndexOf(Properties.Settings.Default.customIdentifier, StringComparison.InvariantCultureIgnoreCase) > -1) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierCustom)) {
 				return InputFileType.custom;
 			} else {
 				return InputFileType.unknown;
 			}
+		}
+		
+		/// <summary>
+		/// Case-insensitive search; an identifier that is not configured (empty) matches nothing.
+		/// </summary>
+		private static bool HasIdentifier(string InputFileText, string identifier)
+		{
+			return !string.IsNullOrEmpty(identifier) && InputFileText.IndexOf(identifier, StringComparison.InvariantCultureIgnoreCase) > -1;
 		}
 		
 		protected void ProcDataReceived(object sender, DataReceivedEventArgs e)
@@ -203,6 +227,8 @@ namespace evtalio
 						}
 						break;
 					case InputFileType.teltetor:
+					case InputFileType.MSBnnp:    // run by the pelrerel++ executable
+					case InputFileType.MSBnnpNgf:
 						if (e.Data == " DONE.") {
 							success = true;
 						}
@@ -265,7 +291,7 @@ namespace evtalio
 		/// Returns the text gathered since the last call and starts a fresh buffer; returns null
 		/// when nothing was gathered.
 		/// </summary>
-		public virtual string GetOutputLines()
+		public virtual string GetOutputLog()
 		{
 			lock (outputList) {
 				if (outputList.Length > 0) {
@@ -283,7 +309,7 @@ namespace evtalio
 		/// Result is set to Canceled before Kill so FinishMainThread reports cancellation instead
 		/// of judging the exit code.
 		/// </summary>
-		public void Stop()
+		public virtual void Stop()
 		{
 			if (!proc.HasExited) {
 				result = ExRes.Canceled;
@@ -300,7 +326,7 @@ namespace evtalio
 		/// Returns a string containing the last recorded date and/or time, depending on the settings in evtalio.exe settings dialog.
 		/// </summary>
 		/// <returns></returns>
-		public string calcDateExtension()
+		public string CalcDateExtension()
 		{
 			if (!evtalio.Properties.Settings.Default.IncludeDateInOutputFolderName) {
 				return "";
@@ -378,13 +404,14 @@ namespace evtalio
 						result = ExRes.Error;
 						outputList.Append("Simulation could not be started." + Environment.NewLine);
 					}
-				} else if (pelrerelVersion == InputFileType.QCL) {
+				} else if (pelrerelVersion == InputFileType.QCL || pelrerelVersion == InputFileType.NEGF || pelrerelVersion == InputFileType.NEGFngf) {
+					// The NEGF executable runs QCL and NEGF input files alike and reports by exit code.
 					try {
 						if (proc.ExitCode == 0) {
 							result = ExRes.Finished;
 						} else {
 							result = ExRes.Error;
-							outputList.Append("(pelrerel.QCL exit code: " + proc.ExitCode + ")" + Environment.NewLine);
+							outputList.Append("(" + (pelrerelVersion == InputFileType.QCL ? "pelrerel.QCL" : "pelrerel.NEGF") + " exit code: " + proc.ExitCode + ")" + Environment.NewLine);
 						}
 					} catch {
 						result = ExRes.Error;
@@ -443,8 +470,9 @@ namespace evtalio
 		
 		protected string[] ExecFiles;
 		
-		public TheExecuterBase()
+		public TheExecutorBase(ISynchronizeInvoke synchronizeInvoke)
 		{
+			syncObject = synchronizeInvoke;
 		}
 		
 		protected Process proc;

@@ -69,6 +69,10 @@ namespace evtalio
             string licenseFileFullPath = "";
             string mainExePath = "";
 
+            // The type of the current input file is detected here, before the checks below use it.
+            if (pelrerelVersion == InputFileType.Unknown)
+                pelrerelVersion = GetPelrerelVersion(File.ReadAllText(inputFile));
+
             // The first switch only collects paths for the current version; the second switch
             // decides which of them are checked. Unknown throws at once. Types listed in neither
             // switch are not checked and the method returns true.
@@ -327,10 +331,10 @@ namespace evtalio
                                     }
                                 } catch (Exception exio) {
                                     msg = exio.ToString();
-                                    System.Windows.MessageBox.Show("Cleaning of output directory failed. Please delete content manually." + Environment.NewLine +
+                                    System.Windows.Forms.MessageBox.Show("Cleaning of output directory failed. Please delete content manually." + Environment.NewLine +
                                         "Debug info: " + msg,
-                                        "Overwrite & Clean simulation output", System.Windows.MessageBoxButton.OK, 
-                                        System.Windows.MessageBoxImage.Hand);
+                                        "Overwrite & Clean simulation output", System.Windows.Forms.MessageBoxButtons.OK, 
+                                        System.Windows.Forms.MessageBoxIcon.Hand);
                                 }
 
 

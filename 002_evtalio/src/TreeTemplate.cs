@@ -21,8 +21,8 @@ namespace evtalio
 		private List<string> listvaluetypes = new List<string>();
 		private List<string> rangevaluetypes = new List<string>();
 		//Declarations
-		public Sweeptree RootTree = null;
-		public Sweeptree SelectedSweep = null; //As Sweeptree
+		public SweepTreeNode RootTree = null;
+		public SweepTreeNode SelectedSweep = null; //As Sweeptree
 		public SweepTreeNode RootTreeNode;
 		public SweepTreeNode SelectedSweepNode = null; //As Sweeptree
 		public string basepathfortempfiles = "";
@@ -91,12 +91,12 @@ namespace evtalio
 
 		public TreeTemplate()
 		{
-			SelectedSweep = new Sweeptree("Root");
+			SelectedSweep = new SweepTreeNode("Root");
 			InitializeComponent();
-			Sweeptree sw1 = new Sweeptree("1");
-			Sweeptree sw1_1 = new Sweeptree("2");
+			SweepTreeNode sw1 = new SweepTreeNode("1");
+			SweepTreeNode sw1_1 = new SweepTreeNode("2");
 			sw1.Addnode(sw1_1);
-			RootTree = new Sweeptree("Root");
+			RootTree = new SweepTreeNode("Root");
 			SelectedSweep = RootTree;
 			RootTree.Addnode(sw1);
 
@@ -332,11 +332,11 @@ namespace evtalio
 			}
 		}
 		//Recursive function for loding trees;
-		private void LoadTree(Sweeptree inputtree, TreeNode destleaf)
+		private void LoadTree(SweepTreeNode inputtree, TreeNode destleaf)
 		{
 			if (inputtree.GetChilds().Count > 0)
 			{
-				List<Sweeptree> sweeptreenodecollection = inputtree.GetChilds();
+				List<SweepTreeNode> sweeptreenodecollection = inputtree.GetChilds();
 				for (int count = 0; count <= sweeptreenodecollection.Count - 1; count++)
 				{
 					destleaf.Nodes.Add(sweeptreenodecollection[count].ID);
@@ -870,7 +870,7 @@ namespace evtalio
 				path.Add(current.Text);
 			}
 			path.Add(current.Text);
-			Sweeptree outputtree = this.RootTree;
+			SweepTreeNode outputtree = this.RootTree;
 			path.Reverse();
 			for (int count = 0; count < path.Count; count++)
 			{
@@ -891,7 +891,7 @@ namespace evtalio
 				this.stepsLabel.Text = "Step";
 				this.fromBox.Text = outputtree.minvalue.ToString();
 				this.toBox.Text = outputtree.maxvalue.ToString();
-				this.stepsBox.Text = outputtree.novalues.ToString();
+				this.stepsBox.Text = outputtree.stepvalues.ToString();
 			}
 			else
 			{

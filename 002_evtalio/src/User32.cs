@@ -29,4 +29,17 @@ namespace evtalio
 
     }
 
+    /// <summary>
+    /// The messages the editor sends around a redraw (used on Windows only, like User32).
+    /// </summary>
+    class Win32
+    {
+        public const int WM_SETREDRAW = 0x000B;
+        public const int WM_VSCROLL = User32.WM_VSCROLL;
+        public const int SB_THUMBPOSITION = 4;
+
+        [DllImport("user32.dll")]
+        public static extern int SendMessage(IntPtr hWnd, int wMsg, int wParam, IntPtr lParam);
+    }
+
 }

@@ -16,7 +16,7 @@ namespace evtalio.Exceptions
         private string _Message;
         public override string Message
         {
-	        get { return _Message; } 
+	        get { return _Message ?? base.Message; } 
         }
 
         /// <summary>
@@ -25,6 +25,7 @@ namespace evtalio.Exceptions
         /// </summary>
         public MissingFileException(SortedSet<string> missingFiles, InputFileType inputFileType, string inputFileName)
         {
+	        InputFileType = inputFileType;
 	        var errorMessage = "";
 	        foreach (var file in missingFiles)
 	        {

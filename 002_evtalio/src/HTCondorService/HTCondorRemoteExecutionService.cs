@@ -83,12 +83,12 @@ namespace evtalio.HTCondorService
             {
                 _messageBox.Show("Could not successfully inquire the HTCondor pool configuration." + Environment.NewLine
                     + "If this problem persists after a restart of the HTCondor services, send a screenshot of this message box to the pelrerel support team. Please additionally send a screenshot of the condor_status output." + Environment.NewLine
-                    + "Debug info: " + ex.Message, "HTCondor Pool Configuration", System.Windows.MessageBoxButton.OK);
+                    + "Debug info: " + ex.Message, "HTCondor Pool Configuration", System.Windows.Forms.MessageBoxButtons.OK);
             }
             catch (Exception ex)
             {
                 _messageBox.Show("Could not successfully inquire the HTCondor pool configuration. There may be a problem with this service, please try again later." + Environment.NewLine
-                    + "Debug info: " + ex.Message, "HTCondor Pool Configuration", System.Windows.MessageBoxButton.OK);
+                    + "Debug info: " + ex.Message, "HTCondor Pool Configuration", System.Windows.Forms.MessageBoxButtons.OK);
             }
 
             return poolConfiguration;
@@ -490,9 +490,8 @@ namespace evtalio.HTCondorService
             } else
             {
                 // This branch is reached only when there is no user clause and at least one of the
-                // limit or the OS is set. An empty part here still leaves a dangling "&&" in the
-                // expression.
-                resultString = "requirements = (" + ConvertTargetOS2RequirementsString(remoteServicePoolOS) + " && " + limitInstancesArgument + ")\n";
+                // limit or the OS is set. Empty parts are left out of the expression.
+                resultString = "requirements = (" + string.Join(" && ", new[] { ConvertTargetOS2RequirementsString(remoteServicePoolOS), limitInstancesArgument }.Where(part => "" != part)) + ")\n";
             }
 
             // Whatever is left of the extra parameters after the clause was cut out is appended on
@@ -924,12 +923,13 @@ namespace evtalio.HTCondorService
             }
 
             // The literal "unknown" is returned whenever no host can be read.
-            if ("" == output)
+            if ("" == output.Trim())
             {
                 return "unknown";
             }
 
-            return output;
+            // The tool ends its answer with a line break.
+            return output.Trim();
         }
 
         private string CheckCondorQueryForLastRemoteHost(int jobID)
@@ -950,12 +950,12 @@ namespace evtalio.HTCondorService
                 return "unknown";
             }
 
-            if ("" == output)
+            if ("" == output.Trim())
             {
                 return "unknown";
             }
 
-            return output;
+            return output.Trim();
         }
 
         private string ConvertExecutionConfigurationToTargetList(ExecutionConfiguration machineLimits)

@@ -163,10 +163,9 @@ namespace evtalio.HTCondorService
         }
 
         /// <summary>
-        /// This method is not virtual. Subclass versions hide it, so a call through an
-        /// HTCondorSubCommand reference returns "".
+        /// The debug line naming the input file's type; each subclass returns its own.
         /// </summary>
-        public string InputFileDebugInfo()
+        public virtual string InputFileDebugInfo()
         {
             return "";
         }

@@ -87,7 +87,7 @@ namespace evtalio.HTCondorService
             return missingFiles;
         }
 
-        public string InputFileDebugInfo()
+        public override string InputFileDebugInfo()
         {
             return ">Input file seems to be for custom executable (keyword '" + Properties.Settings.Default.IdentifierCustom + "' found)" + Environment.NewLine;
         }

@@ -73,9 +73,9 @@ namespace evtalio.HTCondorService
             Arguments = " \" " + additionalArguments + " " + ArgumentDatabase + " --inputfile '" + inputFileNameWithExtension + "'" + ArgumentLicense + " --outputdirectory '" + RemoteOutputDirectory + "'" + (requestCpus > 0 ? " --threads " + ArgumentThreads : "") + " --condor \" ";
         }
 
-        public string InputFileDebugInfo()
+        public override string InputFileDebugInfo()
         {
-            return ">Input file seems to be for custom executable (keyword '" + Properties.Settings.Default.IdentifierGalralia + "' found)" + Environment.NewLine;
+            return ">Input file seems to be for pelrerel³ (keyword '" + Properties.Settings.Default.IdentifierGalralia + "' found)" + Environment.NewLine;
         }
 
         public override string CheckFiles(string condorInputFileName)

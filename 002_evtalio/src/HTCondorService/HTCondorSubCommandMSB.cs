@@ -61,9 +61,9 @@ namespace evtalio.HTCondorService
             Arguments = " \" " + additionalArguments + " " + ArgumentDatabase + " " + ArgumentLicense + " -outputdirectory '" + RemoteOutputDirectory + "' -inputfile '" + inputFileNameWithExtension + "' \" ";
         }
 
-        public string InputFileDebugInfo()
+        public override string InputFileDebugInfo()
         {
-            return ">Input file seems to be for custom executable (keyword '" + Properties.Settings.Default.IdentifierMSB + "' found)" + Environment.NewLine;
+            return ">Input file seems to be for pelrerel.MSB (keyword '" + Properties.Settings.Default.IdentifierMSB + "' found)" + Environment.NewLine;
         }
 
         public override string CheckFiles(string condorInputFileName)

@@ -109,7 +109,7 @@ namespace evtalio.HTCondorService
             return missingFiles;
         }
 
-        public string InputFileDebugInfo()
+        public override string InputFileDebugInfo()
         {
             if (teltetorSyntaxUsed)
             {

@@ -95,9 +95,9 @@ namespace evtalio.HTCondorService
             Arguments = " \" " + additionalArguments + " " + ArgumentDatabase + " --outputdirectory '" + RemoteOutputDirectory + "' --license " + Path.GetFileName(LicenseFileName) + (requestCpus>0 ? " --threads "+ArgumentThreads : "") + " --condor --noautooutdir '" + condorInputfileNameWithExt  + "' \" ";
         }
 
-        public string InputFileDebugInfo()
+        public override string InputFileDebugInfo()
         {
-            return ">Input file seems to be for custom executable (keyword '" + Properties.Settings.Default.IdentifierTeltetor + "' found)" + Environment.NewLine;
+            return ">Input file seems to be for pelrerel++ (keyword '" + Properties.Settings.Default.IdentifierTeltetor + "' found)" + Environment.NewLine;
         }
 
         public override string CheckFiles(string condorInputFileName)

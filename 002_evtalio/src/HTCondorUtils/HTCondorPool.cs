@@ -1,4 +1,5 @@
 using System;
+using evtalio.RemoteExecutionService.Pool;
 using System.Collections.Generic;
 namespace evtalio.HTCondorUtils
 {

@@ -1,6 +1,7 @@
 using evtalio.Exceptions;
 using ScienceKit;
 using System;
+using evtalio.RemoteExecutionService.Pool;
 using System.Linq;
 namespace evtalio.HTCondorUtils
 {

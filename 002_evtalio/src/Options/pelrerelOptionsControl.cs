@@ -54,7 +54,7 @@ namespace evtalio.Options
         /// </summary>
         private void InitializeComponent()
         {
-            this.miscFolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { RootFolder = System.Environment.SpecialFolder.MyComputer, UseDescriptionForTitle = true };
+            this.miscFolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { RootFolder = System.Environment.SpecialFolder.MyComputer };
             this.openExeFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.openLicFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.openDatabaseFileDialog = new System.Windows.Forms.OpenFileDialog();

@@ -228,6 +228,11 @@ namespace evtalio.RemoteExecutionService
         /// <summary>
         /// Target was set to mixed
         /// </summary>
-        MIXED
+        MIXED,
+
+        /// <summary>
+        /// The OS does not matter: the same value as <see cref="ANY"/>.
+        /// </summary>
+        DO_NOT_CARE = ANY
     }
 }

@@ -328,6 +328,14 @@ namespace ScienceKit
         /// Tick positions on y axis
         /// </summary>
         protected double[] ticksY;
+        /// <summary>
+        /// Number of labels drawn since Start; their boxes are kept for collision checks in DrawLabel
+        /// </summary>
+        protected int labelsCount;
+        /// <summary>
+        /// Screen boxes of the labels drawn since Start (up to 100)
+        /// </summary>
+        protected double[] labelsTop = new double[100], labelsBottom = new double[100], labelsLeft = new double[100], labelsRight = new double[100];
 
 
         private DragAxisStyle dragAxisX = DragAxisStyle.None;
@@ -457,6 +465,7 @@ namespace ScienceKit
             // control size, when the clamp above applied.
             this.bmWidth = (int)gr.VisibleClipBounds.Width;
             this.bmHeight = (int)gr.VisibleClipBounds.Height;
+            labelsCount = 0;
             SetCoordTransformation();
         }
 
@@ -1035,6 +1044,67 @@ namespace ScienceKit
         }
 
         /// <summary>
+        /// Draws a superimposed rectangle covering the x range xd1..xd2 from top to bottom of the graph
+        /// </summary>
+        public virtual void DrawSelectionBox(double xd1, double xd2)
+        {
+            int px1 = CoordToScreenX(xd1);
+            int px2 = CoordToScreenX(xd2);
+            gr.FillRectangle(selectionBoxBrush, Math.Min(px1, px2), borderTop, Math.Abs(px2 - px1) + 1, bmHeight - borderTop - borderBottom);
+        }
+
+        /// <summary>
+        /// Draws a line between two points given in diagram coordinates
+        /// </summary>
+        public virtual void DrawLine(Pen pen, double xd1, double yd1, double xd2, double yd2)
+        {
+            gr.DrawLine(pen, CoordToScreenX(xd1), CoordToScreenY(yd1), CoordToScreenX(xd2), CoordToScreenY(yd2));
+        }
+
+        /// <summary>
+        /// Draws a 5 x 5 pixel square centred on a point given in diagram coordinates
+        /// </summary>
+        public virtual void DrawPoint(Brush brush, double xd, double yd)
+        {
+            gr.FillRectangle(brush, CoordToScreenX(xd) - 2, CoordToScreenY(yd) - 2, 5, 5);
+        }
+
+        /// <summary>
+        /// Fills the plot area with a colour map; colorAt gives the ARGB colour for the diagram
+        /// coordinates of each pixel (0 = transparent)
+        /// </summary>
+        public virtual void DrawColorMap(Func<double, double, int> colorAt)
+        {
+            gr.DrawImageUnscaled(GetColorMap(colorAt), borderLeft, borderTop);
+        }
+
+        /// <summary>
+        /// Bitmap of the plot area (dWidth x dHeight) coloured by colorAt, see DrawColorMap
+        /// </summary>
+        protected Bitmap GetColorMap(Func<double, double, int> colorAt)
+        {
+            int[] pixels = new int[dWidth * dHeight];
+            double[] xds = new double[dWidth];
+            for (int i = 0; i < dWidth; i++)
+            {
+                xds[i] = ScreenToCoordX(borderLeft + i);
+            }
+            for (int j = 0; j < dHeight; j++)
+            {
+                double yd = ScreenToCoordY(borderTop + j);
+                for (int i = 0; i < dWidth; i++)
+                {
+                    pixels[j * dWidth + i] = colorAt(xds[i], yd);
+                }
+            }
+            Bitmap map = new Bitmap(dWidth, dHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            System.Drawing.Imaging.BitmapData bits = map.LockBits(new Rectangle(0, 0, dWidth, dHeight), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            System.Runtime.InteropServices.Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
+            map.UnlockBits(bits);
+            return map;
+        }
+
+        /// <summary>
         /// Draws a line series
         /// </summary>
         /// <param name="pen">Pen for drawing</param>
@@ -1216,6 +1286,16 @@ namespace ScienceKit
         /// <param name="LabelText">The text to be drawn</param>
         public virtual void DrawLabel(Brush TextBrush, double xd, double yd, double ShiftX, double ShiftY, LabelPosition Position, String LabelText)
         {
+            DrawLabel(TextBrush, xd, yd, ShiftX, ShiftY, Position, LabelOrientation.Horizontal, LabelText);
+        }
+
+        /// <summary>
+        /// Draws a label as the 7-argument DrawLabel does. Slanted and VerticalUp labels are rotated
+        /// about the anchor; the HorizontalCollMove orientations move a label down (or up) past the
+        /// labels drawn before it since Start.
+        /// </summary>
+        public virtual void DrawLabel(Brush TextBrush, double xd, double yd, double ShiftX, double ShiftY, LabelPosition Position, LabelOrientation Orientation, String LabelText)
+        {
             SizeF size = gr.MeasureString(LabelText, diagramFont);
             float x = CoordToScreenX(xd) + (float)ShiftX;
             float y = CoordToScreenY(yd) + (float)ShiftY;
@@ -1240,11 +1320,44 @@ namespace ScienceKit
 
             // After the shift for Position, the text is centred on the anchor. Above and Below
             // therefore move it half a text height, and Left and Right move it half a text width.
+            if (Orientation == LabelOrientation.Slanted || Orientation == LabelOrientation.VerticalUp)
+            {
+                GraphicsState state = gr.Save();
+                gr.TranslateTransform(x, y);
+                gr.RotateTransform(Orientation == LabelOrientation.Slanted ? 315 : 270);
+                gr.DrawString(LabelText, diagramFont, TextBrush, -size.Height * 0.3f - 1, -size.Height * 0.5f);
+                gr.Restore(state);
+                return;
+            }
+
             double fX = x - size.Width * 0.5;
             double fY = y - size.Height * 0.5;
 
+            if (Orientation != LabelOrientation.Horizontal)
+            {
+                bool moved;
+                do
+                {
+                    moved = false;
+                    for (int i = 0; i < labelsCount; i++)
+                    {
+                        if (fY + size.Height > labelsTop[i] && fY < labelsBottom[i] && fX + size.Width > labelsLeft[i] && fX < labelsRight[i])
+                        {
+                            fY = (Orientation == LabelOrientation.HorizontalCollMoveUp) ? labelsTop[i] - size.Height - 1 : labelsBottom[i] + 1;
+                            moved = true;
+                            break;
+                        }
+                    }
+                } while (moved);
+            }
+
             gr.DrawString(LabelText, diagramFont,
                 TextBrush, (float)fX, (float)fY);
+            labelsTop[labelsCount] = fY;
+            labelsBottom[labelsCount] = fY + size.Height;
+            labelsLeft[labelsCount] = fX;
+            labelsRight[labelsCount] = fX + size.Width;
+            labelsCount = Math.Min(labelsCount + 1, 99);
         }
 
         /// <summary>

@@ -310,4 +310,10 @@ namespace ScienceKit
         #endregion
     }
 
+    /// <summary>
+    /// Old name of DoubleTextBox, still used by the options form designer.
+    /// </summary>
+    public class FloatTextBox : DoubleTextBox
+    {
+    }
 }

@@ -410,6 +410,28 @@ namespace ScienceKit
         XFont font;
 
         /// <summary>
+        /// PDFsharp (core build) draws with its own pens and brushes: the diagram's GDI pens and
+        /// solid brushes are converted here.
+        /// </summary>
+        static XPen X(Pen pen)
+        {
+            return new XPen(XColor.FromArgb(pen.Color.ToArgb()), pen.Width) { DashStyle = (XDashStyle)pen.DashStyle };
+        }
+
+        static XBrush X(Brush brush)
+        {
+            return new XSolidBrush(XColor.FromArgb(((SolidBrush)brush).Color.ToArgb()));
+        }
+
+        public override void DrawColorMap(Func<double, double, int> colorAt)
+        {
+            MemoryStream png = new MemoryStream();
+            GetColorMap(colorAt).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            png.Position = 0;
+            gfx.DrawImage(XImage.FromStream(png), borderLeft, borderTop, dWidth, dHeight);
+        }
+
+        /// <summary>
         /// Set up the coordinate transformation. This function has to be called before any
         /// drawing method is called. First, the height of the bitmap or PDF document
         /// is specified, then values accoring to bitmap/document size.
@@ -434,6 +456,8 @@ namespace ScienceKit
 
             XPdfFontOptions options = new XPdfFontOptions(PdfFontEncoding.Unicode,
               PdfFontEmbedding.Always);
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new FileFontResolver();
             font = new XFont("MSSansSerif", 8.25);
         }
 
@@ -468,28 +492,28 @@ namespace ScienceKit
         {
             double px = CoordToScreenX(xd);
             // Draw tick in bottom border
-            gfx.DrawLine(axisPen, px, bmHeight - borderBottom, px, bmHeight - borderBottom - TickLength);
+            gfx.DrawLine(X(axisPen), px, bmHeight - borderBottom, px, bmHeight - borderBottom - TickLength);
             // Draw tick in top border
-            gfx.DrawLine(axisPen, px, borderTop, px, borderTop + TickLength);
+            gfx.DrawLine(X(axisPen), px, borderTop, px, borderTop + TickLength);
 
             if (TickLabel != null)
-                DrawStringWorkaround(TickLabel, axisBrush, px - gfx.MeasureString(TickLabel, font).Width / 2, bmHeight - borderBottom + 3);
+                DrawStringWorkaround(TickLabel, X(axisBrush), px - gfx.MeasureString(TickLabel, font).Width / 2, bmHeight - borderBottom + 3);
         }
 
         protected override void DrawYAxisTick(double yd, double TickLength, string TickLabel)
         {
             double py = CoordToScreenY(yd);
             // Draw tick in left border
-            gfx.DrawLine(axisPen, borderLeft + TickLength, py, borderLeft, py);
+            gfx.DrawLine(X(axisPen), borderLeft + TickLength, py, borderLeft, py);
             // Draw tick in right border
-            gfx.DrawLine(axisPen, bmWidth - borderRight - TickLength, py, bmWidth - borderRight, py);
+            gfx.DrawLine(X(axisPen), bmWidth - borderRight - TickLength, py, bmWidth - borderRight, py);
 
             if (TickLabel != null)
             {
                 XSize measure = gfx.MeasureString(TickLabel, font);
                 // The label is right-aligned 3 points left of the plot area and centred vertically
                 // on the tick.
-                DrawStringWorkaround(TickLabel, axisBrush, borderLeft - 3 - measure.Width, py - measure.Height * .5);
+                DrawStringWorkaround(TickLabel, X(axisBrush), borderLeft - 3 - measure.Width, py - measure.Height * .5);
             }
         }
 
@@ -498,15 +522,15 @@ namespace ScienceKit
             var borBrush = new SolidBrush(borderColor);
             // The four border bands are filled before the frame is drawn, so the frame lines stay
             // visible on top.
-            gfx.DrawRectangle(borBrush, 0, 0, bmWidth, borderTop);
-            gfx.DrawRectangle(borBrush, 0, bmHeight - borderBottom, bmWidth, borderBottom);
-            gfx.DrawRectangle(borBrush, 0, borderTop, borderLeft, bmHeight - borderTop - borderBottom);
-            gfx.DrawRectangle(borBrush, bmWidth - borderRight, borderTop, borderRight, bmHeight - borderTop - borderBottom);
+            gfx.DrawRectangle(X(borBrush), 0, 0, bmWidth, borderTop);
+            gfx.DrawRectangle(X(borBrush), 0, bmHeight - borderBottom, bmWidth, borderBottom);
+            gfx.DrawRectangle(X(borBrush), 0, borderTop, borderLeft, bmHeight - borderTop - borderBottom);
+            gfx.DrawRectangle(X(borBrush), bmWidth - borderRight, borderTop, borderRight, bmHeight - borderTop - borderBottom);
 
-            gfx.DrawRectangle(axisPen, borderLeft, borderTop, bmWidth - borderLeft - borderRight, bmHeight - borderTop - borderBottom);
+            gfx.DrawRectangle(X(axisPen), borderLeft, borderTop, bmWidth - borderLeft - borderRight, bmHeight - borderTop - borderBottom);
 
             if (axisLabelX != "")
-                DrawStringWorkaround(axisLabelX, axisBrush, (bmWidth - borderRight + borderLeft - gfx.MeasureString(axisLabelX, font).Width) / 2, bmHeight - borderBottom + 19);
+                DrawStringWorkaround(axisLabelX, X(axisBrush), (bmWidth - borderRight + borderLeft - gfx.MeasureString(axisLabelX, font).Width) / 2, bmHeight - borderBottom + 19);
 
             if (axisLabelY != "")
             {
@@ -515,7 +539,7 @@ namespace ScienceKit
                 // centres the label between the top and bottom borders, and text reads bottom to
                 // top.
                 gfx.RotateTransform(270);
-                DrawStringWorkaround(axisLabelY, axisBrush, (-bmHeight + borderBottom - borderTop - gfx.MeasureString(axisLabelY, font).Width) / 2, 0);
+                DrawStringWorkaround(axisLabelY, X(axisBrush), (-bmHeight + borderBottom - borderTop - gfx.MeasureString(axisLabelY, font).Width) / 2, 0);
                 gfx.Restore();
             }
         }
@@ -530,7 +554,7 @@ namespace ScienceKit
             if (pen == null) pen = Pens.Blue;
 
             int px = CoordToScreenX(xd);
-            gfx.DrawLine(pen, px, borderTop, px, bmHeight - borderBottom);
+            gfx.DrawLine(X(pen), px, borderTop, px, bmHeight - borderBottom);
         }
 
         /// <summary>
@@ -543,7 +567,7 @@ namespace ScienceKit
             if (pen == null) pen = Pens.Green;
 
             int py = CoordToScreenY(yd);
-            gfx.DrawLine(pen, borderLeft, py, bmWidth - borderRight, py);
+            gfx.DrawLine(X(pen), borderLeft, py, bmWidth - borderRight, py);
         }
 
         /// <summary>
@@ -557,20 +581,20 @@ namespace ScienceKit
             // The width includes both end pixel columns, hence the +1. Either order of xd1 and xd2
             // gives the same box.
             if (px1 < px2)
-                gfx.DrawRectangle(selectionBoxBrush, px1, borderTop, px2 - px1 + 1, bmHeight - borderTop - borderBottom);
+                gfx.DrawRectangle(X(selectionBoxBrush), px1, borderTop, px2 - px1 + 1, bmHeight - borderTop - borderBottom);
             else
-                gfx.DrawRectangle(selectionBoxBrush, px2, borderTop, px1 - px2 + 1, bmHeight - borderTop - borderBottom);
+                gfx.DrawRectangle(X(selectionBoxBrush), px2, borderTop, px1 - px2 + 1, bmHeight - borderTop - borderBottom);
         }
 
         public override void DrawLine(Pen pen, double xd1, double yd1, double xd2, double yd2)
         {
-            gfx.DrawLine(pen, CoordToScreenX(xd1), CoordToScreenY(yd1), CoordToScreenX(xd2), CoordToScreenY(yd2));
+            gfx.DrawLine(X(pen), CoordToScreenX(xd1), CoordToScreenY(yd1), CoordToScreenX(xd2), CoordToScreenY(yd2));
         }
 
         public override void DrawPoint(Brush brush, double xd, double yd)
         {
             // A 5 x 5 square centred on the point, covering offsets -2 to +2.
-            gfx.DrawRectangle(brush, CoordToScreenX(xd) - 2, CoordToScreenY(yd) - 2, 5, 5);
+            gfx.DrawRectangle(X(brush), CoordToScreenX(xd) - 2, CoordToScreenY(yd) - 2, 5, 5);
         }
 
         public override void DrawLinesFromArray(Pen pen, double[] ArrayX, double[] ArrayY,
@@ -591,13 +615,13 @@ namespace ScienceKit
 
 
             if (style == CurveStyle.Lines || style == CurveStyle.PointsAndLines)
-                gfx.DrawLines(pen, points);
+                gfx.DrawLines(X(pen), Array.ConvertAll(points, p => new XPoint(p.X, p.Y)));
             if (style == CurveStyle.Points || style == CurveStyle.PointsAndLines)
             {
                 Brush pointBrush = new SolidBrush(pen.Color);
                 for (int i = 0; i < Count; i++)
                 {
-                    gfx.DrawRectangle(pointBrush, points[i].X - 2, points[i].Y - 2, 5, 5);
+                    gfx.DrawRectangle(X(pointBrush), points[i].X - 2, points[i].Y - 2, 5, 5);
                 }
             }
         }
@@ -635,7 +659,7 @@ namespace ScienceKit
                 gfx.TranslateTransform(x, y);
                 gfx.RotateTransform(315);
                 gfx.TranslateTransform(-lsize.Height * 0.3 - 1, -lsize.Height * 0.5 + 1);
-                DrawStringWorkaround(LabelText, TextBrush, 0, 0);
+                DrawStringWorkaround(LabelText, X(TextBrush), 0, 0);
                 gfx.Restore();
                 return;
             }
@@ -645,7 +669,7 @@ namespace ScienceKit
                 gfx.TranslateTransform(x, y);
                 gfx.RotateTransform(270);
                 gfx.TranslateTransform(-lsize.Height * 0.3 - 2, -lsize.Height * 0.5);
-                DrawStringWorkaround(LabelText, TextBrush, 0, 0);
+                DrawStringWorkaround(LabelText, X(TextBrush), 0, 0);
                 gfx.Restore();
                 return;
             }
@@ -688,7 +712,7 @@ namespace ScienceKit
                 } while (done);
             }
 
-            DrawStringWorkaround(LabelText, TextBrush, lLeft - lsize.Width * 0.5, lTop - lsize.Height * 0.5);
+            DrawStringWorkaround(LabelText, X(TextBrush), lLeft - lsize.Width * 0.5, lTop - lsize.Height * 0.5);
             labelsTop[labelsCount] = lTop;
             labelsBottom[labelsCount] = lBottom;
             labelsLeft[labelsCount] = lLeft;
@@ -698,6 +722,30 @@ namespace ScienceKit
             // overwrites the last slot.
             if (labelsCount > 99)
                 labelsCount = 99;
+        }
+    }
+
+
+    /// <summary>
+    /// PDFsharp 6 finds no system fonts outside Windows: every family is mapped to the first
+    /// TrueType file of this list that exists on the machine (DejaVu Sans is Debian's fonts-dejavu-core).
+    /// </summary>
+    class FileFontResolver : PdfSharp.Fonts.IFontResolver
+    {
+        static readonly string[] fontFiles = {
+            "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf",
+            "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf",
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Fonts", "arial.ttf"),
+        };
+
+        public PdfSharp.Fonts.FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
+        {
+            return new PdfSharp.Fonts.FontResolverInfo("DiagramFont");
+        }
+
+        public byte[] GetFont(string faceName)
+        {
+            return File.ReadAllBytes(fontFiles.First(File.Exists));
         }
     }
 

@@ -1,4 +1,3 @@
-using evtalio.RemoteExecutionService.Pool.AutofacModules;
 using System;
 using System.Collections.Generic;
 using System.Linq;
