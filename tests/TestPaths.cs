@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// evtalio's windows share one message loop and static references: the tests run one after the other.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SuiteTests
 {
     static class TestPaths

@@ -865,32 +865,33 @@ namespace evtalio
         private void buttonLicenseFileMSB_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFileMSB, openFileDialogLicenseMSB); }
         private void buttonLicenseFileQCL_Click(object sender, EventArgs e) { BrowseLicense(textBoxLicenseFileQCL, openFileDialogLicenseQCL); }
 
-        // Any change of a licence path makes the shown status invalid until the next check.
+        // Any change of a licence path makes the shown status invalid until the next check; an
+        // empty path shows no status.
         private void textBoxLicenseFilennp_TextChanged(object sender, EventArgs e)
         {
             groupBoxLicenseTELTETOR.BackColor = Color.Transparent;
-            labelValidityTELTETOR.Text = "not verified yet";
+            labelValidityTELTETOR.Text = textBoxLicenseFilennp.Text != "" ? "not verified yet" : "";
             licChanges = true;
         }
 
         private void textBoxLicenseFilenn3_TextChanged(object sender, EventArgs e)
         {
             groupBoxLicenseGALRALIA.BackColor = Color.Transparent;
-            labelValidityGALRALIA.Text = "not verified yet";
+            labelValidityGALRALIA.Text = textBoxLicenseFilenn3.Text != "" ? "not verified yet" : "";
             licChanges = true;
         }
 
         private void textBoxLicenseFileMSB_TextChanged(object sender, EventArgs e)
         {
             groupBoxLicenseMSB.BackColor = Color.Transparent;
-            labelValidityMSB.Text = "not verified yet";
+            labelValidityMSB.Text = textBoxLicenseFileMSB.Text != "" ? "not verified yet" : "";
             licChanges = true;
         }
 
         private void textBoxLicenseFileQCL_TextChanged(object sender, EventArgs e)
         {
             groupBoxLicenseQCL.BackColor = Color.Transparent;
-            labelValidityQCL.Text = "not verified yet";
+            labelValidityQCL.Text = textBoxLicenseFileQCL.Text != "" ? "not verified yet" : "";
             licChanges = true;
         }
 

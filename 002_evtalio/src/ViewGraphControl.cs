@@ -550,9 +550,9 @@ namespace evtalio
             updatingControls = true;
             FullSizeCheckBox.Checked = false;
             updatingControls = false;
-            selectedCurvesList = new List<int> { k };
             currentRescaleCurve = k;
             SafeUpdateDiagr();
+            selectedCurvesList = new List<int> { k };
         }
 
         /// <summary>
