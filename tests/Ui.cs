@@ -56,10 +56,32 @@ namespace SuiteTests
             }
         }
 
+        // Closes a window after stopping its controls' file watchers: each holds one of the few inotify
+        // instances (128) all of the user's processes may have, and a closed window's controls are not disposed at once.
+        public static void Close(Form form)
+        {
+            foreach (var control in new[] { form }.Concat(All(form)))
+                foreach (var field in control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+                    if (field.FieldType == typeof(System.IO.FileSystemWatcher) && field.GetValue(control) is System.IO.FileSystemWatcher watcher)
+                        watcher.EnableRaisingEvents = false;
+            form.Close();
+        }
+
         public static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
         public static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+
+        public static IEnumerable<Control> All(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+        // Answers Mono's open/save file dialog: types the path into its file name box and presses Save / Open.
+        public static DialogResult PickFile(Form f, string path)
+        {
+            All(f).First(k => k.GetType() == typeof(ComboBox) && ((ComboBox)k).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            return DialogResult.OK;
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace evtalio
             {
                 if (MessageBox.Show(string.Concat("There exists a newer version of pelrerel: ", Environment.NewLine, this.versionsOfInterest, Environment.NewLine, "(Your current version is: ", versionNumber, ")", Environment.NewLine, Environment.NewLine, "We recommend to download the newest stable version ", this.stableRelease, " from www.pelrerel.com.", Environment.NewLine, "Do you want to access the website now?"), "Update available", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Process.Start(new ProcessStartInfo(Properties.Settings.Default.DownloadUrl) { UseShellExecute = true});
+                    OptionsForm.MainFormReference.CallHelp(Properties.Settings.Default.DownloadUrl);
                 }
             }
         }

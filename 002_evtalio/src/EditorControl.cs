@@ -616,7 +616,8 @@ public class EditorControl : UserControl
         {
             wasNotEditorTabOpen = false;
         }
-        this.richTextBox1.LoadFile(FileName, RichTextBoxStreamType.PlainText);
+        // Read as LoadFile reads plain text; Mono's LoadFile drops the file's last line break.
+        this.richTextBox1.Text = File.ReadAllText(FileName, Encoding.Default);
         AddLineNumbersAsync();
         this.updating = false;
         RichTextBox1_SelectionChanged(this, null);
@@ -814,8 +815,8 @@ public class EditorControl : UserControl
             {
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
                 // Edits go through the clipboard and Paste so they can be undone; the user's
-                // clipboard is saved first and put back after.
-                IDataObject backup = Clipboard.GetDataObject();
+                // clipboard is saved first and put back after (an empty one as an empty data object).
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 this.richTextBox1.GetFirstCharIndexOfCurrentLine();
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexOfCurrentLine();
                 this.richTextBox1.SelectionLength = this.richTextBox1.Lines[line].Length;
@@ -828,7 +829,7 @@ public class EditorControl : UserControl
             }
             else
             {
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
                 int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
@@ -850,7 +851,7 @@ public class EditorControl : UserControl
             if (helping == "")
             {
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 this.richTextBox1.GetFirstCharIndexOfCurrentLine();
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexOfCurrentLine();
                 this.richTextBox1.SelectionLength = this.richTextBox1.Lines[line].Length;
@@ -863,9 +864,10 @@ public class EditorControl : UserControl
             }
             else
             {
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int start = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
+                // The selected text's length: Mono's SelectionLength counts each line break twice.
+                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(start);
                 this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
 
@@ -874,7 +876,7 @@ public class EditorControl : UserControl
                 // commented.
                 if (helping.EndsWith("\n"))
                 {
-                    this.richTextBox1.SelectionLength = this.richTextBox1.SelectionLength - 1;
+                    this.richTextBox1.SelectionLength = helping.Length - 1;
                     helping = this.richTextBox1.SelectedText;
                 }
                 helping = helping.Replace("\n", "\n#");
@@ -895,7 +897,7 @@ public class EditorControl : UserControl
             if (helping == "")
             {
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
                 this.richTextBox1.SelectionLength = this.richTextBox1.Lines[line].Length;
                 helping = this.richTextBox1.SelectedText;
@@ -912,7 +914,7 @@ public class EditorControl : UserControl
             }
             else
             {
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
                 int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
@@ -940,7 +942,7 @@ public class EditorControl : UserControl
             if (helping == "")
             {
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
                 this.richTextBox1.SelectionLength = this.richTextBox1.Lines[line].Length;
                 helping = this.richTextBox1.SelectedText;
@@ -955,15 +957,15 @@ public class EditorControl : UserControl
             }
             else
             {
-                IDataObject backup = Clipboard.GetDataObject();
+                IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int start = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
+                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(start);
                 this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
                 helping = this.richTextBox1.SelectedText;
                 if (helping.EndsWith("\n"))
                 {
-                    this.richTextBox1.SelectionLength = this.richTextBox1.SelectionLength - 1;
+                    this.richTextBox1.SelectionLength = helping.Length - 1;
                     helping = this.richTextBox1.SelectedText;
                 }
                 string[] split = helping.Split('\n');
@@ -1043,7 +1045,8 @@ public class EditorControl : UserControl
 
     public void Paste()
     {
-        this.richTextBox1.Paste();
+        // As plain text, as the editor holds it: Mono's paste of rich text breaks the editor's text.
+        this.richTextBox1.Paste(DataFormats.GetFormat(DataFormats.Text));
     }
 
     public void Undo()
@@ -1189,6 +1192,11 @@ public class EditorControl : UserControl
         int temporarySelectionStart = this.richTextBox1.SelectionStart;
         int temporarySelectionLength = this.richTextBox1.SelectionLength;
         MergeRTF();
+        if (this.richTextBox1.TextLength > content.Length)
+        {
+            this.richTextBox1.Select(content.Length, this.richTextBox1.TextLength - content.Length);
+            this.richTextBox1.SelectedText = "";
+        }
         this.richTextBox1.BackColor = ColorTranslator.FromHtml(Settings.Default.SyntaxHlgthColorCollection[15]);
         this.MessageLabel.Text = "";
         Cursor.Current = Cursors.Default;
@@ -1286,7 +1294,9 @@ public class EditorControl : UserControl
     /// </summary>
     public async Task<string> SyntaxHighlightingTask(string _content, InputFileType version)
     {
-        RichTextBox tempRichTextBox = new RichTextBox() { Font = this.EditorFont, Text = _content };
+        // A line break is added at the end: Mono's RTF drops a text's last character (SyntaxHighlightingAsync
+        // removes what the highlighted text has beyond the content).
+        RichTextBox tempRichTextBox = new RichTextBox() { Font = this.EditorFont, Text = _content + "\n" };
 
         #region list of signs
         string text = tempRichTextBox.Text;
@@ -2278,10 +2288,8 @@ public class EditorControl : UserControl
                 richTextBox1.SelectionLength = endOffset - startOffset + 1;
                 richTextBox1.Update();
                 // The stored lookup key comes from GetContextHelpString; the URL is the configured
-                // prefix plus the mapped link.
-                ProcessStartInfo processinfo = new ProcessStartInfo(Settings.Default.ContextHelpPrefix + ContextHelpItems[ContextHelpString]);
-                processinfo.UseShellExecute = true;
-                System.Diagnostics.Process.Start(processinfo);
+                // prefix plus the mapped link, opened in the browser as the Help menu's links are.
+                mainForm.CallHelp(Settings.Default.ContextHelpPrefix + ContextHelpItems[ContextHelpString]);
             }
             else
             {
@@ -2312,9 +2320,7 @@ public class EditorControl : UserControl
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                ProcessStartInfo processinfo = new ProcessStartInfo(Settings.Default.ContextHelpPrefix + ContextHelpItems[ContextHelpString]);
-                processinfo.UseShellExecute = true;
-                Process.Start(processinfo);
+                mainForm.CallHelp(Settings.Default.ContextHelpPrefix + ContextHelpItems[ContextHelpString]);
             }
             catch (System.Exception ex)
             {
@@ -2529,7 +2535,7 @@ public class EditorControl : UserControl
     public void FileDropped(string Filename)
     {
         string extension = Path.GetExtension(Filename).ToLower();
-        if (extension != ".in" && extension != ".tmplt" && extension != ".txt" && extension != ".xml" && extension != ".tib")
+        if (extension != ".in" && extension != ".negf" && extension != ".tmplt" && extension != ".txt" && extension != ".xml" && extension != ".tib")
         {
             if (MessageBox.Show("The file you dropped doesn't seem to be an input file for pelrerel." + Environment.NewLine + Environment.NewLine +
                     "Are you sure you want to open it?", "Drag and drop input file", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -3317,7 +3323,7 @@ public class EditorControl : UserControl
         try
         {
             string linkAddress = e.LinkText;
-            this.proc = System.Diagnostics.Process.Start(new ProcessStartInfo(linkAddress) { UseShellExecute = true });
+            mainForm.CallHelp(linkAddress);
         }
         catch (System.Exception ex)
         {
@@ -3462,7 +3468,7 @@ public class EditorControl : UserControl
         // 
         this.CursorPosLabel.AutoSize = false;
         this.CursorPosLabel.Name = "CursorPosLabel";
-        this.CursorPosLabel.Size = new System.Drawing.Size(80, 17);
+        this.CursorPosLabel.Size = new System.Drawing.Size(110, 17);
         this.CursorPosLabel.Text = "1:1";
         this.CursorPosLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
@@ -3470,7 +3476,7 @@ public class EditorControl : UserControl
         // 
         this.ModifiedLabel.AutoSize = false;
         this.ModifiedLabel.Name = "ModifiedLabel";
-        this.ModifiedLabel.Size = new System.Drawing.Size(60, 17);
+        this.ModifiedLabel.Size = new System.Drawing.Size(75, 17);
         // 
         // pelrerelVersionLabel
         // 

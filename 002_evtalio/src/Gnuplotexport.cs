@@ -159,7 +159,8 @@ namespace evtalio
 
             // basic gnuplot configuration
 
-            stream.Write("set terminal wxt persist size 1000, 600 font \"" + font + ", " + fontsize.ToString() + "\" \n");
+            // Only where gnuplot has the wxt terminal (Debian's gnuplot-nox has none); elsewhere it keeps its default one.
+            stream.Write("if (strstrt(GPVAL_TERMINALS, \" wxt \") > 0) { set terminal wxt persist size 1000, 600 font \"" + font + ", " + fontsize.ToString() + "\" } \n");
             stream.WriteLine();
 
 
@@ -308,13 +309,12 @@ namespace evtalio
 
 			for (int i = 0; i < itemsselected.Count; i++)
 			{
-				// The trailing backslash lets FILEn be built by plain string concatenation with
+				// The trailing separator lets FILEn be built by plain string concatenation with
 				// EXTn further down.
-				outstring1 = "'" + Path.GetDirectoryName(datafield.OverlayItems[itemnumber[i]].Filename) + "\\" + "'";
+				outstring1 = "'" + Path.GetDirectoryName(datafield.OverlayItems[itemnumber[i]].Filename) + Path.DirectorySeparatorChar + "'";
 				stream.WriteLine("FOLDER" + (i + 1).ToString() + " = " + outstring1);
-				// The script always reads a ".dat" file with the same base name as the source, in
-				// the same folder, whatever the source's own extension is.
-				outstring2 = "'" + Path.GetFileNameWithoutExtension(datafield.OverlayItems[itemnumber[i]].Filename) + ".dat"  + "'";
+				// The script reads the source file itself, in its folder.
+				outstring2 = "'" + Path.GetFileName(datafield.OverlayItems[itemnumber[i]].Filename) + "'";
 				stream.WriteLine("EXT" + (i + 1).ToString() + " = " + outstring2 + Environment.NewLine);
 			}
 
@@ -365,16 +365,16 @@ namespace evtalio
 				// Every visible curve reads the same current file. Only the value column changes,
 				// but each curve still gets its own variable set so numbering matches the overlay
 				// part.
-				outstring1 = "'" + Path.GetDirectoryName(datafield.CurrentItem.Filename) + "\\" + "'";
+				outstring1 = "'" + Path.GetDirectoryName(datafield.CurrentItem.Filename) + Path.DirectorySeparatorChar + "'";
 				stream.WriteLine("FOLDER" + (i + 1).ToString() + " = " + outstring1);
-				outstring2 = "'" + Path.GetFileNameWithoutExtension(datafield.CurrentItem.Filename) + ".dat" + "'";
+				outstring2 = "'" + Path.GetFileName(datafield.CurrentItem.Filename) + "'";
 				stream.WriteLine("EXT" + (i + 1).ToString() + " = " + outstring2 + Environment.NewLine);
 			}
 			for (int i = 0; i < itemsselected.Count; i++)
 			{
-				outstring1 = "'" + Path.GetDirectoryName(datafield.OverlayItems[itemnumber[i]].Filename) + "\\" + "'";
+				outstring1 = "'" + Path.GetDirectoryName(datafield.OverlayItems[itemnumber[i]].Filename) + Path.DirectorySeparatorChar + "'";
 				stream.WriteLine("FOLDER" + (i + currentsize + 1).ToString() + " = " + outstring1);
-				outstring2 = "'" + Path.GetFileNameWithoutExtension(datafield.OverlayItems[itemnumber[i]].Filename) + ".dat" + "'";
+				outstring2 = "'" + Path.GetFileName(datafield.OverlayItems[itemnumber[i]].Filename) + "'";
 				stream.WriteLine("EXT" + (i + currentsize + 1).ToString() + " = " + outstring2 + Environment.NewLine);
 			}
 
@@ -417,9 +417,9 @@ namespace evtalio
 			stream.WriteLine();
 			for (int i = 0; i < valueindex.Count; i++)
 			{
-				outstring1 = "'" + Path.GetDirectoryName(datafield.CurrentItem.Filename) + "\\" + "'";
+				outstring1 = "'" + Path.GetDirectoryName(datafield.CurrentItem.Filename) + Path.DirectorySeparatorChar + "'";
 				stream.WriteLine("FOLDER" + (i + 1).ToString() + " = " + outstring1);
-				outstring2 = "'" + Path.GetFileNameWithoutExtension(datafield.CurrentItem.Filename) + ".dat" + "'";
+				outstring2 = "'" + Path.GetFileName(datafield.CurrentItem.Filename) + "'";
 				stream.WriteLine("EXT" + (i + 1).ToString() + " = " + outstring2 + Environment.NewLine);
 			}
 
@@ -564,7 +564,7 @@ namespace evtalio
             // Ratios above 4 or below 0.25 fall back to a plain "size 1,1" so very elongated maps
             // still fill the window.
             double temp = (maxy - miny) / (maxx - minx);
-            stream.Write("set terminal wxt persist size 1000, 600 font \"sans - serif\" \n");
+            stream.Write("if (strstrt(GPVAL_TERMINALS, \" wxt \") > 0) { set terminal wxt persist size 1000, 600 font \"sans - serif\" } \n");
             // Explicit ranges are written only when autoscaling is off.
             if (!isauto)
             {

@@ -10,6 +10,8 @@ namespace evtalio
             {
                 components.Dispose();
             }
+            // the watcher is no component of the container; under Mono it holds an inotify instance
+            if (disposing) fileSystemWatcher1.Dispose();
             base.Dispose(disposing);
         }
 

@@ -165,6 +165,8 @@ namespace evtalio
             try {
                 if (outputFolderView1.OutputFolder == "") {
                     outputFolderView1.OutputFolder = Properties.Settings.Default.SimOutput;
+                    // a tab made before the output folder was known (first start) is named now
+                    if (outputcontrol?.TabReference?.Text == "") outputcontrol.TabReference.Text = outputFolderView1.OutputFolder;
                 } else {
                     outputFolderView1.RefreshView();
                 }
@@ -312,7 +314,8 @@ namespace evtalio
         void UpdateTabRefText()
         {
             if (mainForm == null) return;
-            OutputControl oc = mainForm.getCurrentOutputControl();
+            // the tab of this control, which need not be the selected one (file watcher)
+            OutputControl oc = outputcontrol;
             if (oc == null) return;
 
             string tabreftext = "";
@@ -609,6 +612,8 @@ namespace evtalio
                 viewGraphControl1.Data = data;
                 viewGraphControl1.OverlayPanelVisibility = overlaypanelvisibility;
                 viewGraphControl1.FirstLoad = true;
+                // the overlay buttons follow the new file (adding its checked curves is possible)
+                viewGraphControl1.updateoverlayselectall();
             }
             catch (Exception ex)
             {

@@ -294,6 +294,8 @@ namespace evtalio
             // 
             this.FindTextBox.Name = "FindTextBox";
             this.FindTextBox.Size = new System.Drawing.Size(160, 26);
+            // Mono lays a tool strip text box out at its preferred width, 0 unless a minimum is set.
+            this.FindTextBox.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
             this.FindTextBox.ToolTipText = "Search text in input file";
             this.FindTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FindTextBox_KeyDown);
             this.FindTextBox.TextChanged += new System.EventHandler(this.FindTextBox_TextChanged);

@@ -587,10 +587,10 @@ namespace evtalio
 				return;
 			}
 
-			// The new name replaces everything from the last dot onward, so "C:\sim\qw.in" becomes
-			// "C:\sim\qw_teltetor.in". This must match the name the converter writes, because the
+			// The converter appends "_teltetor" to the base name and keeps the extension, so "C:\sim\qw.in"
+			// becomes "C:\sim\qw_teltetor.in". This must match the name the converter writes, because the
 			// result is opened only if a file by that name exists.
-			string newFileName = currentControl.editorcontrol.FileName.Substring(0, currentControl.editorcontrol.FileName.LastIndexOf('.')) + "_teltetor.in";
+			string newFileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + "_teltetor" + Path.GetExtension(fileName));
 			
 			string converterExe = Path.Combine(currentControl.editorcontrol.ConverterPath, "galralia-teltetor_syntax_converter.exe");
 
@@ -757,7 +757,8 @@ namespace evtalio
 						}
 						MessageBox.Show("Function call finished." + Environment.NewLine + "Output: " + Environment.NewLine + standardOut + Environment.NewLine + error
 							, "Convert *.xml to *.negf input file");
-						InputControl newInputControl = AddInputTab();
+						// a failed conversion writes no file and opens no (empty) tab
+						InputControl newInputControl = File.Exists(newFileName) ? AddInputTab() : null;
 						if(newInputControl != null)
 						{
 							newInputControl.editorcontrol.OpenFileUI(newFileName);
@@ -905,6 +906,18 @@ namespace evtalio
 
         private static void GetProcessorInfo()
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // no WMI under Mono: the first "model name" line of /proc/cpuinfo names the processor
+                foreach (string line in File.ReadLines("/proc/cpuinfo"))
+                {
+                    if (line.StartsWith("model name"))
+                    {
+                        Properties.Settings.Default.LocalProcessorInfo = line.Substring(line.IndexOf(':') + 1).Trim();
+                        return;
+                    }
+                }
+            }
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Processor");
             foreach (ManagementObject info in searcher.Get())
             {

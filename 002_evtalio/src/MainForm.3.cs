@@ -398,7 +398,6 @@ namespace evtalio
                     {
                         Visible = false
                     },
-                    AutoSize = true,
                     Width = 420,
                     buttonOK =
                     {
@@ -642,14 +641,17 @@ namespace evtalio
         }
 
         /// <summary>
-        /// Opens a URL or path through the shell in the default handler. Any failure is shown to
-        /// the user, together with the URL.
+        /// Opens a URL or path through the shell in the default handler (xdg-open on Linux, as Mono's
+        /// shell execute does not reach it). Any failure is shown to the user, together with the URL.
         /// </summary>
         public void CallHelp(string url)
         {
             try
             {
-                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+                else
+                    Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             }
             catch (Exception errortext)
             {

@@ -26,9 +26,15 @@ namespace evtalio
             this.bottomPanel = new Panel();
             this.SuspendLayout();
 
-            this.textLabel.AutoSize = true;
+            // sized from the wrapped text each time it changes (Mono's AutoSize leaves wrapped lines out);
+            // the window grows with the text up to 500 pixels of it, then the text scrolls
             this.textLabel.MaximumSize = new Size(380, 0);
             this.textLabel.Location = new Point(12, 12);
+            this.textLabel.TextChanged += (sender, e) =>
+            {
+                this.textLabel.Size = this.textLabel.GetPreferredSize(this.textLabel.MaximumSize);
+                this.ClientSize = new Size(this.ClientSize.Width, Math.Max(this.ClientSize.Height, Math.Min(this.textLabel.Height + 24, 500) + this.bottomPanel.Height));
+            };
             this.textLabel.Text = text;
 
             // the text scrolls when it is taller than the window
@@ -48,7 +54,7 @@ namespace evtalio
             this.buttonOK.Text = "OK";
 
             this.bottomPanel.Dock = DockStyle.Bottom;
-            this.bottomPanel.Height = 40;
+            this.bottomPanel.Size = new Size(404, 40); // before the button is anchored to its right side
             this.bottomPanel.Controls.Add(this.DontShowCheckBox);
             this.bottomPanel.Controls.Add(this.buttonOK);
 

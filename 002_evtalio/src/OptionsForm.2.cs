@@ -9,6 +9,9 @@ namespace evtalio
     public partial class OptionsForm : Form
     {
         private readonly NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
+        // The colour maps as they were when the dialog opened, restored on Cancel.
+        private readonly string[] backupColorMap1;
+        private readonly string[] backupColorMap2;
 
         public OptionsForm()
         {
@@ -91,6 +94,12 @@ namespace evtalio
             nofColors2NumericF.Value = Properties.Settings.Default.CustomColorScale2.Count - 1;
             nameColMap2TextF.Text = Properties.Settings.Default.CustomColorScale2[0];
             CreateColorButtons(colorMap2Box, Properties.Settings.Default.CustomColorScale2);
+            // The colour buttons and count fields change the settings straight away, so copies are
+            // kept for Cancel.
+            backupColorMap1 = new string[Properties.Settings.Default.CustomColorScale1.Count];
+            Properties.Settings.Default.CustomColorScale1.CopyTo(backupColorMap1, 0);
+            backupColorMap2 = new string[Properties.Settings.Default.CustomColorScale2.Count];
+            Properties.Settings.Default.CustomColorScale2.CopyTo(backupColorMap2, 0);
 
             KillProcessTreeCheckbox.Checked = Properties.Settings.Default.killChildProcesses;
             ReplaceChecksumCheckBox.Checked = Properties.Settings.Default.ReplaceDataWithChecksum;
@@ -387,6 +396,14 @@ namespace evtalio
                 // This persists all assignments above in one step. Nothing is persisted if an
                 // earlier line throws.
                 Properties.Settings.Default.Save();
+            }
+            else
+            {
+                // Restore the colour maps when Cancel was pressed.
+                Properties.Settings.Default.CustomColorScale1.Clear();
+                Properties.Settings.Default.CustomColorScale1.AddRange(backupColorMap1);
+                Properties.Settings.Default.CustomColorScale2.Clear();
+                Properties.Settings.Default.CustomColorScale2.AddRange(backupColorMap2);
             }
         }
         private void LoadOrUpdateLicenseTab()

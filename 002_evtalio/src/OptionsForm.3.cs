@@ -704,12 +704,14 @@ namespace evtalio
             InputControl currentInputControl = mainForm1.getCurrentInputControl();
             if (currentInputControl != null)
             {
-                // UseTeltetorForMSB and the syntax colours are stored only when an input view is open.
+                // UseTeltetorForMSB, the syntax colours and the font are stored only when an input view is open.
                 if (this.useTeltetorForMsbCheckBox.Checked != Properties.Settings.Default.UseTeltetorForMSB || Properties.Settings.Default.EditorSettingsChanged)
                 {
                     Properties.Settings.Default.UseTeltetorForMSB = this.useTeltetorForMsbCheckBox.Checked;
 
                     SaveSHGroupBox();
+                    Properties.Settings.Default.MonospaceFont = EditorFontLabel.Font;
+                    currentInputControl.editorcontrol.EditorFont = EditorFontLabel.Font;
 
                     currentInputControl.editorcontrol.InitializeSyntaxHighlighting();
                     currentInputControl.editorcontrol.SyntaxHighlightingAsync();

@@ -402,9 +402,9 @@ namespace evtalio
             int availCPU = showPoolInfo(currentPoolDic);
 
 
-            // Checks the stored pool name, not the one just read from the pool. Otherwise, e.g.,
+            // Checks the pool name shown above (the pool's, else the stored one). Otherwise, e.g.,
             // default 10 with 6 free slots shows "10 (6 available)".
-            if (Settings.Default.CondorPoolName.Contains("unknown"))
+            if (PoolNameLabel2.Text.Contains("unknown"))
             {
                 NumberInstancesLabel2.Text = "unknown";
             }

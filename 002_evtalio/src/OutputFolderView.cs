@@ -165,12 +165,17 @@ namespace evtalio
             int pos = comboBox1.Items.IndexOf(folder);
             // Already first in the list, so nothing changes and the setting is not rewritten.
             if (pos == 0) { return; }
+            // Removing the selected entry changes the selection, which must not run comboBox1_Leave
+            // (it would set this folder again, endlessly).
+            bool wasUpdating = updating;
+            updating = true;
             if (pos > 0) { comboBox1.Items.RemoveAt(pos); }
 
             comboBox1.Items.Insert(0, folder);
             // Keeps at most 8 entries. With 8 entries, inserting a new folder makes 9, and the
             // oldest one, now at index 8, is removed.
             if (comboBox1.Items.Count > 8) { comboBox1.Items.RemoveAt(8); }
+            updating = wasUpdating;
 
             string recentPaths = "";
             foreach (string s in comboBox1.Items)
@@ -246,6 +251,9 @@ namespace evtalio
                 updating = false;
             }
             KnownDirectoriesLUT.Clear();
+            // Removing the selected node would select the others in turn (and announce them), so
+            // the selection is dropped first; it is restored from selectedFolder below.
+            outputPathTreeView.SelectedNode = null;
             outputPathTreeView.Nodes.Clear();
 
             if (outputPath != "")

@@ -25,13 +25,13 @@ namespace evtalio
             // The label strings are separate arguments, so the script finds the real values at odd
             // positions: folder at 3, simulation file at 5, simulation folder at 7, viewer at 9.
             argument += " \"Argument 2, path to Python folder:\"";
-            // The trailing backslash is followed by a space because a backslash directly before a
+            // The trailing separator is followed by a space because a backslash directly before a
             // closing quote would escape the quote.
-            argument += " \"" + pythonScriptFolder + @"\ " + "\"";
+            argument += " \"" + pythonScriptFolder + Path.DirectorySeparatorChar + " " + "\"";
             argument += " \"Argument 4, path to selected simulation file:\"";
             argument += " \"" + pathSimFile + "\"";
             argument += " \"Argument 6, path to simulation folder:\"";
-            argument += " \"" + pathSimFolder + @"\ " + "\"";
+            argument += " \"" + pathSimFolder + Path.DirectorySeparatorChar + " " + "\"";
 
             // The viewer path pair is appended only when the file exists, so scripts must accept
             // either seven or nine arguments.
@@ -40,6 +40,12 @@ namespace evtalio
                 argument += " \"Argument 8, path to paraview executable if specified:\"";
                 argument += " \"" + global::evtalio.Properties.Settings.Default.ParaviewPath + "\"";
             }
+
+            // Unix has no cmd that runs a .py file by its association: there /bin/sh reads the
+            // line, with the configured Python in front of the script.
+            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+            if (unix)
+                argument = "\"" + pythonExe + "\" " + argument;
 
             try
             {
@@ -50,7 +56,7 @@ namespace evtalio
                     RedirectStandardInput = true,
                     RedirectStandardError = true,
                     UseShellExecute = false,
-                    FileName = pythonExe,
+                    FileName = unix ? "/bin/sh" : pythonExe,
                     CreateNoWindow = true
                 };
 

@@ -515,10 +515,14 @@ namespace evtalio
                 }
             }
 
-            // Setting the count to 0 also disables the timer.
-            SimRunningCount = 0;
+            // Remote jobs end on the next tick, which frees their executors and moves their log
+            // files. Setting the count to 0 also disables the timer.
+            if (!Properties.Settings.Default.UseCondor)
+            {
+                SimRunningCount = 0;
 
-            this.AllSimulationsFinished();
+                this.AllSimulationsFinished();
+            }
         }
 
         public void StopSelectedSimulation()
@@ -565,8 +569,18 @@ namespace evtalio
                 return;
             }
 
-            // SOFT_KILL is created in the executor's simulation folder for that line.
-            var filename = Path.Combine(executer[batchListControl1[line].Thread].SimPath, "SOFT_KILL");
+            // SOFT_KILL is created in the executor's simulation folder for that line. That executor must
+            // still be running this line, or a finished line would softkill another simulation.
+            int ex = this.batchListControl1[line].Thread;
+            if (this.executer == null || ex >= this.executer.Length || this.executer[ex] == null
+                || this.executer[ex].BatchLine != line || this.executer[ex].Result != TheExecutorBase.ExRes.Running)
+            {
+                MessageBox.Show("The selected simulation is not running.",
+                        "Cannot softkill selected simulation", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            var filename = Path.Combine(executer[ex].SimPath, "SOFT_KILL");
             FileStream fs = File.Create(filename);
         }
 

@@ -101,9 +101,8 @@ namespace evtalio
                     NumberDelim[0] = '\r';
                 }
                 CurrLineNum++;
-                // The search is limited to the first 10 lines. Reaching the last line also throws,
-                // so the last line can never be the first data line.
-                if ((CurrLineNum == 11) || (CurrLineNum == TotalNumLines))
+                // The search is limited to the first 10 lines and ends at the last line.
+                if ((l == 0) && ((CurrLineNum == 11) || (CurrLineNum == TotalNumLines)))
                 {
                     throw new Exception("No data lines found");
                 }
@@ -153,9 +152,8 @@ namespace evtalio
                 {
                     int LegendValues = 0;
                     int.TryParse(PltTextArray[8], out LegendValues);
-                    // The check uses >= 8 + NofValueDim, but the names are read from index 9 on,
-                    // so the last name may be out of range.
-                    if ((LegendValues == NofValueDim) && (PltTextArray.Length >= 8 + NofValueDim))
+                    // The names are read from index 9 on.
+                    if ((LegendValues == NofValueDim) && (PltTextArray.Length >= 9 + NofValueDim))
                         for (int i = 0; i < NofValueDim; i++) { ValueName[i] = PltTextArray[i + 9]; }
                 }
             }
@@ -552,10 +550,9 @@ namespace evtalio
             Value = new double[TotalNumValueArrays, NoPoints[0], NoPoints[1], NoPoints[2]]; //number of point in X,Y,Z columns, and num in field values.
             CoordName = new string[n];
 
-            // This assumes n >= 2. With fewer than two multi-valued axes, the assignment goes out
-            // of range.
+            // A 1D file has only the first name.
             CoordName[0] = "horizontal";
-            CoordName[1] = "vertical";
+            if (n > 1) CoordName[1] = "vertical";
 
             for (int i = 0; i < n; i++) // for each coordinate
             {

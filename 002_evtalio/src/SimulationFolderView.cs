@@ -49,6 +49,12 @@ namespace evtalio
             ResumeLayout(false);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) fileSystemWatcher1.Dispose();
+            base.Dispose(disposing);
+        }
+
         public OutputFolderView OutputView { get; set; }
 
         public RunControl RunControlReference { get; set; }
@@ -213,6 +219,15 @@ namespace evtalio
         private void fileTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (navigating || e.Node.Tag == null || !File.Exists(e.Node.Tag.ToString())) { return; }
+            // The tree selects its first node when it gets the focus without a selection (e.g. on
+            // the click onto another file); that is no choice of the user and is undone.
+            if (e.Action == TreeViewAction.Unknown)
+            {
+                navigating = true;
+                fileTreeView.SelectedNode = null;
+                navigating = false;
+                return;
+            }
             selectedFile = e.Node.Tag.ToString();
             // A new file drops the entries after the current history position.
             if (selectedhistoryitem < 0 || selectedhistoryitem >= historyoffiles.Count || historyoffiles[selectedhistoryitem] != selectedFile)

@@ -270,7 +270,7 @@ namespace evtalio
                     // They are rejected here by their display name.
                     if (pelrerelVersion == InputFileType.Unknown || pelrerelVersion == InputFileType.nnkw
                         || pelrerelVersion == InputFileType.nn3db || pelrerelVersion == InputFileType.nnpdb
-                        || pelrerelVersion == InputFileType.MSBdb)
+                        || pelrerelVersion == InputFileType.MSBdb || pelrerelVersion == InputFileType.MSBdbNgf)
                         throw new Exception("The file you want to run is not an input file. It seems you tried to run a "
                             + InputFileTypeDisplay[(int)pelrerelVersion]);
 

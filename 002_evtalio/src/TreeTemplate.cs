@@ -434,10 +434,10 @@ namespace evtalio
 			{
 				this.contextMenuStrip1.Show();
 			}
-			else
+			else if (treeView1.GetNodeAt(e.Location) == null)
 			{
-				// Any button other than the right one clears the selection, so Add then creates a
-				// top-level node.
+				// A click with any other button beside the nodes clears the selection, so Add then
+				// creates a top-level node; a click on a node leaves its selection to the tree.
 				treeView1.SelectedNode = null;
 			}
 		}
@@ -450,6 +450,9 @@ namespace evtalio
 			if (inputnode.Parent == null)
 			{
 				inputnode.templatefile = this.template;
+				// Each top-level sweep starts from the template's own values, not from the last
+				// values the sweep before it wrote.
+				inputnode.templatefile.Value = new List<string>(inputnode.templatefile.DefaultValue);
 				if (saveRealPathRadioB.Checked)
 				{
 					relpath = destFolderTextBox.Text;
@@ -647,7 +650,7 @@ namespace evtalio
 								numCreatedFiles += 1;
 								if ((this.saveRealPathRadioB.Checked != true) && (this.mainForm != null))
 								{
-									this.mainForm.AddFileToBatchList(Path.Combine(temprelativepathname, tempfilename + Path.GetExtension(inputnode.templatefile.TemplateFilename)), this.destFolderTextBox.Text + temprelativepathname.Remove(0, this.basepathfortempfiles.Length));
+									this.mainForm.AddFileToBatchList(Path.Combine(temprelativepathname, tempfilename + Path.GetExtension(inputnode.templatefile.TemplateFilename)), temprelativepathname.Remove(0, this.basepathfortempfiles.Length));
 								}
 							}
 						}

@@ -31,7 +31,7 @@ namespace evtalio
             this.instituteTextBox = AddField("Institute:", Properties.Settings.Default.CustomerInstitut, ref y);
 
             this.onlineRadioButton = new RadioButton { Text = "Online activation", Location = new Point(130, y), AutoSize = true, Checked = true };
-            this.offlineRadioButton = new RadioButton { Text = "Offline activation (creates a fingerprint file to send)", Location = new Point(130, y + 24), AutoSize = true };
+            this.offlineRadioButton = new RadioButton { Text = "Offline activation (writes a fingerprint file)", Location = new Point(130, y + 24), AutoSize = true };
             this.Controls.Add(this.onlineRadioButton);
             this.Controls.Add(this.offlineRadioButton);
             y += 60;

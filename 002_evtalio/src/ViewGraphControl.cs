@@ -15,9 +15,9 @@ namespace evtalio
     /// Graph view of the output panel: draws the Datasets on a ScienceKit.DiagramControl, 1D data
     /// as curves (the curves checked in GraphControl.CurvesListView, mirrored in dummyVGCListView)
     /// and 2D data, or a plane of 3D data, as a colour map of the checked value. Overlay curves
-    /// are drawn dashed. Dragging with the zoom tool zooms into a rectangle; a click on a colour
-    /// map sets the marker whose slices SlicesControl shows. The right-click menu copies the
-    /// diagram or exports it as image or PDF.
+    /// are drawn dashed. Dragging with the zoom tool zooms into a rectangle, a shift-click zooms
+    /// out; a click on a colour map sets the marker whose slices SlicesControl shows. The
+    /// right-click menu copies the diagram or exports it as image or PDF.
     /// </summary>
     public class ViewGraphControl : UserControl
     {
@@ -718,6 +718,11 @@ namespace evtalio
             }
             dragRect = Rectangle.Empty;
             diagram.Invalidate();
+            if (zoomToolSelected && (ModifierKeys & Keys.Shift) == Keys.Shift)
+            {
+                ZoomOut(e.X, e.Y);
+                return;
+            }
             if (datas.Type != DisplayType.xv1D)
             {
                 // a click sets the marker on the nearest grid point
@@ -725,6 +730,24 @@ namespace evtalio
                 markerY = data.Coord[datas.YCoord, NearestIndex(data, datas.YCoord, diagram.ScreenToCoordY(e.Y), false)];
                 SafeUpdateDiagr();
             }
+        }
+
+        /// <summary>
+        /// Shift-click: shows twice the range (per decade on log axes) around the clicked point.
+        /// </summary>
+        private void ZoomOut(int xs, int ys)
+        {
+            double x = diagram.ScreenToCoordX(xs), y = diagram.ScreenToCoordY(ys);
+            double wx = datas.XCoordMaxDisplay - datas.XCoordMinDisplay, wy = datas.YCoordMaxDisplay - datas.YCoordMinDisplay;
+            double fx = datas.XCoordMaxDisplay / datas.XCoordMinDisplay, fy = datas.YCoordMaxDisplay / datas.YCoordMinDisplay;
+            datas.XCoordMinDisplay = logXCheckBox.Checked ? x / fx : x - wx;
+            datas.XCoordMaxDisplay = logXCheckBox.Checked ? x * fx : x + wx;
+            datas.YCoordMinDisplay = logYCheckBox.Checked ? y / fy : y - wy;
+            datas.YCoordMaxDisplay = logYCheckBox.Checked ? y * fy : y + wy;
+            updatingControls = true;
+            FullSizeCheckBox.Checked = false;
+            updatingControls = false;
+            SafeUpdateDiagr();
         }
 
         private void diagram_Paint(object sender, PaintEventArgs e)
@@ -954,7 +977,7 @@ namespace evtalio
         public void CreateGnuplot_overlay()
         {
             if (Data == null || datas.OverlayItems.Count == 0) return;
-            string file = AskExportFile("gnuplot script (*.gp)|*.gp|All files (*.*)|*.*", "_overlay.gp");
+            string file = AskExportFile("Gnuplot File (*.plt)|*.plt|All files (*.*)|*.*", "_overlay.plt");
             if (file == null) return;
             gnuplot = gnuplot ?? new Gnuplotexport();
             Overlay1D(out List<int> itemsselected, out List<int> itemnumber);
@@ -963,6 +986,7 @@ namespace evtalio
                 gnuplot.Exporter_2D_overlay(datas, file, new List<int> { datas.OverlayIndexes[o] }, new List<int> { o }, CurveStyle.Lines, FullSizeCheckBox.Checked);
             else
                 gnuplot.Exporter_1D_overlay(datas, file, itemsselected, itemnumber, CurveStyle.Lines, (float)datas.XCoordMinDisplay, (float)datas.XCoordMaxDisplay, (float)datas.YCoordMinDisplay, (float)datas.YCoordMaxDisplay, FullSizeCheckBox.Checked);
+            OpenGnuplot(file);
         }
 
         /// <summary>
@@ -974,7 +998,8 @@ namespace evtalio
             if (Data == null) return;
             UpdateCurveLists();
             if (checkedCurvesList.Count == 0) return;
-            string file = AskExportFile("gnuplot script (*.gp)|*.gp|All files (*.*)|*.*", ".gp");
+            // not <data>.plt: SciData reads that file as the legend of the data file
+            string file = AskExportFile("Gnuplot File (*.plt)|*.plt|All files (*.*)|*.*", "_visible.plt");
             if (file == null) return;
             gnuplot = gnuplot ?? new Gnuplotexport();
             if (datas.Type == DisplayType.xv1D)
@@ -988,6 +1013,26 @@ namespace evtalio
             else
             {
                 gnuplot.Exporter_2D_current(datas, file, new List<int>(checkedCurvesList), CurveStyle.Lines, datas.XCoordMinDisplay, datas.XCoordMaxDisplay, datas.YCoordMinDisplay, datas.YCoordMaxDisplay, FullSizeCheckBox.Checked, false);
+            }
+            OpenGnuplot(file);
+        }
+
+        /// <summary>
+        /// "Create and Open": shows the written script in gnuplot (on Windows in the program .plt
+        /// files are associated with).
+        /// </summary>
+        private static void OpenGnuplot(string file)
+        {
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gnuplot", "-persist \"" + file + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(file) });
+                else
+                    System.Diagnostics.Process.Start(file);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Cannot open " + file + " with gnuplot: " + ex.Message, "Gnuplot", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 

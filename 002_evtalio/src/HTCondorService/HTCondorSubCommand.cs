@@ -63,10 +63,11 @@ namespace evtalio.HTCondorService
         public HTCondorSubCommand(string executerOutputFolder, string inputFileNameWithExtension, string condorInputFileName, string argumentThreads)
         {
             LocalOutputDirectory = executerOutputFolder;
-            // The remote output folder and the transferred output are named after the input file
-            // without its extension. Example: "run1.in" gives "run1".
-            RemoteOutputDirectory = Path.GetFileNameWithoutExtension(inputFileNameWithExtension);
-            TransferOutputFiles = Path.GetFileNameWithoutExtension(inputFileNameWithExtension);
+            // The remote output folder and the transferred output are named as the job's output
+            // folder in SimOutput (the input file name without extension, plus the date when that
+            // option is on), where the log files are moved too. Example: "run1.in" gives "run1".
+            RemoteOutputDirectory = executerOutputFolder;
+            TransferOutputFiles = executerOutputFolder;
             CondorInputFileName = condorInputFileName;
 
             ArgumentThreads = argumentThreads;

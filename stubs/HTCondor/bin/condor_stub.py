@@ -162,7 +162,7 @@ def job_table(ads):
     rows = [" ID       OWNER      ST  HOST                 CMD"]
     for ad in ads:
         rows.append(" %-8s %-10s %-3s %-20s %s" % ("%d.0" % value(ad, "ClusterId"), text(value(ad, "Owner")),
-                                                   "?IRXCH"[value(ad, "JobStatus")], text(value(ad, "RemoteHost") or ""),
+                                                   "?IRXCH"[value(ad, "JobStatus")], text(value(ad, "RemoteHost") or value(ad, "LastRemoteHost") or ""),
                                                    text(value(ad, "Cmd"))))
     return "\n".join(rows) + "\n%d jobs" % len(ads)
 

@@ -1,0 +1,430 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using evtalio;
+using evtalio.Properties;
+using Xunit;
+
+namespace SuiteTests
+{
+    // The input side: the Input tab's editor as the File and Edit menus and the tab's tool strip drive it.
+    [Collection("Console")]
+    public class InputTests
+    {
+        const string Teltetor = "# small pelrerel++ input\n$temp = 300\nglobal{\n   temperature = $temp\n}\n";
+
+        static MainForm Start()
+        {
+            Settings.Default.EditorFileName = "";
+            Settings.Default.FirstProgramStart = false;
+            Ui.Answer = f => DialogResult.Cancel;
+            var form = Ui.StartMainForm();
+            Ui.Dialogs.Clear();
+            return form;
+        }
+
+        static string Write(string name, string text)
+        {
+            string path = Path.Combine(TestPaths.NewFolder(), name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        // File > Open Recent File > <item>: the item's tool tip holds the path.
+        static InputControl Open(MainForm form, string path)
+        {
+            var item = new ToolStripMenuItem(Path.GetFileName(path)) { ToolTipText = path };
+            Ui.Call(form, "openRecentMainMenu_DropDownItemClicked", form, new ToolStripItemClickedEventArgs(item));
+            var input = form.getCurrentInputControl();
+            WaitFor(() => input.editorcontrol.DisplayMessage == "");  // highlighting done
+            return input;
+        }
+
+        static void Menu(MainForm form, string handler) => Ui.Call(form, handler, form, EventArgs.Empty);
+
+        static RichTextBox Box(InputControl input) => input.editorcontrol.richTextBox1;
+
+        // Selects as the user does: Mono's Select raises SelectionChanged before the new length is set.
+        static void Select(InputControl input, int start, int length)
+        {
+            Box(input).Select(start, length);
+            Ui.Call(input.editorcontrol, "RichTextBox1_SelectionChanged", Box(input), EventArgs.Empty);
+        }
+
+        static void WaitFor(Func<bool> done, int milliseconds = 5000)
+        {
+            for (int waited = 0; !done() && waited < milliseconds; waited += 100)
+                Ui.Pump(100);
+        }
+
+        [Fact]
+        public void OpenedFileIsSavedWithItsEditsAndStaysInTheRecentListAfterARestart()
+        {
+            string path = Write("qw.in", Teltetor);
+            var form = Start();
+            try
+            {
+                Ui.Answer = f => f.Text == "Open input file" ? Ui.PickFile(f, path) : DialogResult.Cancel;
+                Menu(form, "openMainMenu_Click");
+                var input = form.getCurrentInputControl();
+                Assert.Equal(path, input.editorcontrol.FileName);
+                Assert.Equal("qw.in", input.TabReference.Text);
+                WaitFor(() => input.editorcontrol.DisplayMessage == "");
+                Assert.Equal("evtalio - " + path, form.Text);
+
+                var box = Box(input);
+                box.Select(box.Text.IndexOf("300"), 3);
+                box.SelectedText = "77";
+                Assert.True(input.editorcontrol.Modified);
+                Assert.True(Ui.Field<ToolStripMenuItem>(form, "saveInputFileMainMenu").Enabled);
+                Menu(form, "saveMainMenu_Click");
+                Assert.Equal(Teltetor.Replace("300", "77"), File.ReadAllText(path).Replace("\r\n", "\n"));
+                Assert.False(input.editorcontrol.Modified);
+            }
+            finally { Ui.Close(form); }
+
+            form = Start();
+            try
+            {
+                var recent = Ui.Field<ToolStripMenuItem>(form, "openRecentMainMenu");
+                Menu(form, "openRecentMainMenu_DropDownOpening");
+                Assert.Equal(path, recent.DropDownItems[0].ToolTipText);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void SaveAsProposesTheExtensionOfTheFilesTypeAndWritesTheFile()
+        {
+            string path = Path.Combine(TestPaths.NewFolder(), "saved.negf");
+            var form = Start();
+            try
+            {
+                var input = (InputControl)Ui.Call(form, "AddInputTab");
+                form.setInputTab(input);
+                var dialog = Ui.Field<SaveFileDialog>(input.editorcontrol, "saveFileDialog1");
+                foreach (var (text, extension) in new[] { ("global{ }\n", "in"), ("$end_simulation-dimension\n", "in"),
+                    ("msb{ }\n", "negf"), ("<pelrerel.NEGF>\n", "xml"), ("custom-executable-input\n", "txt"), ("negf{ }\n", "negf") })
+                {
+                    Box(input).Text = text;
+                    Menu(form, "saveAsMainMenu_Click");
+                    Assert.Equal(extension, dialog.DefaultExt);
+                }
+
+                Ui.Answer = f => f.Text == "Save input file" ? Ui.PickFile(f, path) : DialogResult.Cancel;
+                Menu(form, "saveAsMainMenu_Click");
+                Assert.Equal("negf{ }\n", File.ReadAllText(path));
+                Assert.Equal(path, input.editorcontrol.FileName);
+                Assert.Equal("saved.negf", input.TabReference.Text);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void EditCommandsActOnTheEditorAndFollowItsSelection()
+        {
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("edit.in", Teltetor));
+                var box = Box(input);
+                var cut = Ui.Field<ToolStripMenuItem>(form, "cutMainMenu");
+                Select(input, 0, 0);
+                Assert.False(cut.Enabled);
+                Assert.False(input.CutButton.Enabled);
+
+                int at = Teltetor.IndexOf("300");
+                Select(input, at, 3);
+                Assert.True(cut.Enabled);
+                Assert.True(input.CopyButton.Enabled);
+                Menu(form, "copyMainMenu_Click");
+                Menu(form, "clearSelectionMainMenu_Click");
+                Assert.Equal(Teltetor.Remove(at, 3), box.Text);
+                Select(input, at, 0);
+                Assert.True(Ui.Field<ToolStripMenuItem>(form, "undoMainMenu").Enabled);
+                Assert.True(input.UndoButton.Enabled);
+                Menu(form, "pasteMainMenu_Click");
+                Assert.Equal(Teltetor, box.Text);
+
+                Menu(form, "selectAllMainMenu_Click");
+                Assert.Equal(box.Text, box.SelectedText);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void FindCountsTheMatchesAndStepsThroughThem()
+        {
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("find.in", Teltetor));
+                var box = Box(input);
+                box.Select(0, 0);
+                input.FindTextBoxText = "TEMP";
+                Assert.Equal("3 matches", input.FindResults);
+                int first = box.SelectionStart;
+                Assert.Equal(Teltetor.IndexOf("temp"), first);
+                Assert.Equal(4, box.SelectionLength);
+
+                Menu(form, "findNextMainMenu_Click");
+                int second = box.SelectionStart;
+                Assert.Equal(Teltetor.IndexOf("temp", first + 1), second);
+                Assert.True(Ui.Field<ToolStripMenuItem>(form, "findPreviousMainMenu").Enabled);
+                Menu(form, "findPreviousMainMenu_Click");
+                Assert.Equal(first, box.SelectionStart);
+
+                input.FindTextBoxText = "nowhere";
+                Assert.Equal("not found", input.FindResults);
+                Assert.False(input.FindNextButton.Enabled);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void CommentingUsesTheMarkerOfTheFilesType()
+        {
+            var form = Start();
+            try
+            {
+                foreach (var (name, text, marker) in new[] {
+                    ("c.in", "global{\n   temperature = 300\n}\n", "#"),
+                    ("c.negf", "negf{\n   temperature = 300\n}\n", "#"),
+                    ("c3.in", "$simulation-dimension\n dimension = 1\n$end_simulation-dimension\n", "!") })
+                {
+                    var input = Open(form, Write(name, text));
+                    var box = Box(input);
+                    box.Select(box.GetFirstCharIndexFromLine(1) + 3, 0);
+                    Menu(form, "Commentout_Click");
+                    Assert.Equal(text.Split('\n')[1].Insert(0, marker), box.Lines[1]);
+                    Menu(form, "Commentin_Click");
+                    Assert.Equal(text, box.Text);
+
+                    box.Select(0, text.IndexOf('\n', text.IndexOf('\n') + 1));
+                    Menu(form, "Commentout_Click");
+                    Assert.StartsWith(marker, box.Lines[0]);
+                    Assert.StartsWith(marker, box.Lines[1]);
+                    Assert.DoesNotContain(marker, box.Lines[2].Substring(0, 1));
+                    box.Select(0, box.Text.IndexOf('\n', box.Text.IndexOf('\n') + 1));
+                    Menu(form, "Commentin_Click");
+                    Assert.Equal(text, box.Text);
+                }
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void ConditionalIfIsReplacedWithWhenAndBack()
+        {
+            const string text = "$x = 1\nglobal{ }\n#IF $x output{ }\n";
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("cond.in", text));
+                WaitFor(() => input.editorcontrol.ContainsCondCh == "IF");
+                Assert.Contains(Ui.Dialogs, d => d.Contains("Deprecated syntax found"));
+
+                Menu(form, "ReplaceCondSpecifierMainMenu_Click");
+                Assert.Equal(text.Replace("#IF", "!WHEN"), Box(input).Text);
+                WaitFor(() => input.editorcontrol.ContainsCondCh == "WHEN");
+                Menu(form, "ReplaceCondSpecifierMainMenu_Click");
+                Assert.Equal(text, Box(input).Text);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void HighlightingColoursTheSyntaxAndItsSwitchesAgree()
+        {
+            Settings.Default.SyntaxHighDefaultEnabled = true;
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("hl.in", Teltetor));
+                var box = Box(input);
+                var menu = Ui.Field<ToolStripMenuItem>(form, "SyntaxHighlightingMainMenu");
+                Assert.True(menu.Checked);
+                Assert.True(input.SyntaxHighlightButton.Checked);
+                Color ColourAt(int index) { box.Select(index, 1); return box.SelectionColor; }
+                WaitFor(() => ColourAt(0).ToArgb() == Color.Blue.ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), ColourAt(0).ToArgb());                              // # comment
+                Assert.Equal(Color.Purple.ToArgb(), ColourAt(Teltetor.IndexOf("$temp")).ToArgb());    // variable
+                Assert.Equal(Color.Crimson.ToArgb(), ColourAt(Teltetor.IndexOf("global")).ToArgb());  // group
+
+                menu.Checked = false;
+                Menu(form, "SyntaxHighlightingMainMenu_Click");
+                Assert.False(input.editorcontrol.SyntaxHighlightingEnabled);
+                Assert.False(input.SyntaxHighlightButton.Checked);
+                Assert.Equal("Enable Syntax Highlighting", menu.Text);
+
+                input.SyntaxHighlightButton.PerformClick();
+                Assert.True(input.editorcontrol.SyntaxHighlightingEnabled);
+                Assert.True(menu.Checked);
+                Assert.Equal("Disable Syntax Highlighting", menu.Text);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void CompletionOffersTheKeywordsAndChoicesAtTheCaret()
+        {
+            var form = Start();
+            try
+            {
+                string[] Proposals(InputControl input, string before)
+                {
+                    var box = Box(input);
+                    box.Select(box.Text.IndexOf(before) + before.Length, 0);
+                    input.editorcontrol.Read_keywords(box.SelectionStart);
+                    return Ui.Field<AutocompleteMenuNS.AutocompleteMenu>(input.editorcontrol, "complete_menu").Items;
+                }
+
+                var teltetor = Open(form, Write("k.in", "$t = 1\nglobal{\n   \n   temperature_dependent_bandgap = \n}\n"));
+                WaitFor(() => Ui.Field<InputFileType>(teltetor.editorcontrol, "pelrerelversion") == InputFileType.teltetor);
+                var inGlobal = Proposals(teltetor, "global{\n   ");
+                Assert.Contains("simulate1D{}", inGlobal);
+                Assert.Contains("temperature = ", inGlobal);
+                Assert.Contains("$t", inGlobal);
+                Assert.Equal(new[] { "no", "yes" }, Proposals(teltetor, "bandgap = ").OrderBy(p => p));
+
+                var galralia = Open(form, Write("k3.in", "$simulation-dimension\n \n$end_simulation-dimension\n"));
+                WaitFor(() => Ui.Field<InputFileType>(galralia.editorcontrol, "pelrerelversion") == InputFileType.galralia);
+                Assert.Contains("dimension = ", Proposals(galralia, "dimension\n "));
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void TypeDetectionTellsTheSimulatorsFilesApart()
+        {
+            Settings.Default.UseTeltetorForMSB = false;
+            foreach (var (text, type) in new[] {
+                ("$simulation-dimension\n dimension = 1\n$end_simulation-dimension\n", InputFileType.galralia),
+                ("# teltetor\nglobal{ simulate1D{} }\n", InputFileType.teltetor),
+                ("msb{ }\n", InputFileType.MSBnnpNgf),
+                ("<pelrerel.MSB>\n</pelrerel.MSB>\n", InputFileType.MSB),
+                ("negf{ }\n", InputFileType.NEGFngf),
+                ("<pelrerel.NEGF>\n</pelrerel.NEGF>\n", InputFileType.NEGF),
+                ("<pelrerel.QCL>\n</pelrerel.QCL>\n", InputFileType.QCL),
+                ("# custom-executable-input\nsteps = 3\n", InputFileType.custom),
+                ("database{ }\n", InputFileType.nnpdb),
+                ("just text\n", InputFileType.unknown) })
+                Assert.Equal(type, TheExecutorBase.GetPelrerelVersion(text));
+        }
+
+        [Fact]
+        public void KeywordTreeAndContextHelpOpenInTheBrowser()
+        {
+            string log = Path.Combine(TestPaths.NewFolder(), "browser.log");
+            string oldPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestPaths.Root, "stubs", "Browser") + Path.PathSeparator + oldPath);
+            Environment.SetEnvironmentVariable("BROWSER_STUB_LOG", log);
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("help.in", Teltetor));
+                var box = Box(input);
+                WaitFor(() => input.editorcontrol.KeywordPath != "" && box.SelectionColor.ToArgb() != Color.Black.ToArgb());
+                Menu(form, "KeywordtreeMainMenu_Click");
+                WaitFor(() => File.Exists(log));
+                Assert.Equal(Path.Combine(input.editorcontrol.KeywordPath, "keywords_teltetor.html"), File.ReadAllLines(log).Last());
+
+                box.Select(Teltetor.IndexOf("global") + 2, 0);
+                Menu(form, "ContextHelpMainMenu_Click");
+                WaitFor(() => File.ReadAllLines(log).Length == 2);
+                Assert.Equal(Settings.Default.ContextHelpPrefix + "pelrerel++/keywords/global.html", File.ReadAllLines(log).Last());
+                Assert.Empty(Ui.Dialogs);
+            }
+            finally
+            {
+                Ui.Close(form);
+                Environment.SetEnvironmentVariable("PATH", oldPath);
+            }
+        }
+
+        [Fact]
+        public void DefaultDatabasesOpenFromTheSettingOrFoundBesideTheSimulator()
+        {
+            string simulator = Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator");
+            string databases = Path.Combine(TestPaths.Root, "stubs", "Simulator", "database");
+            string msb = Write("Materials.xml", "<Materials>\n</Materials>\n");
+            Settings.Default.DatabaseFile_teltetor = Path.Combine(databases, "database_teltetor.in");
+            Settings.Default.DatabaseFile_galralia = Path.Combine(databases, "database_galralia.in");
+            Settings.Default.DatabaseFile_MSB = msb;
+            Settings.Default.UsePPVrsnOfNegfExe = false;
+            Settings.Default.DatabaseFile_NEGFCSharp = "";
+            Settings.Default.NegfCSharpExeWin = simulator;
+            var form = Start();
+            Ui.Answer = f => f.Text.StartsWith("About the") ? DialogResult.OK : DialogResult.Cancel;
+            try
+            {
+                foreach (var (handler, file) in new[] {
+                    ("openDatabasennpMainMenu_Click", Path.Combine(databases, "database_teltetor.in")),
+                    ("openDatabasenn3MainMenu_Click", Path.Combine(databases, "database_galralia.in")),
+                    ("openDatabaseMSBMainMenu_Click", msb),
+                    ("openDatabaseNEGFMainMenu_Click", Path.Combine(databases, "materials.negf")) })
+                {
+                    Menu(form, handler);
+                    Assert.Equal(file, form.getCurrentInputControl().editorcontrol.FileName);
+                    Assert.Equal(File.ReadAllText(file), Box(form.getCurrentInputControl()).Text);
+                }
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void DroppedInputFileOpens()
+        {
+            string path = Write("dropped.negf", "negf{ }\n");
+            var form = Start();
+            try
+            {
+                var input = Open(form, Write("first.in", Teltetor));
+                input.editorcontrol.FileDropped(path);
+                Assert.Equal(path, input.editorcontrol.FileName);
+                Assert.Equal("negf{ }\n", Box(input).Text);
+                Assert.Empty(Ui.Dialogs);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
+        public void FileChangedOnDiskIsReloadedWhenTheUserAgrees()
+        {
+            string path = Write("changed.in", Teltetor);
+            var form = Start();
+            Ui.Answer = f => f.Text == "evtalio" ? DialogResult.Yes : DialogResult.Cancel;
+            try
+            {
+                var input = Open(form, path);
+                Ui.Pump(1000);
+                File.WriteAllText(path, Teltetor.Replace("300", "4"));
+                WaitFor(() => Box(input).Text.Contains("= 4"), 10000);
+                Assert.Equal(Teltetor.Replace("300", "4"), Box(input).Text);
+                Assert.Contains("MessageBoxForm: evtalio: Yes No", Ui.Dialogs);
+            }
+            finally { Ui.Close(form); }
+        }
+        [Fact]
+        public void PrintingLaysTheWholeTextOutOverPages()
+        {
+            string text = string.Concat(Enumerable.Range(1, 150).Select(i => "# line " + i + "\n")) + "global{ }\n";
+            var form = Start();
+            Ui.Answer = f => f.Text == "Print" ? DialogResult.OK : DialogResult.Cancel;
+            try
+            {
+                var input = Open(form, Write("print.in", text));
+                var preview = new PreviewPrintController();
+                Ui.Field<PrintDocument>(input.editorcontrol, "docToPrint").PrintController = preview;
+                Menu(form, "printMainMenu_Click");
+                Assert.Equal(new[] { "DialogForm: Print" }, Ui.Dialogs.Select(d => d.Substring(0, d.IndexOf(':', d.IndexOf(':') + 1))));
+                Assert.InRange(preview.GetPreviewPageInfo().Length, 2, 10);
+                Assert.Equal("", Ui.Field<string>(input.editorcontrol, "textToPrint"));
+            }
+            finally { Ui.Close(form); }
+        }
+    }
+}
