@@ -448,6 +448,8 @@ namespace SuiteTests
                 Ui.Pump(500);
                 Menu("saveAddMainMenu_Click");   // File > Save Input File and Add to Batch List
                 Menu("saveAddMainMenu_Click");
+                Ui.Pump(500);
+                Assert.DoesNotContain(messages, d => d.Contains("changed outside of evtalio"));
                 Assert.Equal(2, list.Count);
                 Assert.Equal("e.in", list[1].ShortFilename);
 
