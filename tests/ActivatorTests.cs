@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Xunit;
@@ -14,21 +13,12 @@ namespace SuiteTests
     [Collection("Console")]
     public class ActivatorTests
     {
-        static readonly string Stubs = Path.GetFullPath(Path.Combine(TestPaths.Root, "stubs"));
-
         static string RunActivator(string outputFolder, string userFile = null)
         {
-            var args = new[] { "-Exe", Path.Combine(Stubs, "LicenseActivator", "pelrerelLicenseActivator"),
+            var args = new[] { "-Exe", Path.Combine(TestPaths.Stubs, "LicenseActivator", "pelrerelLicenseActivator"),
                 "-UF", "Ada", "-UL", "Lovelace", "-UE", "ada@example.org", "-E", "KEY-1", "-In", "Uni",
                 "-A", "127.0.0.1", "-O", outputFolder, "-FP", userFile ?? "" };
-            var main = typeof(ClientSideServerActivation.Activator).Assembly.GetType("ClientSideServerActivation.Program")
-                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            var output = new StringWriter();
-            var saved = Console.Out;
-            Console.SetOut(output);
-            try { main.Invoke(null, new object[] { args }); }
-            finally { Console.SetOut(saved); }
-            return output.ToString();
+            return TestPaths.RunMain(typeof(ClientSideServerActivation.Activator).Assembly.GetType("ClientSideServerActivation.Program"), args);
         }
 
         // Answers one connection on 8001 with the given text and returns what the client sent.
@@ -58,7 +48,7 @@ namespace SuiteTests
         {
             string folder = TestPaths.NewFolder();
             var server = Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(Stubs, "LicenseServer", "license_server.py") + "\"")
+                "\"" + Path.Combine(TestPaths.Stubs, "LicenseServer", "license_server.py") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {

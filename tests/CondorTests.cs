@@ -19,7 +19,7 @@ namespace SuiteTests
     [Collection("Console")]
     public class CondorTests
     {
-        static readonly string Bin = Path.Combine(TestPaths.Root, "stubs", "HTCondor", "bin");
+        static readonly string Bin = Path.Combine(TestPaths.Stubs, "HTCondor", "bin");
 
         // Points evtalio at the stand-in tools and the simulator stand-in (as the custom executable); returns the
         // test's folder, with SimOutput in it.
@@ -42,27 +42,12 @@ namespace SuiteTests
             s.SimTimerIntervalCondor = 300;
             s.SimOutput = Directory.CreateDirectory(Path.Combine(dir, "SimOutput")).FullName;
             s.IncludeDateInOutputFolderName = true;
-            s.CustomExecutable = Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator");
+            s.CustomExecutable = TestPaths.Simulator;
             s.CustomAdditionalCommandLine = "$INPUTFILE";
             s.DatabaseFile_custom = s.CustomAdditionalFolder = "";
             // condor_q's answer is kept for a second in static fields: a new pool starts without it.
             typeof(HTCondorRemoteExecutionService).GetField("lastQueryOutput", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
             return dir;
-        }
-
-        static string Input(string dir, string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
-        static void WaitFor(Func<bool> done, int milliseconds = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!done() && DateTime.Now < end)
-                Ui.Pump(50);
-            Assert.True(done());
         }
 
         static string JobState(string dir, int id) => File.ReadAllText(Path.Combine(dir, "pool", "jobs", id + ".json"));
@@ -97,14 +82,14 @@ namespace SuiteTests
             try
             {
                 string dir = UseStubPool();
-                string input = Input(dir, "job.in", "custom-executable-input\nSIMULATION_STEPS = 2\n");
+                string input = TestPaths.Write(dir, "job.in", "custom-executable-input\nSIMULATION_STEPS = 2\n");
                 var run = Ui.Field<RunControl>(form, "runControl1");
                 run.AddFiles(new[] { input });
                 var line = run.batchListControl1[0];
 
                 Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
-                WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
-                WaitFor(() => !run.SimRunning);
+                Ui.WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
+                Ui.WaitFor(() => !run.SimRunning);
 
                 Assert.Equal(BatchLineStatus.Done, line.Status);
                 Assert.StartsWith("HTCondor (slot1@", line.Hostname);
@@ -127,13 +112,13 @@ namespace SuiteTests
             {
                 string dir = UseStubPool();
                 var run = Ui.Field<RunControl>(form, "runControl1");
-                run.AddFiles(new[] { Input(dir, "long.in", "custom-executable-input\nSIMULATION_STEPS = 200\n") });
+                run.AddFiles(new[] { TestPaths.Write(dir, "long.in", "custom-executable-input\nSIMULATION_STEPS = 200\n") });
                 var line = run.batchListControl1[0];
                 Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
-                WaitFor(() => line.Status == BatchLineStatus.Running && line.Hostname.Contains("slot1@"));
+                Ui.WaitFor(() => line.Status == BatchLineStatus.Running && line.Hostname.Contains("slot1@"));
 
                 run.StopButton_Click(run, EventArgs.Empty);
-                WaitFor(() => !run.SimRunning);
+                Ui.WaitFor(() => !run.SimRunning);
 
                 Assert.Equal(BatchLineStatus.Canceled, line.Status);
                 Assert.Contains("\"JobStatus\": 3", JobState(dir, 1));
@@ -149,7 +134,7 @@ namespace SuiteTests
             string dir = UseStubPool();
             var service = Service(new HTCondorRunner(), new Messages());
             service.ClearMachineLimits();
-            string custom = Input(dir, "cu.in", "custom-executable-input\n");
+            string custom = TestPaths.Write(dir, "cu.in", "custom-executable-input\n");
             service.PrepareJob(custom, "cu_2026_01_02-03_04_05", new HashSet<InputFileType>(), new HashSet<InputFileType>(), InputFileType.custom);
             var sub = File.ReadAllLines(Path.Combine(Path.GetTempPath(), "cu.sub")).Select(l => l.Trim()).ToList();
             Assert.Contains("executable = " + Settings.Default.CustomExecutable, sub);
@@ -231,11 +216,11 @@ namespace SuiteTests
             string dir = UseStubPool();
             var service = Service(new HTCondorRunner(), new Messages());
             service.ClearMachineLimits();
-            service.PrepareJob(Input(dir, "cancel.in", "custom-executable-input\nSIMULATION_STEPS = 200\n"), "cancel",
+            service.PrepareJob(TestPaths.Write(dir, "cancel.in", "custom-executable-input\nSIMULATION_STEPS = 200\n"), "cancel",
                 new HashSet<InputFileType>(), new HashSet<InputFileType>(), InputFileType.custom);
             string folder = Directory.CreateDirectory(Path.Combine(Settings.Default.SimOutput, "cancel")).FullName;
             int id = service.StartJob(Settings.Default.CondorSubmitExecutable, Path.Combine(Path.GetTempPath(), "cancel.sub"), folder);
-            WaitFor(() => JobState(dir, id).Contains("\"JobStatus\": 2"));
+            Ui.WaitFor(() => JobState(dir, id).Contains("\"JobStatus\": 2"));
 
             Assert.Equal(JobStatusValue.Removed, service.CancelJob(id).Status);
             Assert.Contains("\"JobStatus\": 3", JobState(dir, id));
@@ -275,7 +260,7 @@ namespace SuiteTests
                 Ui.Field<CheckBox>(options, "HTCondorEmergencyButton").Checked = false;   // "Enable HTCondor": no tools yet
                 Assert.True(s.CondorEmergencySwitchOff);
                 // Enter in the installation path box derives the tools and switches HTCondor on again.
-                Ui.Field<TextBox>(options, "condorpath_installation").Text = Path.Combine(TestPaths.Root, "stubs", "HTCondor");
+                Ui.Field<TextBox>(options, "condorpath_installation").Text = Path.Combine(TestPaths.Stubs, "HTCondor");
                 Ui.Call(options, "CondorpathChanged");
                 Assert.False(Settings.Default.CondorEmergencySwitchOff);
                 Assert.Equal(Path.Combine(Bin, "condor_status.exe"), Settings.Default.CondorStatusExecutable);
@@ -303,15 +288,15 @@ namespace SuiteTests
             var service = Service(new HTCondorRunner(), new Messages());
             service.ClearMachineLimits();
             Settings.Default.TELTETORExeLin = Settings.Default.TELTETORExeWin = Settings.Default.CustomExecutable;
-            Settings.Default.LicenseFilennp = Input(dir, "licence.lic", "any");
+            Settings.Default.LicenseFilennp = TestPaths.Write(dir, "licence.lic", "any");
             Settings.Default.ValidLicenseCondorTELTETOR = false;
             Settings.Default.ValidLicenseMSB = false;
             var none = new HashSet<InputFileType>();
             File.Delete(Path.Combine(Path.GetTempPath(), "t.sub"));
 
-            var ex = Assert.Throws<NNLicenseException>(() => service.PrepareJob(Input(dir, "t.in", "global{\n}\n"), "t", none, none, InputFileType.teltetor));
+            var ex = Assert.Throws<NNLicenseException>(() => service.PrepareJob(TestPaths.Write(dir, "t.in", "global{\n}\n"), "t", none, none, InputFileType.teltetor));
             Assert.Contains("cloud computing feature", ex.Message);
-            Assert.Throws<NNLicenseException>(() => service.PrepareJob(Input(dir, "m.xml", "<pelrerel.MSB/>"), "m", none, none, InputFileType.MSB));
+            Assert.Throws<NNLicenseException>(() => service.PrepareJob(TestPaths.Write(dir, "m.xml", "<pelrerel.MSB/>"), "m", none, none, InputFileType.MSB));
             Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "t.sub")));
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using galralia_teltetor_syntax_converter;
 using Xunit;
 
@@ -59,17 +58,8 @@ namespace SuiteTests
             "$end_unknown-section",
         };
 
-        static string RunConverter(params string[] args)
-        {
-            var main = typeof(InputFile_galralia).Assembly.GetType("galralia_teltetor_syntax_converter.Program")
-                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            var output = new StringWriter();
-            var saved = Console.Out;
-            Console.SetOut(output);
-            try { main.Invoke(null, new object[] { args }); }
-            finally { Console.SetOut(saved); }
-            return output.ToString();
-        }
+        static string RunConverter(params string[] args) =>
+            TestPaths.RunMain(typeof(InputFile_galralia).Assembly.GetType("galralia_teltetor_syntax_converter.Program"), args);
 
         static InputFile_galralia Galralia(params string[] lines)
         {

@@ -194,7 +194,7 @@ namespace SuiteTests
         {
             string log = Path.Combine(TestPaths.NewFolder(), "tools.log");
             Environment.SetEnvironmentVariable("PARAVIEW_STUB_LOG", log);
-            string tool = Path.Combine(TestPaths.Root, "stubs", "ParaView", "paraview");
+            string tool = Path.Combine(TestPaths.Stubs, "ParaView", "paraview");
             Settings.Default.ParaviewPath = Settings.Default.TexteditorPath = Settings.Default.VisualToolPath = tool;
             var form = Start("fields", "field2d.vtr", out OutputControl output);
             try

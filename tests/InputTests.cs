@@ -16,30 +16,13 @@ namespace SuiteTests
     {
         const string Teltetor = "# small pelrerel++ input\n$temp = 300\nglobal{\n   temperature = $temp\n}\n";
 
-        static MainForm Start()
-        {
-            Settings.Default.EditorFileName = "";
-            Settings.Default.FirstProgramStart = false;
-            Ui.Answer = f => DialogResult.Cancel;
-            var form = Ui.StartMainForm();
-            Ui.Dialogs.Clear();
-            return form;
-        }
-
-        static string Write(string name, string text)
-        {
-            string path = Path.Combine(TestPaths.NewFolder(), name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         // File > Open Recent File > <item>: the item's tool tip holds the path.
         static InputControl Open(MainForm form, string path)
         {
             var item = new ToolStripMenuItem(Path.GetFileName(path)) { ToolTipText = path };
             Ui.Call(form, "openRecentMainMenu_DropDownItemClicked", form, new ToolStripItemClickedEventArgs(item));
             var input = form.getCurrentInputControl();
-            WaitFor(() => input.editorcontrol.DisplayMessage == "");  // highlighting done
+            Ui.WaitFor(() => input.editorcontrol.DisplayMessage == "");  // highlighting done
             return input;
         }
 
@@ -54,17 +37,11 @@ namespace SuiteTests
             Ui.Call(input.editorcontrol, "RichTextBox1_SelectionChanged", Box(input), EventArgs.Empty);
         }
 
-        static void WaitFor(Func<bool> done, int milliseconds = 5000)
-        {
-            for (int waited = 0; !done() && waited < milliseconds; waited += 100)
-                Ui.Pump(100);
-        }
-
         [Fact]
         public void OpenedFileIsSavedWithItsEditsAndStaysInTheRecentListAfterARestart()
         {
-            string path = Write("qw.in", Teltetor);
-            var form = Start();
+            string path = TestPaths.Write("qw.in", Teltetor);
+            var form = Ui.StartEmpty();
             try
             {
                 Ui.Answer = f => f.Text == "Open input file" ? Ui.PickFile(f, path) : DialogResult.Cancel;
@@ -72,7 +49,7 @@ namespace SuiteTests
                 var input = form.getCurrentInputControl();
                 Assert.Equal(path, input.editorcontrol.FileName);
                 Assert.Equal("qw.in", input.TabReference.Text);
-                WaitFor(() => input.editorcontrol.DisplayMessage == "");
+                Ui.WaitFor(() => input.editorcontrol.DisplayMessage == "");
                 Assert.Equal("evtalio - " + path, form.Text);
 
                 var box = Box(input);
@@ -86,7 +63,7 @@ namespace SuiteTests
             }
             finally { Ui.Close(form); }
 
-            form = Start();
+            form = Ui.StartEmpty();
             try
             {
                 var recent = Ui.Field<ToolStripMenuItem>(form, "openRecentMainMenu");
@@ -100,7 +77,7 @@ namespace SuiteTests
         public void SaveAsProposesTheExtensionOfTheFilesTypeAndWritesTheFile()
         {
             string path = Path.Combine(TestPaths.NewFolder(), "saved.negf");
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
                 var input = (InputControl)Ui.Call(form, "AddInputTab");
@@ -126,10 +103,10 @@ namespace SuiteTests
         [Fact]
         public void EditCommandsActOnTheEditorAndFollowItsSelection()
         {
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("edit.in", Teltetor));
+                var input = Open(form, TestPaths.Write("edit.in", Teltetor));
                 var box = Box(input);
                 var cut = Ui.Field<ToolStripMenuItem>(form, "cutMainMenu");
                 Select(input, 0, 0);
@@ -158,10 +135,10 @@ namespace SuiteTests
         [Fact]
         public void FindCountsTheMatchesAndStepsThroughThem()
         {
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("find.in", Teltetor));
+                var input = Open(form, TestPaths.Write("find.in", Teltetor));
                 var box = Box(input);
                 box.Select(0, 0);
                 input.FindTextBoxText = "TEMP";
@@ -187,7 +164,7 @@ namespace SuiteTests
         [Fact]
         public void CommentingUsesTheMarkerOfTheFilesType()
         {
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
                 foreach (var (name, text, marker) in new[] {
@@ -195,7 +172,7 @@ namespace SuiteTests
                     ("c.negf", "negf{\n   temperature = 300\n}\n", "#"),
                     ("c3.in", "$simulation-dimension\n dimension = 1\n$end_simulation-dimension\n", "!") })
                 {
-                    var input = Open(form, Write(name, text));
+                    var input = Open(form, TestPaths.Write(name, text));
                     var box = Box(input);
                     box.Select(box.GetFirstCharIndexFromLine(1) + 3, 0);
                     Menu(form, "Commentout_Click");
@@ -220,16 +197,16 @@ namespace SuiteTests
         public void ConditionalIfIsReplacedWithWhenAndBack()
         {
             const string text = "$x = 1\nglobal{ }\n#IF $x output{ }\n";
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("cond.in", text));
-                WaitFor(() => input.editorcontrol.ContainsCondCh == "IF");
+                var input = Open(form, TestPaths.Write("cond.in", text));
+                Ui.WaitFor(() => input.editorcontrol.ContainsCondCh == "IF");
                 Assert.Contains(Ui.Dialogs, d => d.Contains("Deprecated syntax found"));
 
                 Menu(form, "ReplaceCondSpecifierMainMenu_Click");
                 Assert.Equal(text.Replace("#IF", "!WHEN"), Box(input).Text);
-                WaitFor(() => input.editorcontrol.ContainsCondCh == "WHEN");
+                Ui.WaitFor(() => input.editorcontrol.ContainsCondCh == "WHEN");
                 Menu(form, "ReplaceCondSpecifierMainMenu_Click");
                 Assert.Equal(text, Box(input).Text);
             }
@@ -240,16 +217,16 @@ namespace SuiteTests
         public void HighlightingColoursTheSyntaxAndItsSwitchesAgree()
         {
             Settings.Default.SyntaxHighDefaultEnabled = true;
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("hl.in", Teltetor));
+                var input = Open(form, TestPaths.Write("hl.in", Teltetor));
                 var box = Box(input);
                 var menu = Ui.Field<ToolStripMenuItem>(form, "SyntaxHighlightingMainMenu");
                 Assert.True(menu.Checked);
                 Assert.True(input.SyntaxHighlightButton.Checked);
                 Color ColourAt(int index) { box.Select(index, 1); return box.SelectionColor; }
-                WaitFor(() => ColourAt(0).ToArgb() == Color.Blue.ToArgb());
+                Ui.WaitFor(() => ColourAt(0).ToArgb() == Color.Blue.ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), ColourAt(0).ToArgb());                              // # comment
                 Assert.Equal(Color.Purple.ToArgb(), ColourAt(Teltetor.IndexOf("$temp")).ToArgb());    // variable
                 Assert.Equal(Color.Crimson.ToArgb(), ColourAt(Teltetor.IndexOf("global")).ToArgb());  // group
@@ -271,7 +248,7 @@ namespace SuiteTests
         [Fact]
         public void CompletionOffersTheKeywordsAndChoicesAtTheCaret()
         {
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
                 string[] Proposals(InputControl input, string before)
@@ -282,16 +259,16 @@ namespace SuiteTests
                     return Ui.Field<AutocompleteMenuNS.AutocompleteMenu>(input.editorcontrol, "complete_menu").Items;
                 }
 
-                var teltetor = Open(form, Write("k.in", "$t = 1\nglobal{\n   \n   temperature_dependent_bandgap = \n}\n"));
-                WaitFor(() => Ui.Field<InputFileType>(teltetor.editorcontrol, "pelrerelversion") == InputFileType.teltetor);
+                var teltetor = Open(form, TestPaths.Write("k.in", "$t = 1\nglobal{\n   \n   temperature_dependent_bandgap = \n}\n"));
+                Ui.WaitFor(() => Ui.Field<InputFileType>(teltetor.editorcontrol, "pelrerelversion") == InputFileType.teltetor);
                 var inGlobal = Proposals(teltetor, "global{\n   ");
                 Assert.Contains("simulate1D{}", inGlobal);
                 Assert.Contains("temperature = ", inGlobal);
                 Assert.Contains("$t", inGlobal);
                 Assert.Equal(new[] { "no", "yes" }, Proposals(teltetor, "bandgap = ").OrderBy(p => p));
 
-                var galralia = Open(form, Write("k3.in", "$simulation-dimension\n \n$end_simulation-dimension\n"));
-                WaitFor(() => Ui.Field<InputFileType>(galralia.editorcontrol, "pelrerelversion") == InputFileType.galralia);
+                var galralia = Open(form, TestPaths.Write("k3.in", "$simulation-dimension\n \n$end_simulation-dimension\n"));
+                Ui.WaitFor(() => Ui.Field<InputFileType>(galralia.editorcontrol, "pelrerelversion") == InputFileType.galralia);
                 Assert.Contains("dimension = ", Proposals(galralia, "dimension\n "));
             }
             finally { Ui.Close(form); }
@@ -320,21 +297,21 @@ namespace SuiteTests
         {
             string log = Path.Combine(TestPaths.NewFolder(), "browser.log");
             string oldPath = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestPaths.Root, "stubs", "Browser") + Path.PathSeparator + oldPath);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestPaths.Stubs, "Browser") + Path.PathSeparator + oldPath);
             Environment.SetEnvironmentVariable("BROWSER_STUB_LOG", log);
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("help.in", Teltetor));
+                var input = Open(form, TestPaths.Write("help.in", Teltetor));
                 var box = Box(input);
-                WaitFor(() => input.editorcontrol.KeywordPath != "" && box.SelectionColor.ToArgb() != Color.Black.ToArgb());
+                Ui.WaitFor(() => input.editorcontrol.KeywordPath != "" && box.SelectionColor.ToArgb() != Color.Black.ToArgb());
                 Menu(form, "KeywordtreeMainMenu_Click");
-                WaitFor(() => File.Exists(log));
+                Ui.WaitFor(() => File.Exists(log));
                 Assert.Equal(Path.Combine(input.editorcontrol.KeywordPath, "keywords_teltetor.html"), File.ReadAllLines(log).Last());
 
                 box.Select(Teltetor.IndexOf("global") + 2, 0);
                 Menu(form, "ContextHelpMainMenu_Click");
-                WaitFor(() => File.ReadAllLines(log).Length == 2);
+                Ui.WaitFor(() => File.ReadAllLines(log).Length == 2);
                 Assert.Equal(Settings.Default.ContextHelpPrefix + "pelrerel++/keywords/global.html", File.ReadAllLines(log).Last());
                 Assert.Empty(Ui.Dialogs);
             }
@@ -348,16 +325,16 @@ namespace SuiteTests
         [Fact]
         public void DefaultDatabasesOpenFromTheSettingOrFoundBesideTheSimulator()
         {
-            string simulator = Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator");
-            string databases = Path.Combine(TestPaths.Root, "stubs", "Simulator", "database");
-            string msb = Write("Materials.xml", "<Materials>\n</Materials>\n");
+            string simulator = TestPaths.Simulator;
+            string databases = Path.Combine(TestPaths.Stubs, "Simulator", "database");
+            string msb = TestPaths.Write("Materials.xml", "<Materials>\n</Materials>\n");
             Settings.Default.DatabaseFile_teltetor = Path.Combine(databases, "database_teltetor.in");
             Settings.Default.DatabaseFile_galralia = Path.Combine(databases, "database_galralia.in");
             Settings.Default.DatabaseFile_MSB = msb;
             Settings.Default.UsePPVrsnOfNegfExe = false;
             Settings.Default.DatabaseFile_NEGFCSharp = "";
             Settings.Default.NegfCSharpExeWin = simulator;
-            var form = Start();
+            var form = Ui.StartEmpty();
             Ui.Answer = f => f.Text.StartsWith("About the") ? DialogResult.OK : DialogResult.Cancel;
             try
             {
@@ -378,11 +355,11 @@ namespace SuiteTests
         [Fact]
         public void DroppedInputFileOpens()
         {
-            string path = Write("dropped.negf", "negf{ }\n");
-            var form = Start();
+            string path = TestPaths.Write("dropped.negf", "negf{ }\n");
+            var form = Ui.StartEmpty();
             try
             {
-                var input = Open(form, Write("first.in", Teltetor));
+                var input = Open(form, TestPaths.Write("first.in", Teltetor));
                 input.editorcontrol.FileDropped(path);
                 Assert.Equal(path, input.editorcontrol.FileName);
                 Assert.Equal("negf{ }\n", Box(input).Text);
@@ -394,15 +371,15 @@ namespace SuiteTests
         [Fact]
         public void FileChangedOnDiskIsReloadedWhenTheUserAgrees()
         {
-            string path = Write("changed.in", Teltetor);
-            var form = Start();
+            string path = TestPaths.Write("changed.in", Teltetor);
+            var form = Ui.StartEmpty();
             Ui.Answer = f => f.Text == "evtalio" ? DialogResult.Yes : DialogResult.Cancel;
             try
             {
                 var input = Open(form, path);
                 Ui.Pump(1000);
                 File.WriteAllText(path, Teltetor.Replace("300", "4"));
-                WaitFor(() => Box(input).Text.Contains("= 4"), 10000);
+                Ui.WaitFor(() => Box(input).Text.Contains("= 4"), 10000);
                 Assert.Equal(Teltetor.Replace("300", "4"), Box(input).Text);
                 Assert.Contains("MessageBoxForm: evtalio: Yes No", Ui.Dialogs);
             }
@@ -412,11 +389,11 @@ namespace SuiteTests
         public void PrintingLaysTheWholeTextOutOverPages()
         {
             string text = string.Concat(Enumerable.Range(1, 150).Select(i => "# line " + i + "\n")) + "global{ }\n";
-            var form = Start();
+            var form = Ui.StartEmpty();
             Ui.Answer = f => f.Text == "Print" ? DialogResult.OK : DialogResult.Cancel;
             try
             {
-                var input = Open(form, Write("print.in", text));
+                var input = Open(form, TestPaths.Write("print.in", text));
                 var preview = new PreviewPrintController();
                 Ui.Field<PrintDocument>(input.editorcontrol, "docToPrint").PrintController = preview;
                 Menu(form, "printMainMenu_Click");

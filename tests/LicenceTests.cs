@@ -20,7 +20,6 @@ namespace SuiteTests
     [Collection("Console")]
     public class LicenceTests
     {
-        static readonly string Stubs = Path.Combine(TestPaths.Root, "stubs");
 
         // Starts a stand-in server on a free port of 127.0.0.1 and waits until it listens.
         static Process Serve(string script, string arguments, out int port)
@@ -29,24 +28,10 @@ namespace SuiteTests
             probe.Start();
             port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            var server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, script) + "\" " + arguments + " --port " + port)
+            var server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(TestPaths.Stubs, script) + "\" " + arguments + " --port " + port)
             { UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine();
             return server;
-        }
-
-        static string Write(string folder, string name, string text)
-        {
-            string path = Path.Combine(folder, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
-        static void WaitFor(Func<bool> done, int milliseconds = 20000)
-        {
-            for (int waited = 0; !done() && waited < milliseconds; waited += 50)
-                Ui.Pump(50);
-            Assert.True(done(), "timed out");
         }
 
         // A dialog's caption, its controls' texts and (Mono's message box keeps its text in a field) its text fields.
@@ -70,11 +55,11 @@ namespace SuiteTests
             var form = Start();
             try
             {
-                string free = Write(folder, "license_free.lic", "free");
+                string free = TestPaths.Write(folder, "license_free.lic", "free");
                 s.LicenseFilennp = free;
-                s.LicenseFilenn3 = Write(folder, "license.txt", "old licence");
+                s.LicenseFilenn3 = TestPaths.Write(folder, "license.txt", "old licence");
                 // a licence file as the vendor's would look, naming the product and a key: refused
-                s.LicenseFileMSB = Write(folder, "License_nnMSB.lic", "<License Product=\"nnMSB\" Edition=\"professional\" Key=\"KEY-1\" />");
+                s.LicenseFileMSB = TestPaths.Write(folder, "License_nnMSB.lic", "<License Product=\"nnMSB\" Edition=\"professional\" Key=\"KEY-1\" />");
                 s.LicenseFileNEGF = "";
                 form.CheckAllLicenses();
 
@@ -94,7 +79,7 @@ namespace SuiteTests
 
                 // the batch list's licence column and the run's log header
                 string output = TestPaths.NewFolder();
-                s.TELTETORExeWin = Path.Combine(Stubs, "Simulator", "bin", "simulator");
+                s.TELTETORExeWin = TestPaths.Simulator;
                 s.DatabaseFile_teltetor = "";
                 s.SimOutput = output;
                 s.DebugOutput = true;
@@ -102,11 +87,11 @@ namespace SuiteTests
                 s.IncludeDateInOutputFolderName = s.OverwriteSimulationOutput = s.AutoCancelAfterTime = s.AutoRunSimuEnabled = false;
                 Environment.SetEnvironmentVariable("SIMULATOR_STUB_SLEEP", "0.05");
                 var run = Ui.Field<RunControl>(form, "runControl1");
-                run.AddFiles(new[] { Write(folder, "a.in", "global{\n}\n") });
+                run.AddFiles(new[] { TestPaths.Write(folder, "a.in", "global{\n}\n") });
                 Assert.Equal("Free version license", run.batchListControl1[0].LicenseType);
                 Ui.Call(form, "runSimulationMainMenu_Click", form, EventArgs.Empty);   // Run > Run Simulations
                 string log = Path.Combine(output, "a", "a.log");
-                WaitFor(() => run.batchListControl1[0].Status == BatchLineStatus.Done && !run.SimRunning);
+                Ui.WaitFor(() => run.batchListControl1[0].Status == BatchLineStatus.Done && !run.SimRunning);
                 Assert.Contains(">License type used for this simulation: Free version license", File.ReadAllText(log));
             }
             finally { s.DebugOutput = debugOutput; Ui.Answer = f => DialogResult.OK; form.Close(); Ui.Answer = f => DialogResult.Cancel; }
@@ -118,9 +103,9 @@ namespace SuiteTests
             string folder = TestPaths.NewFolder();
             var checker = new LicenseChecker();
             Func<string, LicenseFileType> check = name => checker.GetAndCheckLicenseVersion(name == null ? null : Path.Combine(folder, name), "teltetor", "teltetor_evaluation");
-            Write(folder, "License_FREE.lic", "");
+            TestPaths.Write(folder, "License_FREE.lic", "");
             foreach (string id in new[] { "teltetor", "teltetor_evaluation", "edu", "prof", "stan2", "eval2" })
-                Write(folder, id + ".lic", "<License Product=\"" + id + "\" Key=\"" + id + "\" />");
+                TestPaths.Write(folder, id + ".lic", "<License Product=\"" + id + "\" Key=\"" + id + "\" />");
 
             Assert.Equal(LicenseFileType.freeTest, check("License_FREE.lic"));   // the name counts, in any case
             Assert.All(new[] { "teltetor", "teltetor_evaluation", "edu", "prof", "stan2", "eval2" },
@@ -136,7 +121,7 @@ namespace SuiteTests
             var form = Start();
             // the third place evtalio looks for the activator: its own folder
             string activator = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pelrerelLicenseActivator.exe");
-            File.Copy(Path.Combine(Stubs, "LicenseActivator", "pelrerelLicenseActivator"), activator, true);
+            File.Copy(Path.Combine(TestPaths.Stubs, "LicenseActivator", "pelrerelLicenseActivator"), activator, true);
             Process.Start("chmod", "+x \"" + activator + "\"").WaitForExit();
             var server = Serve("LicenseServer/license_server.py", "", out int port);
             Environment.SetEnvironmentVariable("PELREREL_LICENSE_SERVER", "127.0.0.1:" + port);
@@ -162,7 +147,7 @@ namespace SuiteTests
                     return f.Text == "Online Activation: Confirm data transfer" && !confirm ? DialogResult.No : DialogResult.Yes;
                 };
                 Ui.Call(form, "activateLicenseToolStripMenuItem_Click", form, EventArgs.Empty);   // Tools > Activate License
-                WaitFor(() => shown.Any(d => d.StartsWith("pelrerel License Activation") && d.Contains("No license could be received!")));
+                Ui.WaitFor(() => shown.Any(d => d.StartsWith("pelrerel License Activation") && d.Contains("No license could be received!")));
 
                 Assert.Contains(shown, d => d.Contains("Email: ada@example.org") && d.Contains("License-Key: key-1"));
                 Assert.Contains(shown, d => d.StartsWith("pelrerel License Activation") && d.Contains("Answer of the licence server: Failure: No registered user"));
@@ -175,7 +160,7 @@ namespace SuiteTests
                 shown.Clear();
                 File.Delete(Path.Combine(folder, "fingerprint.txt"));
                 Ui.Call(form, "activateLicenseToolStripMenuItem_Click", form, EventArgs.Empty);
-                WaitFor(() => shown.Any(d => d.StartsWith("pelrerel License Activation") && d.Contains("Offline activation: please send")));
+                Ui.WaitFor(() => shown.Any(d => d.StartsWith("pelrerel License Activation") && d.Contains("Offline activation: please send")));
                 Assert.Contains(shown, d => d.StartsWith("Abortion of Online Activation"));
                 Assert.DoesNotContain(shown, d => d.Contains("licence server"));
                 Assert.True(File.Exists(Path.Combine(folder, "fingerprint.txt")));
@@ -199,10 +184,10 @@ namespace SuiteTests
             s.UpdateUrl = "http://127.0.0.1:" + port + "/update/update.php";
             s.AlertUrl = "http://127.0.0.1:" + port + "/update/alert.txt";
             s.ListOfSeenAlerts = "";
-            Action<string> stable = version => Write(folder, "update.php", "Version, Number, Date\n" +
+            Action<string> stable = version => TestPaths.Write(folder, "update.php", "Version, Number, Date\n" +
                 "Current development version, <b>99.1.0</b>, <b>2026-12-01</b>\nCurrent stable version, <b>" + version + "</b>, <b>2026-11-15</b>\n");
             stable("1.10.0");
-            Write(folder, "alert.txt", "pelrerel news\n2026-12-10: Workshop in December on simulating quantum cascade lasers, with hands-on sessions\nsecond line of the news\n");
+            TestPaths.Write(folder, "alert.txt", "pelrerel news\n2026-12-10: Workshop in December on simulating quantum cascade lasers, with hands-on sessions\nsecond line of the news\n");
             shown.Clear();
             Settings.Default.FirstProgramStart = false;
             bool fits = false;
@@ -220,7 +205,7 @@ namespace SuiteTests
             var form = Ui.StartMainForm();
             try
             {
-                WaitFor(() => shown.Any(d => d.StartsWith("Update available")) && shown.Any(d => d.StartsWith("Latest News")));
+                Ui.WaitFor(() => shown.Any(d => d.StartsWith("Update available")) && shown.Any(d => d.StartsWith("Latest News")));
                 string version = form.ProductVersion;
                 Assert.Contains(shown, d => d.StartsWith("Update available") && d.Contains("(Your current version is: " + version + ")") && d.Contains("1.10.0"));
                 Assert.Contains(shown, d => d.StartsWith("Latest News") && d.Contains("Workshop in December") && d.Contains("second line of the news"));
@@ -232,17 +217,17 @@ namespace SuiteTests
                 shown.Clear();
                 var update = new AutoUpdate();
                 var checks = Task.WhenAll(update.CheckForUpdateAsync(version), update.CheckForAlertAsync());
-                WaitFor(() => checks.IsCompleted);
+                Ui.WaitFor(() => checks.IsCompleted);
                 Assert.Empty(shown);
 
                 // an older stable version is no update either; the server gone is "no online connection"
                 stable("0.9.9");
                 var older = new AutoUpdate().CheckForUpdateAsync(version);
-                WaitFor(() => older.IsCompleted);
+                Ui.WaitFor(() => older.IsCompleted);
                 server.Kill();
                 server.WaitForExit();
                 var offline = new AutoUpdate().CheckForUpdateAsync(version);
-                WaitFor(() => offline.IsCompleted);
+                Ui.WaitFor(() => offline.IsCompleted);
                 Assert.Equal(new[] { "Check for Updates" }, shown.Select(d => d.Split(':')[0]));
             }
             finally

@@ -25,7 +25,7 @@ namespace SuiteTests
             string sim1 = Directory.CreateDirectory(Path.Combine(root, "sim1")).FullName;
             string input = Path.Combine(sim1, "sim1.in");
             File.WriteAllText(input, "global{ }\nSIMULATION_STEPS=2\n");
-            var run = new ProcessStartInfo("python3", "\"" + Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator") + "\" --noautooutdir --outputdirectory \"" + sim1 + "\" \"" + input + "\"")
+            var run = new ProcessStartInfo("python3", "\"" + TestPaths.Simulator + "\" --noautooutdir --outputdirectory \"" + sim1 + "\" \"" + input + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true };
             run.EnvironmentVariables["SIMULATOR_STUB_SLEEP"] = "0";
             using (var p = Process.Start(run))

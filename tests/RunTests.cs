@@ -35,7 +35,6 @@ namespace SuiteTests
 
         public RunTests(Window window) { this.window = window; }
 
-        static readonly string Simulator = Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator");
         const string Teltetor = "global{\n}\n", Custom = "custom-executable-input\n";
         const string Long = "SIMULATION_STEPS = 400\n";   // 400 steps x 0.05 s: runs until stopped
 
@@ -59,7 +58,7 @@ namespace SuiteTests
             list.ClearAll();
             messages.Clear();
             Environment.SetEnvironmentVariable("SIMULATOR_STUB_SLEEP", "0.05");
-            exe = exe ?? Simulator;
+            exe = exe ?? TestPaths.Simulator;
             string licence = Path.Combine(TestPaths.NewFolder(), "licence.lic");
             File.WriteAllText(licence, "licence");
             output = TestPaths.NewFolder();
@@ -67,21 +66,13 @@ namespace SuiteTests
             s.TELTETORExeWin = s.NN3ExeWin = s.MSBExecutable = s.NegfDefaultExe = s.NegfPPExeWin = s.CustomExecutable = exe;
             s.CustomAdditionalCommandLine = "$INPUTFILE";
             s.LicenseFilenn3 = s.LicenseFilennp = s.LicenseFileMSB = s.LicenseFileNEGF = licence;
-            s.DatabaseFile_MSB = Path.Combine(TestPaths.Root, "stubs", "Simulator", "database", "Materials.xml");
+            s.DatabaseFile_MSB = Path.Combine(TestPaths.Stubs, "Simulator", "database", "Materials.xml");
             s.UsePPVrsnOfNegfExe = true;
             s.SimOutput = output;
             s.SimTimerIntervalLocal = 100;
             s.MaxSimThreads = 2;
             s.IncludeDateInOutputFolderName = s.OverwriteSimulationOutput = s.CleanOverwriteSimOut = false;
             s.AutoCancelAfterTime = s.UseTeltetorForMSB = s.AutoRunSimuEnabled = false;
-        }
-
-        static string Write(string folder, string name, string text)
-        {
-            string path = Path.Combine(folder, name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return path;
         }
 
         void Answer(DialogResult result)
@@ -98,22 +89,15 @@ namespace SuiteTests
 
         void Add(params string[] files) => run.AddFiles(files);
 
-        static void WaitFor(Func<bool> done, int milliseconds = 20000)
-        {
-            for (int waited = 0; !done() && waited < milliseconds; waited += 50)
-                Ui.Pump(50);
-            Assert.True(done(), "timed out");
-        }
-
         bool Ended(int line) => new[] { BatchLineStatus.Done, BatchLineStatus.Error, BatchLineStatus.Canceled }.Contains(list[line].Status);
 
-        void WaitAllEnded() => WaitFor(() => !run.SimRunning && Enumerable.Range(0, list.Count).All(Ended));
+        void WaitAllEnded() => Ui.WaitFor(() => !run.SimRunning && Enumerable.Range(0, list.Count).All(Ended));
 
         // Stops what still runs and waits until every executor has finished its line.
         void Close()
         {
             if (run.SimRunning) run.StopButton_Click(form, EventArgs.Empty);
-            WaitFor(() => (Ui.Field<TheExecutorBase[]>(run, "executer") ?? new TheExecutorBase[0])
+            Ui.WaitFor(() => (Ui.Field<TheExecutorBase[]>(run, "executer") ?? new TheExecutorBase[0])
                 .All(x => x == null || x.Result == TheExecutorBase.ExRes.Idle));
             Answer(DialogResult.Cancel);
         }
@@ -128,7 +112,7 @@ namespace SuiteTests
             {
                 Settings.Default.MaxSimThreads = 1;   // the second file reuses the first one's executor
                 string inputs = TestPaths.NewFolder();
-                Add(Write(inputs, "a.in", Teltetor), Write(inputs, "b.in", Custom));
+                Add(TestPaths.Write(inputs, "a.in", Teltetor), TestPaths.Write(inputs, "b.in", Custom));
                 Menu("runSimulationMainMenu_Click");   // Run > Run Simulations (F9)
                 WaitAllEnded();
 
@@ -152,10 +136,10 @@ namespace SuiteTests
             try
             {
                 string tree = TestPaths.NewFolder();
-                Write(tree, "x.in", Teltetor);
-                Write(tree, "sub/y.xml", "<pelrerel.MSB>\n</pelrerel.MSB>\n");
-                Write(tree, "sub/deep/z.negf", "negf{\n}\n");
-                Write(tree, "notes.txt", Teltetor);
+                TestPaths.Write(tree, "x.in", Teltetor);
+                TestPaths.Write(tree, "sub/y.xml", "<pelrerel.MSB>\n</pelrerel.MSB>\n");
+                TestPaths.Write(tree, "sub/deep/z.negf", "negf{\n}\n");
+                TestPaths.Write(tree, "notes.txt", Teltetor);
                 Settings.Default.LastAddedDirTree = tree;
                 Answer(DialogResult.OK);
                 Menu("addDirectoryMainMenu_Click");   // Run > Add Directory Tree to Batch List
@@ -166,7 +150,7 @@ namespace SuiteTests
                 Assert.All(Enumerable.Range(0, list.Count), i => Assert.Equal("No license or invalid license", list[i].LicenseType));
 
                 // Add Input Files leaves database and keyword files out
-                Add(Write(tree, "c.in", Custom), Write(tree, "database_galralia.in", "$binary-zb-default\n"));
+                Add(TestPaths.Write(tree, "c.in", Custom), TestPaths.Write(tree, "database_galralia.in", "$binary-zb-default\n"));
                 Assert.Equal(4, list.Count);
                 Assert.Equal("Custom", list[3].ProductName);
 
@@ -183,7 +167,7 @@ namespace SuiteTests
         public void EachTypeEndsByItsOwnRule()
         {
             // A simulator that prints the SIM_LINE and exits with the SIM_EXIT its input file names.
-            string exe = Write(TestPaths.NewFolder(), "rulesim",
+            string exe = TestPaths.Write(TestPaths.NewFolder(), "rulesim",
                 "#!/bin/sh\nfor a in \"$@\"; do if [ -f \"$a\" ] && grep -q SIM_EXIT \"$a\"; then f=\"$a\"; fi; done\n"
                 + "sed -n 's/^SIM_LINE=//p' \"$f\"\nexit $(sed -n 's/^SIM_EXIT=//p' \"$f\")\n");
             Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
@@ -213,7 +197,7 @@ namespace SuiteTests
                     Tuple.Create("materials{", "", 0, BatchLineStatus.Error),
                 };
                 for (int i = 0; i < cases.Length; i++)
-                    Add(Write(inputs, "case" + i + ".in", cases[i].Item1 + "\nSIM_LINE=" + cases[i].Item2 + "\nSIM_EXIT=" + cases[i].Item3 + "\n"));
+                    Add(TestPaths.Write(inputs, "case" + i + ".in", cases[i].Item1 + "\nSIM_LINE=" + cases[i].Item2 + "\nSIM_EXIT=" + cases[i].Item3 + "\n"));
                 Menu("runSimulationMainMenu_Click");
                 WaitAllEnded();
 
@@ -230,7 +214,7 @@ namespace SuiteTests
             Start();
             try
             {
-                Add(Write(TestPaths.NewFolder(), "bad.in", Teltetor + "FAIL_SIMULATION\n"));
+                Add(TestPaths.Write(TestPaths.NewFolder(), "bad.in", Teltetor + "FAIL_SIMULATION\n"));
                 Menu("runSimulationMainMenu_Click");
                 WaitAllEnded();
 
@@ -248,13 +232,13 @@ namespace SuiteTests
             try
             {
                 string inputs = TestPaths.NewFolder();
-                Add(Write(inputs, "a.in", Teltetor + Long), Write(inputs, "b.in", Teltetor + Long), Write(inputs, "c.in", Teltetor + Long));
+                Add(TestPaths.Write(inputs, "a.in", Teltetor + Long), TestPaths.Write(inputs, "b.in", Teltetor + Long), TestPaths.Write(inputs, "c.in", Teltetor + Long));
                 Menu("runSimulationMainMenu_Click");
-                WaitFor(() => list[0].Status == BatchLineStatus.Running && list[1].Status == BatchLineStatus.Running);
+                Ui.WaitFor(() => list[0].Status == BatchLineStatus.Running && list[1].Status == BatchLineStatus.Running);
 
                 list.CurrentRow = 0;
                 Menu("stopSelectedMainMenu_Click");   // Run > Stop Selected (F12)
-                WaitFor(() => list[0].Status == BatchLineStatus.Canceled && list[2].Status == BatchLineStatus.Running);
+                Ui.WaitFor(() => list[0].Status == BatchLineStatus.Canceled && list[2].Status == BatchLineStatus.Running);
                 Assert.Equal(list[0].Thread, list[2].Thread);   // c runs on a's executor now
 
                 // the finished line's executor runs c: neither command may touch c
@@ -264,9 +248,9 @@ namespace SuiteTests
                 Assert.Equal(2, messages.Count(d => d.Contains("The selected simulation is not running.")));
 
                 list.CurrentRow = 1;
-                WaitFor(() => list[1].OutputLog.ToString().Contains("Step 2 of"));
+                Ui.WaitFor(() => list[1].OutputLog.ToString().Contains("Step 2 of"));
                 Menu("softkillSelectedMainMenu_Click");   // Run > Softkill Selected Simulation
-                WaitFor(() => list[1].Status == BatchLineStatus.Done);
+                Ui.WaitFor(() => list[1].Status == BatchLineStatus.Done);
                 Assert.Contains("SOFT_KILL found", Log("b", "b"));
                 Assert.True(File.Exists(Path.Combine(output, "b", "results.dat")));
                 Ui.Pump(300);
@@ -283,9 +267,9 @@ namespace SuiteTests
             {
                 Settings.Default.MaxSimThreads = 1;
                 string inputs = TestPaths.NewFolder();
-                Add(Write(inputs, "a.in", Teltetor + Long), Write(inputs, "b.in", Teltetor));
+                Add(TestPaths.Write(inputs, "a.in", Teltetor + Long), TestPaths.Write(inputs, "b.in", Teltetor));
                 Menu("runSimulationMainMenu_Click");
-                WaitFor(() => list[0].Status == BatchLineStatus.Running);
+                Ui.WaitFor(() => list[0].Status == BatchLineStatus.Running);
                 Menu("stopAllMainMenu_Click");   // Run > Stop All Simulations (F11)
                 WaitAllEnded();
 
@@ -305,13 +289,13 @@ namespace SuiteTests
             {
                 Settings.Default.MaxSimThreads = 1;
                 string inputs = TestPaths.NewFolder();
-                Add(Write(inputs, "a.in", Teltetor), Write(inputs, "b.in", Teltetor + Long));
+                Add(TestPaths.Write(inputs, "a.in", Teltetor), TestPaths.Write(inputs, "b.in", Teltetor + Long));
                 Menu("runSimulationMainMenu_Click");
-                WaitFor(() => list[0].Status == BatchLineStatus.Done && list[1].Status == BatchLineStatus.Running);
+                Ui.WaitFor(() => list[0].Status == BatchLineStatus.Done && list[1].Status == BatchLineStatus.Running);
                 Menu("stopAllMainMenu_Click");
                 WaitAllEnded();
 
-                Write(inputs, "b.in", Teltetor);
+                TestPaths.Write(inputs, "b.in", Teltetor);
                 Menu("runUnfinishedMainMenu_Click");   // Run > Run Unfinished Simulations (F10)
                 WaitAllEnded();
                 Assert.Equal(BatchLineStatus.Done, list[1].Status);
@@ -333,9 +317,9 @@ namespace SuiteTests
             Start();
             try
             {
-                Add(Write(TestPaths.NewFolder(), "a.in", Teltetor + Long));
+                Add(TestPaths.Write(TestPaths.NewFolder(), "a.in", Teltetor + Long));
                 Menu("runSimulationMainMenu_Click");
-                WaitFor(() => list[0].OutputLog.ToString().Contains("Step 3 of"));
+                Ui.WaitFor(() => list[0].OutputLog.ToString().Contains("Step 3 of"));
                 Assert.DoesNotContain("Step 3 of", Log("a", "a"));
                 Menu("saveLogNowMainMenu_Click");   // Run > Save log Files Now (Ctrl+L)
                 Assert.Contains("Step 3 of", Log("a", "a"));
@@ -354,7 +338,7 @@ namespace SuiteTests
                 Settings.Default.AutoCancelAfterTime = true;
                 Settings.Default.AutoCancelTimeMinutes = 0.01;   // 0.6 s
                 Settings.Default.AutoCancelTimeSoftkill = softkill;
-                Add(Write(TestPaths.NewFolder(), "a.in", Teltetor + Long));
+                Add(TestPaths.Write(TestPaths.NewFolder(), "a.in", Teltetor + Long));
                 Menu("runSimulationMainMenu_Click");
                 WaitAllEnded();
                 Assert.Equal(expected, list[0].Status);
@@ -370,7 +354,7 @@ namespace SuiteTests
             try
             {
                 Settings.Default.LicenseFilennp = Path.Combine(output, "missing.lic");
-                Add(Write(TestPaths.NewFolder(), "a.in", Teltetor));
+                Add(TestPaths.Write(TestPaths.NewFolder(), "a.in", Teltetor));
                 Menu("runSimulationMainMenu_Click");
                 WaitAllEnded();
                 Assert.Equal(BatchLineStatus.Error, list[0].Status);
@@ -387,16 +371,16 @@ namespace SuiteTests
             try
             {
                 string inputs = TestPaths.NewFolder();
-                Add(Write(inputs, "a.in", Teltetor + Long), Write(inputs, "c.in", Custom + Long));
+                Add(TestPaths.Write(inputs, "a.in", Teltetor + Long), TestPaths.Write(inputs, "c.in", Custom + Long));
                 Menu("runSimulationMainMenu_Click");
-                WaitFor(() => list[0].Status == BatchLineStatus.Running && list[1].Status == BatchLineStatus.Running);
+                Ui.WaitFor(() => list[0].Status == BatchLineStatus.Running && list[1].Status == BatchLineStatus.Running);
                 Assert.Equal("No license or invalid license", list[0].LicenseType);
 
                 // both runs started 5 minutes ago; the custom executable needs no licence
                 var start = typeof(TheExecutorBase).GetField("startTickCount", BindingFlags.NonPublic | BindingFlags.Instance);
                 foreach (var ex in Ui.Field<TheExecutorBase[]>(run, "executer").Where(x => x.Result == TheExecutorBase.ExRes.Running))
                     start.SetValue(ex, Environment.TickCount - 1000 * 60 * 5 - 1000);
-                WaitFor(() => Ended(0));
+                Ui.WaitFor(() => Ended(0));
                 Assert.Equal(BatchLineStatus.Canceled, list[0].Status);
                 Assert.Contains(">>> Runtime-limit for free demo licenses reached.", list[0].OutputLog.ToString());
                 Ui.Pump(300);
@@ -411,7 +395,7 @@ namespace SuiteTests
             Start();
             try
             {
-                Add(Write(TestPaths.NewFolder(), "a.in", Teltetor));
+                Add(TestPaths.Write(TestPaths.NewFolder(), "a.in", Teltetor));
                 Action runAll = () => { Menu("runSimulationMainMenu_Click"); WaitAllEnded(); Assert.Equal(BatchLineStatus.Done, list[0].Status); };
                 runAll();
                 runAll();
@@ -438,7 +422,7 @@ namespace SuiteTests
         [Fact]
         public void SaveAndAddThenSaveAndRunTheEditorsFile()
         {
-            string file = Write(TestPaths.NewFolder(), "e.in", Teltetor);
+            string file = TestPaths.Write(TestPaths.NewFolder(), "e.in", Teltetor);
             Start();
             try
             {

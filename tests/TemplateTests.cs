@@ -20,17 +20,6 @@ namespace SuiteTests
             "$flag # = 1\n" +
             "global{ temperature = $temp }\n";
 
-        static readonly string Simulator = Path.Combine(TestPaths.Root, "stubs", "Simulator", "bin", "simulator");
-
-        static MainForm Start()
-        {
-            Settings.Default.EditorFileName = "";
-            Settings.Default.FirstProgramStart = false;
-            Ui.Answer = f => DialogResult.Cancel;
-            var form = Ui.StartMainForm();
-            Ui.Dialogs.Clear();
-            return form;
-        }
 
         // Closes the main window without saving edits and leaves the default answer for the next test.
         static void Close(MainForm form)
@@ -38,13 +27,6 @@ namespace SuiteTests
             Ui.Answer = f => DialogResult.No;
             form.Close();
             Ui.Answer = f => DialogResult.Cancel;
-        }
-
-        static string Write(string name, string text)
-        {
-            string path = Path.Combine(TestPaths.NewFolder(), name);
-            File.WriteAllText(path, text);
-            return path;
         }
 
         static InputControl Open(MainForm form, string path)
@@ -81,12 +63,12 @@ namespace SuiteTests
         [Fact]
         public void NewInputFileFromTemplateCopiesTheTemplateTheDialogChose()
         {
-            string templates = Path.Combine(TestPaths.Root, "stubs", "Simulator", "examples", "Templates");
+            string templates = Path.Combine(TestPaths.Stubs, "Simulator", "examples", "Templates");
             string folder = TestPaths.NewFolder();
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
-                Settings.Default.TELTETORExeWin = Settings.Default.NN3ExeWin = Settings.Default.NegfDefaultExe = Simulator;
+                Settings.Default.TELTETORExeWin = Settings.Default.NN3ExeWin = Settings.Default.NegfDefaultExe = TestPaths.Simulator;
                 foreach (var (solver, ending) in new[] { ("pelrerel++", "_teltetor.in"), ("pelrerel³", "_galralia.in"), ("pelrerel.NEGF", ".negf") })
                     foreach (var (crystal, zbwz) in new[] { ("zincblende", "zb"), ("wurtzite", "wz") })
                         foreach (string dim in new[] { "1D", "2D", "3D" })
@@ -133,8 +115,8 @@ namespace SuiteTests
         [Fact]
         public void TemplateTabWritesAChangedValueBackIntoTheInputFile()
         {
-            string path = Write("qw.in", Teltetor);
-            var form = Start();
+            string path = TestPaths.Write("qw.in", Teltetor);
+            var form = Ui.StartEmpty();
             try
             {
                 var input = Open(form, path);
@@ -164,9 +146,9 @@ namespace SuiteTests
         [Fact]
         public void SweepOfTwoVariablesCreatesOneFilePerCombinationAndItsBatchLines()
         {
-            string path = Write("tmpl.in", Teltetor);
+            string path = TestPaths.Write("tmpl.in", Teltetor);
             string sweep = "sweep" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
                 Open(form, path);
@@ -213,9 +195,9 @@ namespace SuiteTests
         [Fact]
         public void SweepFoldersIndexValuesAndStartEachSweepFromTheTemplate()
         {
-            string path = Write("tmpl.in", "$alloy = 0.3   # alloy\n$n = 5\nglobal{ }\n");
+            string path = TestPaths.Write("tmpl.in", "$alloy = 0.3   # alloy\n$n = 5\nglobal{ }\n");
             string dest = TestPaths.NewFolder();
-            var form = Start();
+            var form = Ui.StartEmpty();
             try
             {
                 var t = Ui.Field<TreeTemplate>(form, "treetemplate1");
@@ -254,7 +236,7 @@ namespace SuiteTests
         [Fact]
         public void TextTemplateReadsVariablesTheirTypesAndMarkers()
         {
-            var t = Read(Write("t.in", Teltetor));
+            var t = Read(TestPaths.Write("t.in", Teltetor));
             Assert.Equal(new[] { "temp", "width", "name" }, t.Variable);
             Assert.Equal(new[] { InputFileValueType.Integer, InputFileValueType.Float, InputFileValueType.String }, t.ValueType.ToArray());
             Assert.Equal(new[] { "300", "2.5E1", "\"GaAs\"" }, t.Value);
@@ -272,7 +254,7 @@ namespace SuiteTests
             Assert.Equal(-1, t.VariableIndex("Width"));
 
             // pelrerel³ (galralia) files define variables with '%' only: their '$' lines are sections.
-            var g = Read(Write("g.in", "%t = 300 ! (DisplayUnit:K)\n$x = 1\n$end_simulation-dimension\n"));
+            var g = Read(TestPaths.Write("g.in", "%t = 300 ! (DisplayUnit:K)\n$x = 1\n$end_simulation-dimension\n"));
             Assert.Equal(new[] { "t" }, g.Variable);
             Assert.Equal(new[] { "K" }, g.Unit);
         }
@@ -280,7 +262,7 @@ namespace SuiteTests
         [Fact]
         public void TextTemplateSavesNewValuesAndKeepsTheCommentsInPlace()
         {
-            string path = Write("t.in", Teltetor);
+            string path = TestPaths.Write("t.in", Teltetor);
             var t = Read(path);
             t.Value[0] = "1000";
             t.Value[2] = "\"InAs\"";
@@ -299,7 +281,7 @@ namespace SuiteTests
         [Fact]
         public void XmlTemplateReadsConstantsAndSavesTheirValues()
         {
-            string path = Write("t.xml",
+            string path = TestPaths.Write("t.xml",
                 "<pelrerel.NEGF>\n  <Constants>\n    <Variables>\n" +
                 "      <Constant><Name Comment=\"well width\">$w</Name><Value Unit=\"nm\">5</Value><RangeOfValues From=\"3\" To=\"8\" /><HighlightInUserInterface /></Constant>\n" +
                 "      <Constant><Name>$hidden</Name><Value>1</Value><DoNotShowInUserInterface /></Constant>\n" +

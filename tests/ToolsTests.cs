@@ -211,7 +211,7 @@ namespace SuiteTests
         {
             string log = Path.Combine(TestPaths.NewFolder(), "browser.log");
             string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestPaths.Root, "stubs", "Browser") + ":" + path);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestPaths.Stubs, "Browser") + ":" + path);
             Environment.SetEnvironmentVariable("BROWSER_STUB_LOG", log);
             var form = Ui.StartMainForm();
             try

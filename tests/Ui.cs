@@ -46,6 +46,24 @@ namespace SuiteTests
             return (MainForm)main;
         }
 
+        // The main window with no input file reopened and no first-start questions.
+        public static MainForm StartEmpty()
+        {
+            evtalio.Properties.Settings.Default.EditorFileName = "";
+            evtalio.Properties.Settings.Default.FirstProgramStart = false;
+            Answer = f => DialogResult.Cancel;
+            var form = StartMainForm();
+            Dialogs.Clear();
+            return form;
+        }
+
+        public static void WaitFor(Func<bool> done, int milliseconds = 30000)
+        {
+            for (int waited = 0; !done() && waited < milliseconds; waited += 50)
+                Pump(50);
+            Xunit.Assert.True(done(), "timed out");
+        }
+
         public static void Pump(int milliseconds)
         {
             var end = DateTime.Now.AddMilliseconds(milliseconds);

@@ -27,7 +27,6 @@ namespace evtalio
 		// Other names the code uses for the values above.
 		Unknown = unknown,
 		none = unknown,
-		nn3kw = nnkw,
 		nn2 = teltetor, // text template in '$' syntax, read like teltetor
 		xml = MSB, // XML template (Variables/Constant elements)
 		xml2 = NEGF // XML template (Variables/Constant elements)

@@ -869,33 +869,17 @@ namespace evtalio
 
         // Any change of a licence path makes the shown status invalid until the next check; an
         // empty path shows no status.
-        private void textBoxLicenseFilennp_TextChanged(object sender, EventArgs e)
+        private void LicensePathChanged(TextBox textBox, GroupBox groupBox, Label validityLabel)
         {
-            groupBoxLicenseTELTETOR.BackColor = Color.Transparent;
-            labelValidityTELTETOR.Text = textBoxLicenseFilennp.Text != "" ? "not verified yet" : "";
+            groupBox.BackColor = Color.Transparent;
+            validityLabel.Text = textBox.Text != "" ? "not verified yet" : "";
             licChanges = true;
         }
 
-        private void textBoxLicenseFilenn3_TextChanged(object sender, EventArgs e)
-        {
-            groupBoxLicenseGALRALIA.BackColor = Color.Transparent;
-            labelValidityGALRALIA.Text = textBoxLicenseFilenn3.Text != "" ? "not verified yet" : "";
-            licChanges = true;
-        }
-
-        private void textBoxLicenseFileMSB_TextChanged(object sender, EventArgs e)
-        {
-            groupBoxLicenseMSB.BackColor = Color.Transparent;
-            labelValidityMSB.Text = textBoxLicenseFileMSB.Text != "" ? "not verified yet" : "";
-            licChanges = true;
-        }
-
-        private void textBoxLicenseFileQCL_TextChanged(object sender, EventArgs e)
-        {
-            groupBoxLicenseQCL.BackColor = Color.Transparent;
-            labelValidityQCL.Text = textBoxLicenseFileQCL.Text != "" ? "not verified yet" : "";
-            licChanges = true;
-        }
+        private void textBoxLicenseFilennp_TextChanged(object sender, EventArgs e) { LicensePathChanged(textBoxLicenseFilennp, groupBoxLicenseTELTETOR, labelValidityTELTETOR); }
+        private void textBoxLicenseFilenn3_TextChanged(object sender, EventArgs e) { LicensePathChanged(textBoxLicenseFilenn3, groupBoxLicenseGALRALIA, labelValidityGALRALIA); }
+        private void textBoxLicenseFileMSB_TextChanged(object sender, EventArgs e) { LicensePathChanged(textBoxLicenseFileMSB, groupBoxLicenseMSB, labelValidityMSB); }
+        private void textBoxLicenseFileQCL_TextChanged(object sender, EventArgs e) { LicensePathChanged(textBoxLicenseFileQCL, groupBoxLicenseQCL, labelValidityQCL); }
 
         private void button6_Click(object sender, EventArgs e)
         {

@@ -73,18 +73,12 @@ namespace evtalio
 			get { return simPath; }
 		}
 
-		protected string workingInputFile = "";
 		/// <summary>
 		/// full path of file containing the sweeps
 		/// not producing the most time consuming sweeps,
 		/// only completing the output file path definitions.
 		/// </summary>
-		public string WorkingInputFile
-		{
-			get { return workingInputFile; }
-		}
-		
-		public bool isinputfromsweep;
+		protected string workingInputFile = "";
 		
 		protected InputFileType pelrerelVersion;
 		/// <summary>
@@ -125,22 +119,16 @@ namespace evtalio
 		
 		protected bool TimeInLog;
 		protected bool MemoryInLog;
-		protected bool IncludeDateInOutputFolderName;
 		
 		/// <summary>
 		/// Event occuring when process is finished
 		/// </summary>
 		public event ExecuterFinishedEventHandler ExecuterFinished;
 		
-		private ISynchronizeInvoke syncObject;
 		/// <summary>
 		/// Object with which the executers main thread can be synchronized
 		/// </summary>
-		public ISynchronizeInvoke SynchronizingObject
-		{
-			get { return syncObject; }
-			set { syncObject = value; }
-		}
+		private ISynchronizeInvoke syncObject;
 		
 		public static string[] InputFileTypeDisplay =
                                       new string[]
@@ -162,8 +150,6 @@ namespace evtalio
                                       "material database for pelrerel.MSB in NEGF syntax"
 						              };
 		
-		protected string dateExtension = "";
-		
 		/// <summary>
 		/// check which version of pelrerel is needed
 		/// </summary>
@@ -174,7 +160,7 @@ namespace evtalio
 			// The keywords-file check runs first because its identifier with the appended "X" must
 			// win over the plain input-file identifier; the order of the checks decides which type
 			// is returned when several identifiers occur.
-			if (Properties.Settings.Default.IdentifierNnkw != "" && HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNnkw+"X")) {   // v4.1rc4 bugfix
+			if (Properties.Settings.Default.nn3kwIdentifier != "" && HasIdentifier(InputFileText, Properties.Settings.Default.nn3kwIdentifier+"X")) {   // v4.1rc4 bugfix
 				return InputFileType.nnkw;
 			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierGalralia)) {
 				return InputFileType.galralia;
@@ -191,13 +177,13 @@ namespace evtalio
 				return InputFileType.NEGFngf;
 			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNEGF)) {
 				return InputFileType.NEGF;
-			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNn3db)) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.nn3dbIdentifier)) {
 				return InputFileType.nn3db;
-			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierNnpdb)) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.nnpdbIdentifier)) {
 				return InputFileType.nnpdb;
 			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSBdbNgf)) {
 				return InputFileType.MSBdbNgf;
-			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierMSBdb)) {
+			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.MSBdbIdentifier)) {
 				return InputFileType.MSBdb;
 			} else if (HasIdentifier(InputFileText, Properties.Settings.Default.IdentifierCustom)) {
 				return InputFileType.custom;
@@ -339,7 +325,6 @@ namespace evtalio
 					             + "-" + thisMomentNow.Hour.ToString("00")
 					             + "_" + thisMomentNow.Minute.ToString("00")
 					             + "_" + thisMomentNow.Second.ToString("00");
-				this.dateExtension = _dateExtension;
 				return _dateExtension;
 			}
 		}
@@ -388,9 +373,14 @@ namespace evtalio
 			
 			if (Result != ExRes.Canceled) {
 				
-				if (pelrerelVersion == InputFileType.MSB) {
-					// MSB 1D has no input reader program in C#, thus the success variable can't be used.
-					// thus, if exit of cmd.exe is 0, the simulation is assumend complete.
+				if (pelrerelVersion == InputFileType.MSB || pelrerelVersion == InputFileType.QCL || pelrerelVersion == InputFileType.NEGF
+				    || pelrerelVersion == InputFileType.NEGFngf || pelrerelVersion == InputFileType.custom) {
+					// MSB 1D has no input reader program in C#, thus the success variable can't be used;
+					// it, the NEGF executable (QCL and NEGF input files) and a custom executable
+					// report by exit code: 0 means the simulation is complete.
+					string program = pelrerelVersion == InputFileType.MSB ? "pelrerel.MSB"
+						: pelrerelVersion == InputFileType.QCL ? "pelrerel.QCL"
+						: pelrerelVersion == InputFileType.custom ? "Custom executable" : "pelrerel.NEGF";
 					try {
 						// Reading ExitCode throws if the process never started, which is reported
 						// as a start failure.
@@ -398,32 +388,7 @@ namespace evtalio
 							result = ExRes.Finished;
 						} else {
 							result = ExRes.Error;
-							outputList.Append("(pelrerel.MSB exit code: " + proc.ExitCode + ")" + Environment.NewLine);
-						}
-					} catch {
-						result = ExRes.Error;
-						outputList.Append("Simulation could not be started." + Environment.NewLine);
-					}
-				} else if (pelrerelVersion == InputFileType.QCL || pelrerelVersion == InputFileType.NEGF || pelrerelVersion == InputFileType.NEGFngf) {
-					// The NEGF executable runs QCL and NEGF input files alike and reports by exit code.
-					try {
-						if (proc.ExitCode == 0) {
-							result = ExRes.Finished;
-						} else {
-							result = ExRes.Error;
-							outputList.Append("(" + (pelrerelVersion == InputFileType.QCL ? "pelrerel.QCL" : "pelrerel.NEGF") + " exit code: " + proc.ExitCode + ")" + Environment.NewLine);
-						}
-					} catch {
-						result = ExRes.Error;
-						outputList.Append("Simulation could not be started." + Environment.NewLine);
-					}
-				} else if (pelrerelVersion == InputFileType.custom) {
-					try {
-						if (proc.ExitCode == 0) {
-							result = ExRes.Finished;
-						} else {
-							result = ExRes.Error;
-							outputList.Append("(Custom executable exit code: " + proc.ExitCode + ")" + Environment.NewLine);
+							outputList.Append("(" + program + " exit code: " + proc.ExitCode + ")" + Environment.NewLine);
 						}
 					} catch {
 						result = ExRes.Error;
@@ -477,8 +442,6 @@ namespace evtalio
 		
 		protected Process proc;
 		
-		protected Process Condor;
-
 		protected StringBuilder MemoryLog;
 		
 		protected bool success;

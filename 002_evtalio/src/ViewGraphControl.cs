@@ -114,10 +114,8 @@ namespace evtalio
             sliceNumeric.ValueChanged += new EventHandler(sliceNumeric_ValueChanged);
             sliceLabel.AutoSize = true;
             sliceLabel.Padding = new Padding(0, 5, 0, 0);
-            foreach (Control c in new Control[] { FullSizeCheckBox, logXCheckBox, logYCheckBox })
-            {
-                ((CheckBox)c).AutoSize = true;
-            }
+            foreach (CheckBox c in new CheckBox[] { FullSizeCheckBox, logXCheckBox, logYCheckBox })
+                c.AutoSize = true;
             toolPanel.Controls.AddRange(new Control[] { FullSizeCheckBox, logXCheckBox, logYCheckBox, colorScaleComboBox, planeComboBox, sliceNumeric, sliceLabel });
 
             legendBox.Dock = DockStyle.Right;
@@ -432,7 +430,6 @@ namespace evtalio
         private void ApplyColorScaleLimits(int k)
         {
             colorScale.Type = (ColorScaleType)Math.Max(colorScaleComboBox.SelectedIndex, 0);
-            colorScale.Minimum = datas.MinValueSpecific[k];
             colorScale.Maximum = datas.MaxValueSpecific[k];
             colorScale.Minimum = datas.MinValueSpecific[k];
             if (Properties.Settings.Default.ColorFixMiddle)
@@ -874,7 +871,7 @@ namespace evtalio
         }
 
         /// <summary>
-        /// All selected/checked candidate curves are in the overlay (also true if there are none).
+        /// All selected curves are in the overlay (also true if none is selected).
         /// </summary>
         public bool isinoverlay()
         {

@@ -82,16 +82,8 @@ namespace evtalio
                 messageLabel.Visible = true;
                 return;
             }
-            if (type == TextFileType.LogFile)
-            {
-                textBox.SelectionStart = textBox.TextLength;
-                textBox.ScrollToCaret();
-            }
-            else
-            {
-                textBox.SelectionStart = 0;
-                textBox.ScrollToCaret();
-            }
+            textBox.SelectionStart = (type == TextFileType.LogFile) ? textBox.TextLength : 0;
+            textBox.ScrollToCaret();
         }
     }
 }

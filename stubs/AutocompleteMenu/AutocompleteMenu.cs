@@ -12,8 +12,7 @@ using System.Windows.Forms;
 
 namespace AutocompleteMenuNS
 {
-    [ProvideProperty("AutocompleteMenu", typeof(Control))]
-    public class AutocompleteMenu : Component, IExtenderProvider
+    public class AutocompleteMenu : Component
     {
         private readonly Dictionary<Control, ITextBoxWrapper> wrappers = new Dictionary<Control, ITextBoxWrapper>();
         private readonly ListBox listBox;
@@ -48,20 +47,8 @@ namespace AutocompleteMenuNS
             }
         }
 
-        public bool CanExtend(object extendee) { return extendee is TextBoxBase; }
-
-        public AutocompleteMenu GetAutocompleteMenu(Control targetControl)
-        {
-            return wrappers.ContainsKey(targetControl) ? this : null;
-        }
-
         public void SetAutocompleteMenu(Control targetControl, AutocompleteMenu menu)
         {
-            if (menu != null && menu != this)
-            {
-                menu.SetAutocompleteMenu(targetControl, menu);
-                return;
-            }
             ITextBoxWrapper wrapper;
             if (wrappers.TryGetValue(targetControl, out wrapper))
             {

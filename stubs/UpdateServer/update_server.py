@@ -23,8 +23,9 @@ def main():
     class Handler(http.server.BaseHTTPRequestHandler):
         def do_GET(self):
             name = self.path.split("?")[0]
-            path = os.path.join(folder, name[len("/update/"):]) if name.startswith("/update/") else ""
-            if not path or "/" in name[len("/update/"):] or not os.path.isfile(path):
+            rest = name[len("/update/"):]
+            path = os.path.join(folder, rest)
+            if not name.startswith("/update/") or "/" in rest or not os.path.isfile(path):
                 self.send_error(404)
                 return
             with open(path, "rb") as f:

@@ -1189,18 +1189,6 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<Materials>")]
-        public string IdentifierMSBdb {
-            get {
-                return ((string)(this["IdentifierMSBdb"]));
-            }
-            set {
-                this["IdentifierMSBdb"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("materials{")]
         public string IdentifierMSBdbNgf {
             get {
@@ -1244,42 +1232,6 @@ namespace evtalio.Properties {
             }
             set {
                 this["IdentifierNEGFngf"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("$binary-zb-default")]
-        public string IdentifierNn3db {
-            get {
-                return ((string)(this["IdentifierNn3db"]));
-            }
-            set {
-                this["IdentifierNn3db"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<pelrerel3_keywords_")]
-        public string IdentifierNnkw {
-            get {
-                return ((string)(this["IdentifierNnkw"]));
-            }
-            set {
-                this["IdentifierNnkw"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("database{")]
-        public string IdentifierNnpdb {
-            get {
-                return ((string)(this["IdentifierNnpdb"]));
-            }
-            set {
-                this["IdentifierNnpdb"] = value;
             }
         }
         
@@ -2012,18 +1964,6 @@ namespace evtalio.Properties {
             }
             set {
                 this["NNMsbExeLin"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string NNMsbExeWin {
-            get {
-                return ((string)(this["NNMsbExeWin"]));
-            }
-            set {
-                this["NNMsbExeWin"] = value;
             }
         }
         
