@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using evtalio;
 using evtalio.Properties;
@@ -36,6 +37,11 @@ namespace SuiteTests
             Box(input).Select(start, length);
             Ui.Call(input.editorcontrol, "RichTextBox1_SelectionChanged", Box(input), EventArgs.Empty);
         }
+
+        // A key typed into the editor, as the window system hands it on.
+        static void Type(RichTextBox box, char key) =>
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
 
         [Fact]
         public void OpenedFileIsSavedWithItsEditsAndStaysInTheRecentListAfterARestart()
@@ -76,7 +82,7 @@ namespace SuiteTests
         [Fact]
         public void SaveAsProposesTheExtensionOfTheFilesTypeAndWritesTheFile()
         {
-            string path = Path.Combine(TestPaths.NewFolder(), "saved.negf");
+            string path = Path.Combine(TestPaths.NewFolder(), "saved");
             var form = Ui.StartEmpty();
             try
             {
@@ -93,8 +99,8 @@ namespace SuiteTests
 
                 Ui.Answer = f => f.Text == "Save input file" ? Ui.PickFile(f, path) : DialogResult.Cancel;
                 Menu(form, "saveAsMainMenu_Click");
-                Assert.Equal("negf{ }\n", File.ReadAllText(path));
-                Assert.Equal(path, input.editorcontrol.FileName);
+                Assert.Equal("negf{ }\n", File.ReadAllText(path + ".negf"));
+                Assert.Equal(path + ".negf", input.editorcontrol.FileName);
                 Assert.Equal("saved.negf", input.TabReference.Text);
             }
             finally { Ui.Close(form); }
@@ -124,6 +130,10 @@ namespace SuiteTests
                 Assert.True(Ui.Field<ToolStripMenuItem>(form, "undoMainMenu").Enabled);
                 Assert.True(input.UndoButton.Enabled);
                 Menu(form, "pasteMainMenu_Click");
+                Assert.Equal(Teltetor, box.Text);
+                Type(box, '9');
+                Assert.Equal(Teltetor.Insert(at + 3, "9"), box.Text);
+                Menu(form, "undoMainMenu_Click");
                 Assert.Equal(Teltetor, box.Text);
 
                 Menu(form, "selectAllMainMenu_Click");

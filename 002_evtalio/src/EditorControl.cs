@@ -482,6 +482,8 @@ public class EditorControl : UserControl
             }
 
             saveFileDialog1.DefaultExt = fileTypeExtension;
+            // Mono's dialog gives a name typed without extension the filter's first one, not DefaultExt.
+            saveFileDialog1.Filter = "Input files|*." + fileTypeExtension + ";*.in;*.negf;*.tmplt;*.xml;*.tib|All files|*.*";
         }
         catch (Exception ex)
         {
