@@ -282,6 +282,32 @@ namespace SuiteTests
         }
 
         [Fact]
+        public void StopKillsTheSimulationsChildProcessesWhenTheOptionAsks()
+        {
+            string folder = TestPaths.NewFolder(), pid = Path.Combine(folder, "child.pid");
+            string exe = TestPaths.Write(folder, "wrapper", "#!/bin/sh\nsleep 120 &\necho $! > " + pid + "\nwait\n");
+            Process.Start("chmod", "+x " + exe).WaitForExit();
+            Start(exe);
+            try
+            {
+                Settings.Default.killChildProcesses = true;
+                Add(TestPaths.Write(folder, "a.txt", Custom));
+                Menu("runSimulationMainMenu_Click");
+                Ui.WaitFor(() => File.Exists(pid) && File.ReadAllText(pid).Trim() != "");
+                // alive while /proc holds it, and not as a zombie (state Z after the name in brackets)
+                string stat = "/proc/" + File.ReadAllText(pid).Trim() + "/stat";
+                Func<bool> alive = () => File.Exists(stat) && !File.ReadAllText(stat).Contains(") Z");
+                Assert.True(alive());
+                var watch = Stopwatch.StartNew();
+                Menu("stopAllMainMenu_Click");
+                WaitAllEnded();
+                Ui.WaitFor(() => !alive(), 5000);
+                Assert.True(watch.Elapsed.TotalSeconds < 60);   // a child left alive holds the output open 120 s
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
         public void RunUnfinishedRerunsOnlyLinesNotDoneOrFailed()
         {
             Start();

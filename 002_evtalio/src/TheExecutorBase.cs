@@ -299,6 +299,8 @@ namespace evtalio
 		{
 			if (!proc.HasExited) {
 				result = ExRes.Canceled;
+				if (Properties.Settings.Default.killChildProcesses)
+					KillChildren(proc.Id);
 				proc.Kill();
 
 				// Throws if the process has not exited within 2 seconds of Kill.
@@ -308,6 +310,27 @@ namespace evtalio
 			}
 		}
 		
+		/// <summary>
+		/// Kills the processes the simulation started and theirs, the deepest first (the option "Kill whole
+		/// process tree"). pgrep lists a process's children on Unix; Windows answers through WMI.
+		/// </summary>
+		private static void KillChildren(int parent)
+		{
+			var children = new System.Collections.Generic.List<int>();
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+				foreach (var child in new System.Management.ManagementObjectSearcher("SELECT ProcessId FROM Win32_Process WHERE ParentProcessId=" + parent).Get())
+					children.Add(Convert.ToInt32(child["ProcessId"]));
+			} else {
+				var pgrep = Process.Start(new ProcessStartInfo("pgrep", "-P " + parent) { UseShellExecute = false, RedirectStandardOutput = true });
+				foreach (string child in pgrep.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+					children.Add(int.Parse(child));
+			}
+			foreach (int child in children) {
+				KillChildren(child);
+				try { Process.GetProcessById(child).Kill(); } catch (ArgumentException) { }   // it ended meanwhile
+			}
+		}
+
 		/// <summary>
 		/// Returns a string containing the last recorded date and/or time, depending on the settings in evtalio.exe settings dialog.
 		/// </summary>
