@@ -610,9 +610,6 @@ public class EditorControl : UserControl
     {
         // updating hides the bulk load from TextChanged and SelectionChanged.
         this.updating = true;
-        // The watcher is off until the file is loaded and its access time set, so neither is
-        // reported as an outside change (under Mono a changed access time raises Changed too).
-        fileSystemWatcher1.EnableRaisingEvents = false;
         bool wasNotEditorTabOpen = true;
         if (MainFormReference.tabExists(FileName))
         {
@@ -709,6 +706,7 @@ public class EditorControl : UserControl
         fileSystemWatcher1.Filter = Path.GetFileName(FileName);
         fileSystemWatcher1.Path = Path.GetDirectoryName(FileName);
         fileSystemWatcher1.EnableRaisingEvents = true;
+        lastWrite = File.GetLastWriteTime(FileName);
     }
 
     /// <summary>
@@ -717,10 +715,12 @@ public class EditorControl : UserControl
     /// </summary>
     private void fileSystemWatcher1_Changed(object sender, FileSystemEventArgs e)
     {
-        if (updating)
+        // Only a new write time counts: Mono reports a changed access time (set on load and run) too.
+        if (updating || File.GetLastWriteTime(FileName) == lastWrite)
         {
             return;
         }
+        lastWrite = File.GetLastWriteTime(FileName);
         this.updating = true;
         string message = "";
         if (Modified)
@@ -3335,6 +3335,7 @@ public class EditorControl : UserControl
     }
 
     private bool updating;
+    private DateTime lastWrite;   // the file's write time when evtalio last loaded, saved or was told of it
 
     /// <summary>
     /// updating guards against re-entry, since syncing the line-number scroll can raise further

@@ -437,10 +437,7 @@ namespace evtalio
             }
             else if (!(file.IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
             {
-                // under Mono a changed access time is reported as an outside change
-                ct.editorcontrol.EnableFileSystemWatcher = false;
                 File.SetLastAccessTime(ct.editorcontrol.FileName, DateTime.Now);
-                ct.editorcontrol.EnableFileSystemWatcher = true;
             }
             tabControl1.SelectedTab = tabPageRun;
 
@@ -495,10 +492,7 @@ namespace evtalio
             }
             else if (!(file.IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
             {
-                // under Mono a changed access time is reported as an outside change
-                ct.editorcontrol.EnableFileSystemWatcher = false;
                 File.SetLastAccessTime(ct.editorcontrol.FileName, DateTime.Now);
-                ct.editorcontrol.EnableFileSystemWatcher = true;
             }
             tabControl1.SelectedTab = tabPageRun;
             // Unlike saveAndRunCurrent, this appends to the existing batch list without clearing

@@ -1,11 +1,12 @@
+using System;
 using System.Collections.Generic;
-
+using System.Linq;
+using ScienceKit;
 namespace evtalio.RemoteExecutionService.Job
 {
     /// <summary>
-    /// Status and host of the remote jobs, keyed by job (cluster) ID.
-    /// Numeric values 0–6 follow the cluster's JobStatus codes as mapped in
-    /// ConvertAttribIntToJobStatusValue; NotFound is local only.
+    /// Status and host of the remote jobs, keyed by job (cluster) ID. JobStatusValue's values 0–6 follow the
+    /// cluster's JobStatus codes as mapped in ConvertAttribIntToJobStatusValue; NotFound is local only.
     /// </summary>
     public class RemoteJobInfoList
     {
@@ -27,10 +28,10 @@ namespace evtalio.RemoteExecutionService.Job
         /// </summary>
         public void AddJob(int ID, JobStatusValue jobStatus, string hostName)
         {
-            JobStatusList[ID] = jobStatus;
-            JobHostList[ID] = hostName;
+            AddJobStatus(ID, jobStatus);
+            AddJobHost(ID, hostName);
         }
-
+        
         /// <summary>
         /// An unknown ID gives NotFound instead of throwing.
         /// </summary>
@@ -58,13 +59,46 @@ namespace evtalio.RemoteExecutionService.Job
             }
         }
 
-        /// <summary>
-        /// Live view of the keys; callers that modify the list while iterating must copy it
-        /// first.
-        /// </summary>
-        public IEnumerable<int> GetListOfJobIDs()
+        private void AddJobStatus(int ID, JobStatusValue jobStatus)
         {
-            return this.JobStatusList.Keys;
+            if (JobStatusList.ContainsKey(ID))
+            {
+                JobStatusList.Remove(ID);
+            }
+            JobStatusList.Add(ID, jobStatus);
+        }
+
+        private void AddJobHost(int ID, string hostName)
+        {
+            if (JobHostList.ContainsKey(ID))
+            {
+                JobHostList.Remove(ID);
+            }
+            JobHostList.Add(ID, hostName);
+        }
+
+        public static BatchLineStatus convertJobStatusValueToBatchLineStatus(JobStatusValue attrib)
+        {
+            switch (attrib)
+            {
+                case JobStatusValue.Unexpanded:
+                    return BatchLineStatus.Transmitted;
+                case JobStatusValue.Idle:
+                    return BatchLineStatus.Transmitted;
+                case JobStatusValue.Running:
+                    return BatchLineStatus.Running;
+                case JobStatusValue.Removed:
+                    return BatchLineStatus.Canceled;
+                case JobStatusValue.Completed:
+                    return BatchLineStatus.Done;
+                case JobStatusValue.Held:
+                case JobStatusValue.Submission_err:
+                    return BatchLineStatus.Error;
+                case JobStatusValue.NotFound:
+                    return BatchLineStatus.Error;
+                default:
+                    return BatchLineStatus.Error;
+            }
         }
 
         /// <summary>
@@ -93,6 +127,35 @@ namespace evtalio.RemoteExecutionService.Job
                 default:
                     return JobStatusValue.Submission_err;
             }
+        }
+
+        internal IEnumerable<int> GetListOfJobIDs()
+        {
+            // Live view of the keys; callers that modify the list while iterating must copy it
+            // first.
+            return this.JobStatusList.Keys;
+        }
+
+        override public string ToString()
+        {
+            return base.ToString();
+        }
+
+        public override bool Equals(object obj)
+        {
+            // Cast throws for objects of another type; null input gives a NullReferenceException.
+            RemoteJobInfoList objHTCondorList = (RemoteJobInfoList)(obj);
+            // Equal counts plus an empty set difference means both hold the same ID/value pairs.
+            bool sameStatusList = (objHTCondorList.JobStatusList.Count == this.JobStatusList.Count) && !(objHTCondorList.JobStatusList.Except(this.JobStatusList)).Any();
+            bool sameHostList = (objHTCondorList.JobHostList.Count == this.JobHostList.Count) && !(objHTCondorList.JobHostList.Except(this.JobHostList)).Any();
+            bool sameList = sameStatusList & sameHostList;
+            return sameList;
+        }
+
+        public override int GetHashCode()
+        {
+            // Hash stays reference-based, so two lists that are Equal can still hash differently.
+            return base.GetHashCode();
         }
     }
 }
