@@ -15,7 +15,7 @@ namespace SuiteTests
     [Collection("Console")]
     public class InputTests
     {
-        const string Teltetor = "# small pelrerel++ input\n$temp = 300\nglobal{\n   temperature = $temp\n}\n";
+        const string Teltetor = "# small pelrerel++ input, simulate3D{}\n$temp = 300\nglobal{\n   temperature = $temp\n}\n";
 
         // File > Open Recent File > <item>: the item's tool tip holds the path.
         static InputControl Open(MainForm form, string path)
@@ -39,9 +39,25 @@ namespace SuiteTests
         }
 
         // A key typed into the editor, as the window system hands it on.
-        static void Type(RichTextBox box, char key) =>
+        static void Type(RichTextBox box, char key) => Send(box, 0x0102 /* WM_CHAR */, key);
+
+        static void Send(RichTextBox box, int message, int key) =>
             typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
+                .Invoke(box, new object[] { Message.Create(box.Handle, message, (IntPtr)key, IntPtr.Zero) });
+
+        // Selects as the user does from the caret: Home, then Shift held (in Mono's keyboard state, as the window
+        // system keeps it) while the keys are pressed.
+        static void SelectWithShift(RichTextBox box, int caret, params Keys[] keys)
+        {
+            box.Select(caret, 0);
+            Send(box, 0x0100 /* WM_KEYDOWN */, (int)Keys.Home);
+            var keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            state[(int)Keys.ShiftKey] = 0x80;
+            try { foreach (var key in keys) Send(box, 0x0100 /* WM_KEYDOWN */, (int)key); }
+            finally { state[(int)Keys.ShiftKey] = 0; }
+        }
 
         [Fact]
         public void OpenedFileIsSavedWithItsEditsAndStaysInTheRecentListAfterARestart()
@@ -178,7 +194,7 @@ namespace SuiteTests
             try
             {
                 foreach (var (name, text, marker) in new[] {
-                    ("c.in", "global{\n   temperature = 300\n}\n", "#"),
+                    ("c.in", "global{\n   simulate3D{}\n   temperature = 300\n}\n", "#"),
                     ("c.negf", "negf{\n   temperature = 300\n}\n", "#"),
                     ("c3.in", "$simulation-dimension\n dimension = 1\n$end_simulation-dimension\n", "!") })
                 {
@@ -190,12 +206,11 @@ namespace SuiteTests
                     Menu(form, "Commentin_Click");
                     Assert.Equal(text, box.Text);
 
-                    box.Select(0, text.IndexOf('\n', text.IndexOf('\n') + 1));
+                    // the lines a selection reaches: from a line start to the end of the next line, then to the start of the one after
+                    SelectWithShift(box, 0, Keys.Down, Keys.End);
                     Menu(form, "Commentout_Click");
-                    Assert.StartsWith(marker, box.Lines[0]);
-                    Assert.StartsWith(marker, box.Lines[1]);
-                    Assert.DoesNotContain(marker, box.Lines[2].Substring(0, 1));
-                    box.Select(0, box.Text.IndexOf('\n', box.Text.IndexOf('\n') + 1));
+                    Assert.Equal(new[] { marker + text.Split('\n')[0], marker + text.Split('\n')[1], text.Split('\n')[2] }, box.Lines.Take(3));
+                    SelectWithShift(box, 0, Keys.Down, Keys.Down);
                     Menu(form, "Commentin_Click");
                     Assert.Equal(text, box.Text);
                 }
@@ -387,7 +402,14 @@ namespace SuiteTests
             try
             {
                 var input = Open(form, path);
+                // picked again from the recent files (as after a start with the file named): evtalio's own save asks nothing
+                Assert.Same(input, Open(form, path));
                 Ui.Pump(1000);
+                Box(input).Select(Teltetor.IndexOf("300"), 3);
+                Box(input).SelectedText = "5";
+                Menu(form, "saveMainMenu_Click");
+                Ui.Pump(1500);
+                Assert.Empty(Ui.Dialogs);
                 File.WriteAllText(path, Teltetor.Replace("300", "4"));
                 Ui.WaitFor(() => Box(input).Text.Contains("= 4"), 10000);
                 Assert.Equal(Teltetor.Replace("300", "4"), Box(input).Text);

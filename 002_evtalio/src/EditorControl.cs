@@ -614,6 +614,12 @@ public class EditorControl : UserControl
         if (MainFormReference.tabExists(FileName))
         {
             wasNotEditorTabOpen = false;
+            // tabExists closed this editor's new tab for the one showing the file: this editor loads
+            // nothing and watches nothing (else it would take that tab's saves for outside changes).
+            if (TabReference.Parent == null)
+            {
+                return false;
+            }
         }
         // Read as LoadFile reads plain text; Mono's LoadFile drops the file's last line break.
         this.richTextBox1.Text = File.ReadAllText(FileName, Encoding.Default);
@@ -833,10 +839,16 @@ public class EditorControl : UserControl
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
+                // The selected lines are taken as in the pelrerel++ branch below.
+                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
-                end = this.richTextBox1.GetFirstCharIndexFromLine(this.richTextBox1.GetLineFromCharIndex(end));
+                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
                 helping = this.richTextBox1.SelectedText;
+                if (helping.EndsWith("\n"))
+                {
+                    this.richTextBox1.SelectionLength = helping.Length - 1;
+                    helping = this.richTextBox1.SelectedText;
+                }
                 // Every line break in the selection gets a marker after it, plus one at the front.
                 helping = helping.Replace("\n", "\n!");
                 helping = "!" + helping;
@@ -918,10 +930,16 @@ public class EditorControl : UserControl
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
                 int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
+                // The selected lines are taken as in the pelrerel++ branch below.
+                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
                 this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectionLength;
-                end = this.richTextBox1.GetFirstCharIndexFromLine(this.richTextBox1.GetLineFromCharIndex(end));
+                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
                 helping = this.richTextBox1.SelectedText;
+                if (helping.EndsWith("\n"))
+                {
+                    this.richTextBox1.SelectionLength = helping.Length - 1;
+                    helping = this.richTextBox1.SelectedText;
+                }
                 string[] split = helping.Split('\n');
                 for (int i = 0; i < split.Length; i++)
                 {
@@ -1931,6 +1949,14 @@ public class EditorControl : UserControl
         }
         #endregion
 
+        // Mono's RTF writer leaves a brace unescaped when another reserved character stands before it in the same
+        // coloured run ("# a{ b }"), and the brace is lost on the way back: each brace and backslash is a run of its own.
+        char[] reserved = { '{', '}', '\\' };
+        for (int i = text.IndexOfAny(reserved); i >= 0; i = text.IndexOfAny(reserved, i + 1))
+        {
+            tempRichTextBox.Select(i, 1);
+            tempRichTextBox.SelectionColor = tempRichTextBox.SelectionColor;
+        }
         return tempRichTextBox.Rtf;
 
     }
