@@ -65,8 +65,8 @@ namespace SuiteTests
 
                 Assert.Equal(new[] { LicenseFileType.freeTest, LicenseFileType.oldtxt, LicenseFileType.none, LicenseFileType.none },
                     new[] { form.LicVersionTELTETOR, form.LicVersionGALRALIA, form.LicVersionMSB, form.LicVersionNEGF });
-                // any valid licence runs locally, only standard and above (and the deprecated .txt) in the cloud
-                Assert.Equal(new[] { true, false, true, true, false, false }, new[] { s.ValidLicenseTELTETOR, s.ValidLicenseCondorTELTETOR,
+                // any valid licence runs locally (the deprecated .txt too), only standard and above in the cloud
+                Assert.Equal(new[] { true, false, true, false, false, false }, new[] { s.ValidLicenseTELTETOR, s.ValidLicenseCondorTELTETOR,
                     s.ValidLicenseGALRALIA, s.ValidLicenseCondorGALRALIA, s.ValidLicenseMSB, s.ValidLicenseNEGF });
 
                 // without a pelrerel³ licence the pelrerel++ one serves for it; a file that is gone is cleared
@@ -157,6 +157,7 @@ namespace SuiteTests
 
                 // declining to send switches to offline activation: the fingerprint file only, nothing sent
                 confirm = false;
+                Ui.Pump(1000);   // the first activation's dialog with its whole output comes last
                 shown.Clear();
                 File.Delete(Path.Combine(folder, "fingerprint.txt"));
                 Ui.Call(form, "activateLicenseToolStripMenuItem_Click", form, EventArgs.Empty);

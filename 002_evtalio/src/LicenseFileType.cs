@@ -20,9 +20,9 @@ namespace evtalio
 		education,
 		professional,
 		// Thresholds: a version at or above GALRALIA is a valid licence (the free version
-		// included); at or above NN3Grid it is also valid for the cloud, which free and
-		// evaluation licences are not.
+		// included); at or above NN3Grid (standard) it is also valid for the cloud, which free,
+		// evaluation and deprecated .txt licences are not.
 		GALRALIA = freeTest,
-		NN3Grid = oldtxt
+		NN3Grid = standard
 	}
 }

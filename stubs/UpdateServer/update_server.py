@@ -1,9 +1,9 @@
 #!/usr/bin/env python3
 # Stand-in for the vendor's update server, which can't be had here. evtalio's AutoUpdate fetches the version list
-# (setting UpdateUrl, default http://127.0.0.1:8080/update/update.php) and the news feed (setting AlertUrl, default
-# http://127.0.0.1:8080/update/alert.txt) at every start. This serves /update/<name> from the file <folder>/<name>
-# on 127.0.0.1 (port 8080 unless --port is given); a file missing from the folder answers 404, which evtalio takes
-# as "no online connection", as it does when this server isn't running.
+# (setting UpdateUrl) and the news feed (setting AlertUrl) at every start; pointed at this machine they are
+# http://127.0.0.1:8080/update/update.php and http://127.0.0.1:8080/update/alert.txt (see the README). This serves
+# /update/<name> from the file <folder>/<name> on 127.0.0.1 (port 8080 unless --port is given); a file missing from
+# the folder answers 404, which evtalio takes as "no online connection", as it does when this server isn't running.
 #   usage: update_server.py <folder> [--port N]      (examples/ holds one folder per case)
 import http.server, os, sys
 

@@ -37,7 +37,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/update/alert.txt")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/update/alert.txt")]
         public string AlertUrl {
             get {
                 return ((string)(this["AlertUrl"]));
@@ -433,7 +433,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/")]
         public string ContextHelpPrefix {
             get {
                 return ((string)(this["ContextHelpPrefix"]));
@@ -853,7 +853,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/download/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/download/")]
         public string DownloadUrl {
             get {
                 return ((string)(this["DownloadUrl"]));
@@ -1633,7 +1633,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel.MSB/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel.MSB/")]
         public string MSBHelpGeneral {
             get {
                 return ((string)(this["MSBHelpGeneral"]));
@@ -1681,7 +1681,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel.NEGF/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel.NEGF/")]
         public string NEGFHelpGeneral {
             get {
                 return ((string)(this["NEGFHelpGeneral"]));
@@ -1801,7 +1801,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel3/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel3/")]
         public string NN3HelpGeneral {
             get {
                 return ((string)(this["NN3HelpGeneral"]));
@@ -1813,7 +1813,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel3/keywords/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel3/keywords/")]
         public string NN3HelpKeywords {
             get {
                 return ((string)(this["NN3HelpKeywords"]));
@@ -1825,7 +1825,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel3/tutorials/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel3/tutorials/")]
         public string NN3HelpTutorials {
             get {
                 return ((string)(this["NN3HelpTutorials"]));
@@ -1861,7 +1861,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/cloud/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/cloud/")]
         public string NNCloud {
             get {
                 return ((string)(this["NNCloud"]));
@@ -1873,7 +1873,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/cloud_computing/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/cloud_computing/")]
         public string NNCloudDocu {
             get {
                 return ((string)(this["NNCloudDocu"]));
@@ -1885,7 +1885,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/")]
         public string NNComHome {
             get {
                 return ((string)(this["NNComHome"]));
@@ -1897,7 +1897,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/social/facebook/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/social/facebook/")]
         public string NNFacebook {
             get {
                 return ((string)(this["NNFacebook"]));
@@ -1909,7 +1909,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/company/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/company/")]
         public string NNGmbH {
             get {
                 return ((string)(this["NNGmbH"]));
@@ -1921,7 +1921,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/")]
         public string NNHelpGeneral {
             get {
                 return ((string)(this["NNHelpGeneral"]));
@@ -1933,7 +1933,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/social/linkedin/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/social/linkedin/")]
         public string NNLinkedIn {
             get {
                 return ((string)(this["NNLinkedIn"]));
@@ -1945,7 +1945,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/evtalio/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/tools/evtalio/")]
         public string NNMHelpGeneral {
             get {
                 return ((string)(this["NNMHelpGeneral"]));
@@ -1981,7 +1981,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerelpy/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerelpy/")]
         public string NNpyHelpGeneral {
             get {
                 return ((string)(this["NNpyHelpGeneral"]));
@@ -1993,7 +1993,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/search/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/search/")]
         public string NNSearch {
             get {
                 return ((string)(this["NNSearch"]));
@@ -2005,7 +2005,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/support/suggest-feature/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/support/suggest-feature/")]
         public string NNSuggestFeature {
             get {
                 return ((string)(this["NNSuggestFeature"]));
@@ -2017,7 +2017,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/support/ticket/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/support/ticket/")]
         public string NNSupportTicket {
             get {
                 return ((string)(this["NNSupportTicket"]));
@@ -2029,7 +2029,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/social/twitter/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/social/twitter/")]
         public string NNTwitter {
             get {
                 return ((string)(this["NNTwitter"]));
@@ -2041,7 +2041,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/social/yammer/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/social/yammer/")]
         public string NNYammer {
             get {
                 return ((string)(this["NNYammer"]));
@@ -2509,7 +2509,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel++/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel++/")]
         public string TELTETORHelpGeneral {
             get {
                 return ((string)(this["TELTETORHelpGeneral"]));
@@ -2521,7 +2521,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel++/keywords/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel++/keywords/")]
         public string TELTETORHelpKeywords {
             get {
                 return ((string)(this["TELTETORHelpKeywords"]));
@@ -2533,7 +2533,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/documentation/pelrerel++/tutorials/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.example/documentation/pelrerel++/tutorials/")]
         public string TELTETORHelpTutorials {
             get {
                 return ((string)(this["TELTETORHelpTutorials"]));
@@ -2629,7 +2629,7 @@ namespace evtalio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/update/update.php")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.pelrerel.com/update/update.php")]
         public string UpdateUrl {
             get {
                 return ((string)(this["UpdateUrl"]));
