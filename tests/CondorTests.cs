@@ -105,6 +105,28 @@ namespace SuiteTests
         }
 
         [Fact]
+        public void CustomOutputNamedInTheOptionsComesBackIntoTheLinesOutputFolder()
+        {
+            var form = Ui.StartMainForm();
+            try
+            {
+                string dir = UseStubPool();
+                Settings.Default.CustomAdditionalCommandLine = "$INPUTFILE .";   // results into the working folder
+                Settings.Default.CustomOutputFolderName = ".";
+                var run = Ui.Field<RunControl>(form, "runControl1");
+                run.AddFiles(new[] { TestPaths.Write(dir, "here.in", "custom-executable-input\nSIMULATION_STEPS = 1\n") });
+                var line = run.batchListControl1[0];
+                Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
+                Ui.WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
+                Ui.WaitFor(() => !run.SimRunning);
+
+                Assert.Equal(BatchLineStatus.Done, line.Status);
+                Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(Settings.Default.SimOutput).Single(), "results.dat")));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void StopAllCancelsTheRemoteJobAndFreesItsExecutorOnTheNextTick()
         {
             var form = Ui.StartMainForm();

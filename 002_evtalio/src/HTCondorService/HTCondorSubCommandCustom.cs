@@ -14,8 +14,10 @@ namespace evtalio.HTCondorService
         public HTCondorSubCommandCustom(string executerOutputFolder, string inputFileNameWithExtension, string condorInputFileName, string argumentThreads) : base(executerOutputFolder, inputFileNameWithExtension, condorInputFileName, argumentThreads)
         {
             ExecutableFileName = Properties.Settings.Default.CustomExecutable;
-            // A custom executable runs in its output folder and names its output after the input file.
-            TransferOutputFiles = Path.GetFileNameWithoutExtension(inputFileNameWithExtension);
+            // The output the user names in the options (transfer_output_files); without one, the custom executable
+            // is taken to name its output after the input file.
+            TransferOutputFiles = Properties.Settings.Default.CustomOutputFolderName != "" ? Properties.Settings.Default.CustomOutputFolderName
+                : Path.GetFileNameWithoutExtension(inputFileNameWithExtension);
             
             // DbFileName carries a leading comma so it can be appended straight onto
             // InputParameter. Example: ",C:\db\m.xml".

@@ -63,7 +63,7 @@ def userlog(job, text):
 # ---------------------------------------------------------------- ads and their output forms
 def ad_job(job):
     keys = ["ClusterId", "ProcId", "JobStatus", "RemoteHost", "LastRemoteHost", "Owner", "Cmd", "Arguments", "Iwd",
-            "RequestCpus", "QDate", "JobStartDate", "CompletionDate", "ExitCode"]
+            "RequestCpus", "QDate", "JobStartDate", "CompletionDate", "ExitCode", "HoldReason"]
     return [(k, job[k]) for k in keys if k in job]
 
 
@@ -366,14 +366,17 @@ def run_job(cid):
         code = 1
         if err is not subprocess.DEVNULL:
             err.write("job could not be started (%s): %s\n" % (job["Cmd"], e))
+    missing = []
     for name in [n.strip() for n in job["TransferOutput"].split(",") if n.strip()]:
         src, dst = os.path.join(scratch, name), os.path.join(iwd, os.path.basename(name))
         if os.path.isdir(src):
             shutil.copytree(src, dst, dirs_exist_ok=True)
         elif os.path.isfile(src):
             shutil.copy2(src, dst)
-        elif err is not subprocess.DEVNULL:
-            err.write("transfer_output_files: %s was not written by the job\n" % name)
+        else:
+            missing.append(name)
+            if err is not subprocess.DEVNULL:
+                err.write("transfer_output_files: %s was not written by the job\n" % name)
     for f in (out, err):
         if f is not subprocess.DEVNULL:
             f.close()
@@ -381,9 +384,13 @@ def run_job(cid):
         job = load(cid)
         if job["JobStatus"] == 2:
             job.pop("RemoteHost", None)
-            job.update(JobStatus=4, ExitCode=code, CompletionDate=int(time.time()), pid=0)
+            if missing:  # as HTCondor does, a job whose named output is missing is held (it stays in the queue)
+                job.update(JobStatus=5, HoldReason="Error from %s: failed to transfer output: %s was not written by "
+                           "the job" % (SLOT, ", ".join(missing)), pid=0)
+            else:
+                job.update(JobStatus=4, ExitCode=code, CompletionDate=int(time.time()), pid=0)
             save(job)
-            userlog(job, "terminated normally with return value %d" % code)
+            userlog(job, "was held: " + job["HoldReason"] if missing else "terminated normally with return value %d" % code)
     shutil.rmtree(scratch, ignore_errors=True)
 
 
