@@ -75,6 +75,18 @@ namespace SuiteTests
         static HTCondorRemoteExecutionService Service(IHTCondorRunner runner, Messages messages) =>
             new HTCondorRemoteExecutionService(runner, new HTCondorConfiguration(), new RemoteExecutionSettings(), messages);
 
+        // Adds the input to the batch list and runs it with the HTCondor button until the run ends.
+        static BatchLine RunOnPool(MainForm form, string input)
+        {
+            var run = Ui.Field<RunControl>(form, "runControl1");
+            run.AddFiles(new[] { input });
+            var line = run.batchListControl1[0];
+            Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
+            Ui.WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
+            Ui.WaitFor(() => !run.SimRunning);
+            return line;
+        }
+
         [Fact]
         public void BatchLineRunsOnThePoolAndEndsDoneWithItsFilesInItsOutputFolder()
         {
@@ -82,14 +94,7 @@ namespace SuiteTests
             try
             {
                 string dir = UseStubPool();
-                string input = TestPaths.Write(dir, "job.in", "custom-executable-input\nSIMULATION_STEPS = 2\n");
-                var run = Ui.Field<RunControl>(form, "runControl1");
-                run.AddFiles(new[] { input });
-                var line = run.batchListControl1[0];
-
-                Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
-                Ui.WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
-                Ui.WaitFor(() => !run.SimRunning);
+                var line = RunOnPool(form, TestPaths.Write(dir, "job.in", "custom-executable-input\nSIMULATION_STEPS = 2\n"));
 
                 Assert.Equal(BatchLineStatus.Done, line.Status);
                 Assert.StartsWith("HTCondor (slot1@", line.Hostname);
@@ -113,12 +118,7 @@ namespace SuiteTests
                 string dir = UseStubPool();
                 Settings.Default.CustomAdditionalCommandLine = "$INPUTFILE .";   // results into the working folder
                 Settings.Default.CustomOutputFolderName = ".";
-                var run = Ui.Field<RunControl>(form, "runControl1");
-                run.AddFiles(new[] { TestPaths.Write(dir, "here.in", "custom-executable-input\nSIMULATION_STEPS = 1\n") });
-                var line = run.batchListControl1[0];
-                Ui.Call(form, "Condor_Button_Click", form, EventArgs.Empty);
-                Ui.WaitFor(() => line.Status == BatchLineStatus.Running || line.Status == BatchLineStatus.Done);
-                Ui.WaitFor(() => !run.SimRunning);
+                var line = RunOnPool(form, TestPaths.Write(dir, "here.in", "custom-executable-input\nSIMULATION_STEPS = 1\n"));
 
                 Assert.Equal(BatchLineStatus.Done, line.Status);
                 Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(Settings.Default.SimOutput).Single(), "results.dat")));

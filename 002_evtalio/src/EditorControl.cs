@@ -838,17 +838,7 @@ public class EditorControl : UserControl
             else
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
-                int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                // The selected lines are taken as in the pelrerel++ branch below.
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
-                this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
-                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
-                helping = this.richTextBox1.SelectedText;
-                if (helping.EndsWith("\n"))
-                {
-                    this.richTextBox1.SelectionLength = helping.Length - 1;
-                    helping = this.richTextBox1.SelectedText;
-                }
+                helping = SelectLines();
                 // Every line break in the selection gets a marker after it, plus one at the front.
                 helping = helping.Replace("\n", "\n!");
                 helping = "!" + helping;
@@ -879,20 +869,7 @@ public class EditorControl : UserControl
             else
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
-                int start = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                // The selected text's length: Mono's SelectionLength counts each line break twice.
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
-                this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(start);
-                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
-
-                helping = this.richTextBox1.SelectedText;
-                // A trailing line break is left out of the selection so the line after it is not
-                // commented.
-                if (helping.EndsWith("\n"))
-                {
-                    this.richTextBox1.SelectionLength = helping.Length - 1;
-                    helping = this.richTextBox1.SelectedText;
-                }
+                helping = SelectLines();
                 helping = helping.Replace("\n", "\n#");
                 helping = "#" + helping;
                 Clipboard.SetDataObject(helping);
@@ -900,6 +877,26 @@ public class EditorControl : UserControl
                 Clipboard.SetDataObject(backup);
             }
         }
+    }
+
+    /// <summary>
+    /// Widens the selection to the start of its first line and returns the selected lines for Comment and
+    /// Uncomment; a trailing line break is left out of the selection so the line after it is not touched.
+    /// </summary>
+    private string SelectLines()
+    {
+        int start = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
+        // The selected text's length: Mono's SelectionLength counts each line break twice.
+        int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
+        this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(start);
+        this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
+        string helping = this.richTextBox1.SelectedText;
+        if (helping.EndsWith("\n"))
+        {
+            this.richTextBox1.SelectionLength = helping.Length - 1;
+            helping = this.richTextBox1.SelectedText;
+        }
+        return helping;
     }
 
     public void DestroyComment()
@@ -929,17 +926,7 @@ public class EditorControl : UserControl
             else
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
-                int line = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                // The selected lines are taken as in the pelrerel++ branch below.
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
-                this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(line);
-                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
-                helping = this.richTextBox1.SelectedText;
-                if (helping.EndsWith("\n"))
-                {
-                    this.richTextBox1.SelectionLength = helping.Length - 1;
-                    helping = this.richTextBox1.SelectedText;
-                }
+                helping = SelectLines();
                 string[] split = helping.Split('\n');
                 for (int i = 0; i < split.Length; i++)
                 {
@@ -978,16 +965,7 @@ public class EditorControl : UserControl
             else
             {
                 IDataObject backup = Clipboard.GetDataObject() ?? new DataObject();
-                int start = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
-                int end = this.richTextBox1.SelectionStart + this.richTextBox1.SelectedText.Length;
-                this.richTextBox1.SelectionStart = this.richTextBox1.GetFirstCharIndexFromLine(start);
-                this.richTextBox1.SelectionLength = end - this.richTextBox1.SelectionStart;
-                helping = this.richTextBox1.SelectedText;
-                if (helping.EndsWith("\n"))
-                {
-                    this.richTextBox1.SelectionLength = helping.Length - 1;
-                    helping = this.richTextBox1.SelectedText;
-                }
+                helping = SelectLines();
                 string[] split = helping.Split('\n');
                 for (int i = 0; i < split.Length; i++)
                 {
