@@ -25,6 +25,8 @@ namespace SuiteTests
         static Task<string> AnswerOnce(string answer)
         {
             var listener = new TcpListener(IPAddress.Loopback, 8001);
+            // the refusing stand-in closed its connections first: they may still hold the port in TIME_WAIT
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             return Task.Run(() =>
             {
@@ -59,7 +61,7 @@ namespace SuiteTests
                 Assert.Contains("No registered user", output);
                 Assert.Empty(Directory.GetFiles(folder, "*.lic"));
             }
-            finally { server.Kill(); }
+            finally { server.Kill(); server.WaitForExit(); }
         }
 
         [Fact]
