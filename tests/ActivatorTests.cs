@@ -25,8 +25,6 @@ namespace SuiteTests
         static Task<string> AnswerOnce(string answer)
         {
             var listener = new TcpListener(IPAddress.Loopback, 8001);
-            // the refusing stand-in closed its connections first: they may still hold the port in TIME_WAIT
-            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             return Task.Run(() =>
             {

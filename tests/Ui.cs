@@ -66,8 +66,8 @@ namespace SuiteTests
 
         public static void Pump(int milliseconds)
         {
-            var clock = System.Diagnostics.Stopwatch.StartNew();   // a step of the machine's clock changes no wait
-            while (clock.ElapsedMilliseconds < milliseconds)
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
