@@ -127,7 +127,7 @@ namespace evtalio
                      transferinputfile1 = System.IO.Path.GetDirectoryName(evtalio.Properties.Settings.Default.QCLExecutable);
                      // Appending a backslash and a dot sends the contents of the executable folder
                      // rather than the folder itself.
-                     transferinputfile = transferinputfile1 +"\\.";
+                     transferinputfile = CondorInputfile + "," + transferinputfile1 +"\\.";
                      arguments = " " + filenamewithoutext + ".xml THz_QCL_condor_test";
                      environment = " \"PELREREL=./\" ";
                     break;
