@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
  
 namespace evtalio
 {
@@ -176,8 +177,8 @@ namespace evtalio
 
             // Graph Range
 
-            stream.Write("set xrange [" + minx.ToString() + ":" + maxx.ToString() + "] \n");
-            stream.Write("set yrange [" + miny.ToString() + ":" + maxy.ToString() + "] \n");
+            stream.Write("set xrange [" + minx.ToString(CultureInfo.InvariantCulture) + ":" + maxx.ToString(CultureInfo.InvariantCulture) + "] \n");
+            stream.Write("set yrange [" + miny.ToString(CultureInfo.InvariantCulture) + ":" + maxy.ToString(CultureInfo.InvariantCulture) + "] \n");
             stream.WriteLine();
 
             if (evtalio.Properties.Settings.Default.ShowDiagramGrid)
@@ -568,8 +569,8 @@ namespace evtalio
             // Explicit ranges are written only when autoscaling is off.
             if (!isauto)
             {
-                stream.Write("set xrange [" + minx.ToString() + ":" + maxx.ToString() + "] \n");
-                stream.Write("set yrange [" + miny.ToString() + ":" + maxy.ToString() + "] \n");
+                stream.Write("set xrange [" + minx.ToString(CultureInfo.InvariantCulture) + ":" + maxx.ToString(CultureInfo.InvariantCulture) + "] \n");
+                stream.Write("set yrange [" + miny.ToString(CultureInfo.InvariantCulture) + ":" + maxy.ToString(CultureInfo.InvariantCulture) + "] \n");
             }
             if ((temp > 4.0) || (temp < 0.25))
             {
@@ -577,7 +578,7 @@ namespace evtalio
             }
             else
             {
-                stream.Write("set size ratio " + temp.ToString() + " \n");
+                stream.Write("set size ratio " + temp.ToString(CultureInfo.InvariantCulture) + " \n");
             }
 
             // "noautotitles" keeps gnuplot from adding key entries built from the plot
@@ -630,13 +631,13 @@ namespace evtalio
                 {
                     for (int lx = 0; lx < datafield.OverlayItems[itemnumber[0]].NoPoints[0]; lx++)
                     {
-                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[0, lx].ToString() + "\t");
-                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[1, ly].ToString() + "\t");
+                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[0, lx].ToString(CultureInfo.InvariantCulture) + "\t");
+                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[1, ly].ToString(CultureInfo.InvariantCulture) + "\t");
 
                         stream.Write(datafield.OverlayItems[itemnumber[0]].Value[itemsselected[0],
                                     lx * rel[0, 0] + ly * rel[1, 0] + i * rel[2, 0],
                                     lx * rel[0, 1] + ly * rel[1, 1] + i * rel[2, 1],
-                                    lx * rel[0, 2] + ly * rel[1, 2] + i * rel[2, 2]].ToString() + "\n");
+                                    lx * rel[0, 2] + ly * rel[1, 2] + i * rel[2, 2]].ToString(CultureInfo.InvariantCulture) + "\n");
                     }
                     // A blank line after each y row marks the end of a scan line, which gnuplot
                     // needs to treat the points as a grid.
@@ -688,14 +689,14 @@ namespace evtalio
                     {
                         // Coordinates are written per point, each taken from the axis mapped to
                         // that loop, so the rows match the value indices above.
-                        stream.Write(datafield.CurrentItem.Coord[datafield.XCoord, lx].ToString() + "\t");
-                        stream.Write(datafield.CurrentItem.Coord[datafield.YCoord, ly].ToString() + "\t");
+                        stream.Write(datafield.CurrentItem.Coord[datafield.XCoord, lx].ToString(CultureInfo.InvariantCulture) + "\t");
+                        stream.Write(datafield.CurrentItem.Coord[datafield.YCoord, ly].ToString(CultureInfo.InvariantCulture) + "\t");
                         
 
                         stream.Write(datafield.CurrentItem.Value[valueindex[0],
                                     lx * rel[0, 0] + ly * rel[1, 0] + i * rel[2, 0],
                                     lx * rel[0, 1] + ly * rel[1, 1] + i * rel[2, 1],
-                                    lx * rel[0, 2] + ly * rel[1, 2] + i * rel[2, 2]].ToString() + "\n");
+                                    lx * rel[0, 2] + ly * rel[1, 2] + i * rel[2, 2]].ToString(CultureInfo.InvariantCulture) + "\n");
                     }
                     stream.Write("\n");
                 }
