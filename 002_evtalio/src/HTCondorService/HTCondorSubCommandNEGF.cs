@@ -43,7 +43,7 @@ namespace evtalio.HTCondorService
             // The default database is derived from NegfDefaultExe, not from the OS-specific
             // executable. Example: C:\p\bin\n.exe gives C:\p\database\materials.negf with teltetor
             // syntax, or C:\p\database_classic\Materials.xml without it.
-            if (DbFileName == "")
+            if (DbFileName == "" && Properties.Settings.Default.NegfDefaultExe.Trim() != "")
             {
 	            if (teltetorSyntax)
 	            {
