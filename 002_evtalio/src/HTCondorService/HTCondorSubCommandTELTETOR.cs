@@ -58,7 +58,7 @@ namespace evtalio.HTCondorService
                 // The default sits under a sibling pelrerel.MSB folder. Example: Path2Executable
                 // C:\s\teltetor\bin gives C:\s\pelrerel.MSB\database\Materials.xml.
                 DbFileName = Properties.Settings.Default.DatabaseFile_MSB;
-                if (DbFileName == "")
+                if (DbFileName == "" && !string.IsNullOrEmpty(Path2Executable))
                 {
                     if (nnMsbnnpSyntax)
                     {
@@ -73,7 +73,7 @@ namespace evtalio.HTCondorService
             else
             {
                 DbFileName = Properties.Settings.Default.DatabaseFile_teltetor;
-                if (DbFileName == "")
+                if (DbFileName == "" && !string.IsNullOrEmpty(Path2Executable))
                 {
                     // Example: Path2Executable C:\s\teltetor\bin gives
                     // C:\s\teltetor\database\database_teltetor.in.
