@@ -123,7 +123,7 @@ namespace evtalio.RemoteExecutionService.Job
                 case 6:
                     return JobStatusValue.Submission_err;
                 case 7:
-                    return JobStatusValue.NotFound;
+                    return JobStatusValue.Running;
                 default:
                     return JobStatusValue.Submission_err;
             }
