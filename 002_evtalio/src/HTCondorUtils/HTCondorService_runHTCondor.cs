@@ -166,9 +166,9 @@ namespace evtalio.HTCondorUtils
                     }
                     databasePath = Properties.Settings.Default.DatabaseFile_teltetor;
 
-                    // Unlike galralia and MSB, the default database is built even when the executable
-                    // setting is empty; Path.GetDirectoryName of an empty string throws.
-                    if ("" == databasePath)
+                    // As for galralia and MSB, the default database is built only when the executable
+                    // setting is not empty.
+                    if ("" == databasePath && "" != Properties.Settings.Default.teltetorExecutable.Trim())
                     {
                         databasePath = Path.Combine(Path.GetDirectoryName(Properties.Settings.Default.teltetorExecutable), ".." + Path.DirectorySeparatorChar + "Syntax" + Path.DirectorySeparatorChar + "database_teltetor.in");
                     }
