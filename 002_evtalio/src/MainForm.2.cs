@@ -651,8 +651,9 @@ namespace evtalio
                     }
                     // ReadToEnd blocks the UI thread until the converter closes the stream. The
                     // dialog below therefore appears only after the tool has finished writing.
+                    var standardOutTask = p.StandardOutput.ReadToEndAsync();
                     string error = p.StandardError.ReadToEnd().Trim();
-                    string standardOut = p.StandardOutput.ReadToEnd().Trim();
+                    string standardOut = standardOutTask.Result.Trim();
 					if(error.Trim() != "")
 					{
 						error = "Error: " + error;
@@ -749,8 +750,9 @@ namespace evtalio
 						{
 							p.StandardInput.Close();
 						}
+						var standardOutTask = p.StandardOutput.ReadToEndAsync();
 						string error = p.StandardError.ReadToEnd().Trim();
-						string standardOut = p.StandardOutput.ReadToEnd().Trim();
+						string standardOut = standardOutTask.Result.Trim();
 						if(error.Trim() != "")
 						{
 							error = "Error: " + error;
