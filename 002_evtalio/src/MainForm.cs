@@ -425,9 +425,9 @@ namespace evtalio
                 return;
             }
 
-            // FileInfo is built before saving; for an unsaved editor the name is "" and the
-            // read-only check below is skipped because the save branch runs instead.
-            FileInfo file = new FileInfo(ct.editorcontrol.FileName);
+            // FileInfo is built before saving; an unsaved editor's name is "", which gets none,
+            // and the read-only check below is skipped because the save branch runs instead.
+            FileInfo file = ct.editorcontrol.FileName == "" ? null : new FileInfo(ct.editorcontrol.FileName);
             if (ct.editorcontrol.Modified || ct.editorcontrol.FileName == "")
             {
                 if (!ct.editorcontrol.SaveFileUI())
@@ -482,7 +482,7 @@ namespace evtalio
                 return;
             }
 
-            FileInfo file = new FileInfo(ct.editorcontrol.FileName);
+            FileInfo file = ct.editorcontrol.FileName == "" ? null : new FileInfo(ct.editorcontrol.FileName);
             if (ct.editorcontrol.Modified || ct.editorcontrol.FileName == "")
             {
                 if (!ct.editorcontrol.SaveFileUI())
