@@ -538,9 +538,9 @@ namespace evtalio
 				{
 					runControl1.StopButton_Click(this, EventArgs.Empty);
 				}
-				SaveRecentFiles();
-				evtalio.Properties.Settings.Default.Save();
 			}
+			SaveRecentFiles();
+			evtalio.Properties.Settings.Default.Save();
 		}
 		
 		public void UpdateWindowText()
