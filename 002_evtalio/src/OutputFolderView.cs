@@ -487,11 +487,12 @@ namespace evtalio
                 tn.Tag = new_file_path;
                 tn.Text = new_file_path.Substring(new_file_path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 tn.Name = tn.Text;
-                // The node keeps its child collection, so only the dictionary key of the renamed
-                // folder is moved. Keys of folders below it still hold the old path.
+                // The node keeps its child collection, so the dictionary key of the renamed
+                // folder is moved, and the paths of loaded folders below it are moved too.
                 TreeNodeCollection movedFileParent = KnownDirectoriesLUT[old_file_path];
                 KnownDirectoriesLUT.Remove(old_file_path);
                 KnownDirectoriesLUT.Add(new_file_path, movedFileParent);
+                MoveDescendantPaths(tn, old_file_path, new_file_path);
                 // Re-sorts the tree because the new name can change the node's position.
                 outputPathTreeView.Sort();
 
@@ -500,6 +501,22 @@ namespace evtalio
             if (selectedFolder.StartsWith(old_file_path, true, null))
             { // Ignore case
                 UpdateTree();
+            }
+        }
+
+        private void MoveDescendantPaths(TreeNode parent, string oldPrefix, string newPrefix)
+        {
+            foreach (TreeNode child in parent.Nodes)
+            {
+                string oldChildPath = child.Tag.ToString();
+                string newChildPath = newPrefix + oldChildPath.Substring(oldPrefix.Length);
+                child.Tag = newChildPath;
+                if (KnownDirectoriesLUT.ContainsKey(oldChildPath))
+                {
+                    KnownDirectoriesLUT.Remove(oldChildPath);
+                    KnownDirectoriesLUT[newChildPath] = child.Nodes;
+                }
+                MoveDescendantPaths(child, oldPrefix, newPrefix);
             }
         }
 
