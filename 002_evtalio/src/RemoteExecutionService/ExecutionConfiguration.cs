@@ -1,6 +1,7 @@
 using evtalio.RemoteExecutionService.Exceptions;
 using evtalio.RemoteExecutionService.Pool;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace evtalio.RemoteExecutionService
 {
@@ -84,11 +85,12 @@ namespace evtalio.RemoteExecutionService
                 return;
             }
 
+            string[] limitEntries = condorOptionsLimitInstances.Split(';');
             foreach (string machineConfig in poolConfig.MachineConfigurationDic.Keys)
             {
-                // A pool machine is added when its name occurs anywhere in the string. The string
-                // is not split on ';'.
-                if (condorOptionsLimitInstances.Contains(machineConfig))
+                // A pool machine is added when one of the entries of the string, split on ';', is
+                // its name or the options page's line for it ("1: name \t ...").
+                if (limitEntries.Any(entry => entry == machineConfig || entry.Contains(": " + machineConfig + " \t")))
                 {
                     machineFound = true;
                     executionMachines.Add(machineConfig);
