@@ -113,8 +113,8 @@ namespace evtalio.RemoteExecutionService.Pool
             else
             {
                 // This strips the domain and the separator before it. For example, n1.dom.org with
-                // domain dom.org: IndexOf is 3, so Substring(0, 2) gives n1.
-                this.MachineName = this.FullMachineName.EndsWith(this.uidDomain) ? this.FullMachineName.Substring(0, this.FullMachineName.IndexOf(this.uidDomain) - 1) : this.FullMachineName;
+                // domain dom.org: the length is 10 and the domain is 7, so Substring(0, 2) gives n1.
+                this.MachineName = this.FullMachineName.EndsWith(this.uidDomain) ? this.FullMachineName.Substring(0, this.FullMachineName.Length - this.uidDomain.Length - 1) : this.FullMachineName;
             }
             this.architecture = slotConfiguration.architecture;
             this.totalDisk = slotConfiguration.totalDisk;

@@ -91,7 +91,7 @@ namespace evtalio.RemoteExecutionService.Pool
                 {
                     // This uses the same stripping rule as MachineConfiguration, so new and
                     // existing entries line up under one key.
-                    machineroot = slotConfiguration.machineName.EndsWith(slotConfiguration.uidDomain) ? slotConfiguration.machineName.Substring(0, slotConfiguration.machineName.IndexOf(slotConfiguration.uidDomain) - 1) : slotConfiguration.machineName;
+                    machineroot = slotConfiguration.machineName.EndsWith(slotConfiguration.uidDomain) ? slotConfiguration.machineName.Substring(0, slotConfiguration.machineName.Length - slotConfiguration.uidDomain.Length - 1) : slotConfiguration.machineName;
                 };
                 MachineConfiguration machineConfig = null;
                 if (this.MachineConfigurationDic.ContainsKey(machineroot))
