@@ -115,6 +115,7 @@ namespace evtalio.RemoteExecutionService.Pool
                     this.MachineConfigurationDic.Add(machineConfig.MachineName, machineConfig);
                 }
             }
+            this.MachineConfigurationDic = this.MachineConfigurationDic ?? new Dictionary<string, MachineConfiguration>();
             Console.Out.WriteLine(this.toPrettyString());
             // This runs after every slot has been read, so each machine is counted once.
             this.totalNrOfThreads = countNrOfThreads();
