@@ -549,10 +549,18 @@ namespace ScienceKit
 
             if (maxY == minY)
             {
-                // Both scaling and offset are applied, so a zero y range always widens, even at 0,
-                // which becomes -1 to 1. The axis type does not matter here.
-                maxY = maxY * 1.1f + 1;
-                minY = minY * 0.9f - 1;
+                // A log axis is widened by a factor so it stays positive. A linear one gets both
+                // scaling and offset, so a zero range always widens, even at 0, which becomes -1 to 1.
+                if (logY)
+                {
+                    maxY *= 1.1f;
+                    minY *= 0.9f;
+                }
+                else
+                {
+                    maxY = maxY * 1.1f + 1;
+                    minY = minY * 0.9f - 1;
+                }
             }
 
             // These checks run after the widening, so only an inverted range reaches them.
@@ -583,9 +591,9 @@ namespace ScienceKit
                 {
                     throw (new Exception("Diagram MaxY must be positive for logarithmic y axis"));
                 }
-                // MinY equal to 0 passes this check, and Log10(0) then gives negative infinity in
+                // MinY equal to 0 is rejected too, since Log10(0) would give negative infinity in
                 // the transform.
-                if (minY < 0)
+                if (minY <= 0)
                 {
                     throw (new Exception("Diagram MinY must be positive for logarithmic y axis"));
                 }
@@ -1268,8 +1276,11 @@ namespace ScienceKit
                     }
                     return;
                 }
-                // DrawLines needs at least two points. A Count of 1 with a line style throws here.
-                gr.DrawLines(pen, arrPoint);
+                // DrawLines needs at least two points, so a single point draws no line.
+                if (arrPoint.Length > 1)
+                {
+                    gr.DrawLines(pen, arrPoint);
+                }
             }
         }
 
@@ -1410,12 +1421,21 @@ namespace ScienceKit
                             case DragAxisStyle.None:
                                 break;
                             case DragAxisStyle.Slide:
-                                // Slide moves both ends by the same diagram-unit offset, so the
-                                // value grabbed at mouse down stays under the cursor.
+                                // Slide moves both ends by the same diagram-unit offset (a factor
+                                // on a log axis), so the value grabbed at mouse down stays under
+                                // the cursor.
                                 // mouseDownCoordinate is not updated, so each move is measured
                                 // against the latest transform only after the caller redraws.
-                                this.maxX = (float)(this.maxX - v + this.mouseDownCoordinate);
-                                this.minX = (float)(this.minX - v + this.mouseDownCoordinate);
+                                if (this.logX)
+                                {
+                                    this.maxX = (float)(this.maxX / v * this.mouseDownCoordinate);
+                                    this.minX = (float)(this.minX / v * this.mouseDownCoordinate);
+                                }
+                                else
+                                {
+                                    this.maxX = (float)(this.maxX - v + this.mouseDownCoordinate);
+                                    this.minX = (float)(this.minX - v + this.mouseDownCoordinate);
+                                }
                                 break;
                             case DragAxisStyle.Max:
                                 if (v > this.minX && this.mouseDownCoordinate > this.minX)
@@ -1450,8 +1470,16 @@ namespace ScienceKit
                             case DragAxisStyle.None:
                                 break;
                             case DragAxisStyle.Slide:
-                                this.maxY = (float)(this.maxY - v + this.mouseDownCoordinate);
-                                this.minY = (float)(this.minY - v + this.mouseDownCoordinate);
+                                if (this.logY)
+                                {
+                                    this.maxY = (float)(this.maxY / v * this.mouseDownCoordinate);
+                                    this.minY = (float)(this.minY / v * this.mouseDownCoordinate);
+                                }
+                                else
+                                {
+                                    this.maxY = (float)(this.maxY - v + this.mouseDownCoordinate);
+                                    this.minY = (float)(this.minY - v + this.mouseDownCoordinate);
+                                }
                                 break;
                             case DragAxisStyle.Max:
                                 if (v > this.minY && this.mouseDownCoordinate > this.minY)
