@@ -222,6 +222,9 @@ namespace ScienceKit
                     numColumns++;
             }
 
+            if (columnDelimiter == ' ')
+                numColumns = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length;
+
             // Pre-allocate number array
             numberArray = new double[numColumns];
 
