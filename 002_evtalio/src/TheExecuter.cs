@@ -95,6 +95,10 @@ namespace evtalio
 		/// </summary>
 		public void Go(string newsimpath, bool fromsweep)
 		{
+			if (result != ExRes.Idle)
+			{
+				throw new Exception("Simulation already running while starting process");
+			}
 			outputList = new StringBuilder(256);
 			success = false;
 			proc = new Process();
@@ -309,7 +313,7 @@ namespace evtalio
 						// closing quote.
 						if (Path.DirectorySeparatorChar == '\\')	// this seems to solve some exceptions on some systems ("simulation already running")
 						{
-							proc.StartInfo.Arguments += "\\\"";
+							proc.StartInfo.Arguments += "\\\\\"";
 						}
 						else
 						{
