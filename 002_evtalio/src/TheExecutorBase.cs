@@ -19,6 +19,8 @@ namespace evtalio
 		
 		protected StringBuilder outputList = new StringBuilder(256);
 		
+		private readonly object outputLock = new object();
+		
 		protected ExRes result = ExRes.Idle;
 		
 		/// <summary>
@@ -221,7 +223,7 @@ namespace evtalio
 						break;
 				}
 				// write to the output list
-				lock (outputList) {
+				lock (outputLock) {
 					if (TimeInLog) {
 						// TickCount wraps about every 24.9 days, so the difference can go
 						// negative; negative values are shifted by one more millisecond before
@@ -279,7 +281,7 @@ namespace evtalio
 		/// </summary>
 		public virtual string GetOutputLog()
 		{
-			lock (outputList) {
+			lock (outputLock) {
 				if (outputList.Length > 0) {
 					string results = outputList.ToString();
 					outputList = new StringBuilder();
@@ -425,7 +427,7 @@ namespace evtalio
 				
 				
 			} else {
-				lock (outputList) {
+				lock (outputLock) {
 					outputList.Append("(simulation canceled)" + Environment.NewLine);
 				}
 			}
