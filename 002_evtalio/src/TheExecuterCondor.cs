@@ -512,7 +512,7 @@ namespace evtalio
 				//just start the condor daemon, do not watch him over the whole time!
 				Condor = new Process();
 				ProcessStartInfo startInfo = new
-					ProcessStartInfo(CondorSubpath, "-terse " + filename_)
+					ProcessStartInfo(CondorSubpath, "-terse \"" + filename_ + "\"")
 					{
 						RedirectStandardOutput = true,
 						RedirectStandardError = true,
