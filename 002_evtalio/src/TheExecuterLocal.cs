@@ -131,11 +131,11 @@ namespace evtalio
 
                         proc.StartInfo.FileName = Path.GetFullPath(Properties.Settings.Default.nn3Executable);
                         // The output directory is the last argument and its closing quote is added
-                        // below. On Windows a backslash goes before that quote, so the path ends
+                        // below. On Windows a doubled backslash goes before that quote, so the path ends
                         // in a separator and the quote stays outside it.
                         proc.StartInfo.Arguments = cmdline + " " + l + "-inputfile " + "\"" + workingInputFile + "\" " + f + maxthreads + "-outputdirectory " + "\"" + simPath;
                         if (Path.DirectorySeparatorChar == '\\')
-                            proc.StartInfo.Arguments += "\\\"";
+                            proc.StartInfo.Arguments += "\\\\\"";
                         else
                             proc.StartInfo.Arguments += "\"";
 
