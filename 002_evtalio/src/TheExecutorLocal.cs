@@ -219,6 +219,10 @@ namespace evtalio
                 string exec_licpath = "";
                 string licfilevar = "";
 
+                // check if another simulation runs
+                if (Result != ExRes.Idle)
+                    throw new Exception("Simulation already running");
+
                 outputList = new System.Text.StringBuilder(256);
                 success = false;
                 proc = new Process();
@@ -249,11 +253,6 @@ namespace evtalio
                 string adcmdPars = GetCensoredAdditionalArguments();
                 try
                 {
-                    // check if another simulation rusn
-                    if (Result != ExRes.Idle)
-                        throw new Exception("Simulation already running");
-
-
                     // autodetect input file/pelrerel version from input file (galralia, teltetor, or pelrerel.MSB).
                     if ( pelrerelVersion == InputFileType.Unknown )
                     {
@@ -422,7 +421,7 @@ namespace evtalio
                             // the closing quote. On other systems it ends with the quote alone.
                             if (Path.DirectorySeparatorChar == '\\')
                             {
-                                proc.StartInfo.Arguments += "\\\"";
+                                proc.StartInfo.Arguments += "\\\\\"";
                             }
                             else
                             {
