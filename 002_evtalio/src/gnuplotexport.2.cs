@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 
 
@@ -112,8 +113,8 @@ namespace evtalio
             stream.Write(" set size ratio 0.75 \n");
             stream.Write(" set autoscale xfix \n");
             stream.Write(" set autoscale yfix \n");
-            stream.Write("set xrange [" + minx.ToString() + ":" + maxx.ToString() + "] \n");
-            stream.Write("set yrange [" +  miny.ToString() + ":" + maxy.ToString() + "] \n");
+            stream.Write("set xrange [" + minx.ToString(CultureInfo.InvariantCulture) + ":" + maxx.ToString(CultureInfo.InvariantCulture) + "] \n");
+            stream.Write("set yrange [" +  miny.ToString(CultureInfo.InvariantCulture) + ":" + maxy.ToString(CultureInfo.InvariantCulture) + "] \n");
             
             }
             stream.Write("set grid\n");
@@ -241,7 +242,7 @@ namespace evtalio
                 }
                 else
                 {
-                    stream.Write("set size ratio " + ratio.ToString() + " \n");
+                    stream.Write("set size ratio " + ratio.ToString(CultureInfo.InvariantCulture) + " \n");
                 }
            
 
@@ -308,10 +309,10 @@ namespace evtalio
                     for (int xcor = 0; xcor < datafield.OverlayItems[itemnumber[0]].NoPoints[0]; xcor++)
                     {
 
-                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[0, xcor] + "\t");
-                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[1, ycor] + "\t");
+                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[0, xcor].ToString(CultureInfo.InvariantCulture) + "\t");
+                        stream.Write(datafield.OverlayItems[itemnumber[0]].Coord[1, ycor].ToString(CultureInfo.InvariantCulture) + "\t");
 
-                        stream.Write(datafield.OverlayItems[itemnumber[0]].Value[itemsselected[0], xcor * diff[0, 0] + ycor * diff[1, 0] + indexI * diff[2, 0], xcor * diff[0, 1] + ycor * diff[1, 1] + indexI * diff[2, 1], xcor * diff[0, 2] + ycor * diff[1, 2] + indexI * diff[2, 2]] + "\n");
+                        stream.Write(datafield.OverlayItems[itemnumber[0]].Value[itemsselected[0], xcor * diff[0, 0] + ycor * diff[1, 0] + indexI * diff[2, 0], xcor * diff[0, 1] + ycor * diff[1, 1] + indexI * diff[2, 1], xcor * diff[0, 2] + ycor * diff[1, 2] + indexI * diff[2, 2]].ToString(CultureInfo.InvariantCulture) + "\n");
                     }
 
                     stream.Write("\n");
