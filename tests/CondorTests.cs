@@ -105,8 +105,14 @@ namespace SuiteTests
                 Assert.True(File.Exists(Path.Combine(folder, "job.log")));
                 Assert.True(File.Exists(Path.Combine(folder, "job_condor.log")));
                 Assert.Contains("\"JobStatus\": 4", JobState(dir, 1));
+                // HTCondor switched off after the run (no pool query saves the settings on the way): the window saves
+                // them as it closes
+                Settings.Default.CondorEmergencySwitchOff = true;
+                Settings.Default.CondorSubmitParams = "+Saved = 1";
             }
             finally { form.Close(); }
+            Settings.Default.Reload();
+            Assert.Equal("+Saved = 1", Settings.Default.CondorSubmitParams);
         }
 
         [Fact]
@@ -205,7 +211,8 @@ namespace SuiteTests
                     tool == "condor_status" && args == "-collector" ? "Name Machine\nPoolX@lin1 lin1 1\n" :
                     tool == "condor_status" ? head + Slot("slot1@lin1", "lin1", "LINUX", 4, "Unclaimed") + Slot("slot1@win1", "win1", "WINDOWS", 8, "Claimed") + "</classads>" :
                     tool == "condor_q" ? head + "<c><a n=\"ClusterId\"><i>7</i></a><a n=\"JobStatus\"><i>2</i></a><a n=\"RemoteHost\"><s>slot1@lin1</s></a></c>" +
-                                                "<c><a n=\"ClusterId\"><i>8</i></a><a n=\"JobStatus\"><i>1</i></a></c></classads>" :
+                                                "<c><a n=\"ClusterId\"><i>8</i></a><a n=\"JobStatus\"><i>1</i></a></c>" +
+                                                "<c><a n=\"ClusterId\"><i>11</i></a><a n=\"JobStatus\"><i>7</i></a></c></classads>" :
                     tool == "condor_history" && args == "9.0 -af JobStatus" ? "4" :
                     tool == "condor_history" && args == "9.0 -af LastRemoteHost" ? "slot1@win1\n" : ""
             };
@@ -221,7 +228,7 @@ namespace SuiteTests
             Assert.Equal(RemoteServicePoolOS.MIXED, pool.GetTargetOS());
 
             var jobs = new RemoteJobInfoList();
-            foreach (int id in new[] { 7, 8, 9, 10 })
+            foreach (int id in new[] { 7, 8, 9, 10, 11 })
                 jobs.AddJob(id, JobStatusValue.Idle, "");
             jobs = service.UpdateJobList(jobs);
             Assert.Equal(JobStatusValue.Running, jobs.GetJobStatus(7));
@@ -230,6 +237,19 @@ namespace SuiteTests
             Assert.Equal(JobStatusValue.Completed, jobs.GetJobStatus(9));   // left the queue: condor_history
             Assert.Equal("slot1@win1", jobs.GetJobHost(9));
             Assert.Equal(JobStatusValue.Idle, jobs.GetJobStatus(10));       // in neither: not yet in the queue
+            Assert.Equal(JobStatusValue.Running, jobs.GetJobStatus(11));    // suspended: still on its machine
+
+            // machines named after their domain's start or after another machine, and limits kept as names or as the
+            // options page's lines
+            string InLab(string m) => Slot("slot1@" + m + ".lab", m + ".lab", "LINUX", 2, "Unclaimed").Replace("UidDomain\"><s>" + m + ".lab", "UidDomain\"><s>lab");
+            pool = new evtalio.RemoteExecutionService.Pool.PoolConfiguration("Lab", System.Xml.Linq.XDocument.Parse(head + InLab("lab1") + InLab("lab10") + "</classads>"));
+            Assert.Equal(new[] { "lab1", "lab10" }, pool.MachineConfigurationDic.Keys.OrderBy(k => k));
+            foreach (string limits in new[] { "lab10;", "2: lab10 \t Logical Processors: 2 \t ;" })
+            {
+                var allowed = new ExecutionConfiguration(limits, pool);
+                Assert.True(allowed.Contains("lab10"));
+                Assert.False(allowed.Contains("lab1"));
+            }
         }
 
         [Fact]

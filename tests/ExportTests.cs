@@ -118,6 +118,10 @@ namespace SuiteTests
         [Fact]
         public void Gnuplot2DScriptsOfShownMapAndOverlayRunInGnuplot()
         {
+            // the language's decimal comma (Tools > Options): gnuplot still reads its numbers
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            Settings.Default.DecimalSeparatorAlwaysPoint = false;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             var form = Start("fields", "field2d.vtr", out OutputControl output);
             try
             {
@@ -149,7 +153,12 @@ namespace SuiteTests
                 Assert.Contains("set title \" potential \"", script);
                 Assert.Contains("set pm3d \n splot '$map1' using 1:2:3 with lines", script); // the dialog's default
             }
-            finally { form.Close(); }
+            finally
+            {
+                form.Close();
+                Settings.Default.DecimalSeparatorAlwaysPoint = true;
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -123,6 +123,25 @@ namespace SuiteTests
         }
 
         [Fact]
+        public void SaveAndAddAsksForANewFilesNameFirst()
+        {
+            string path = Path.Combine(TestPaths.NewFolder(), "new.in");
+            var form = Ui.StartEmpty();
+            try
+            {
+                var input = (InputControl)Ui.Call(form, "AddInputTab");
+                form.setInputTab(input);
+                Box(input).Text = Teltetor;
+                Ui.Answer = f => f.Text == "Save input file" ? Ui.PickFile(f, path) : DialogResult.Cancel;
+                Menu(form, "saveAddMainMenu_Click");   // File > Save Input File and Add to Batch List
+                Assert.True(File.Exists(path));
+                var list = Ui.Field<RunControl>(form, "runControl1").batchListControl1;
+                Assert.Equal(path, list[list.Count - 1].LongFilename);
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
         public void EditCommandsActOnTheEditorAndFollowItsSelection()
         {
             var form = Ui.StartEmpty();

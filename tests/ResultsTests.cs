@@ -178,7 +178,7 @@ namespace SuiteTests
         public void OutputFolderViewFollowsNewFoldersAndUpdateKeepsTheSelection()
         {
             var form = Start(out GraphControl g);
-            string added = Path.Combine(Out, "sim-new");
+            string added = Path.Combine(Out, "sim-new"), renamed = Path.Combine(Out, "sim-old"), moved = Path.Combine(Out, "sim-moved");
             try
             {
                 Open(g, "sim1", "results.dat");
@@ -190,10 +190,22 @@ namespace SuiteTests
                 Ui.Call(form, "updateOutputListMainMenu_Click", form, EventArgs.Empty); // F5
                 Assert.Equal(Path.Combine(Out, "sim1"), g.outputFolderView1.SelectedFolder);
                 Assert.Equal(new[] { "results.dat", "sim1.in", "sim1.log" }, Files(g).Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                // in the tree view, a renamed folder takes its loaded subfolders along
+                Directory.CreateDirectory(Path.Combine(renamed, "inner"));
+                Settings.Default.OutputFolderBrowserTreeView = true;
+                g.UpdateTreeAndListView();
+                Ui.Call(form, "updateOutputListMainMenu_Click", form, EventArgs.Empty);
+                Directory.Move(renamed, moved);
+                var root = Folders(g).Nodes[0];
+                for (int i = 0; i < 40 && !root.Nodes.ContainsKey("sim-moved"); i++) Ui.Pump(100);
+                Assert.Equal(Path.Combine(moved, "inner"), root.Nodes["sim-moved"].Nodes["inner"].Tag);
             }
             finally
             {
-                if (Directory.Exists(added)) Directory.Delete(added);
+                Settings.Default.OutputFolderBrowserTreeView = false;
+                foreach (string folder in new[] { added, renamed, moved })
+                    if (Directory.Exists(folder)) Directory.Delete(folder, true);
                 form.Close();
             }
         }
