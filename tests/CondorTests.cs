@@ -14,7 +14,7 @@ using Xunit;
 
 namespace SuiteTests
 {
-    // Simulations on an HTCondor pool (issue 8): the stand-in tools in stubs/HTCondor make this machine a one-machine
+    // Simulations on an HTCondor pool: the stand-in tools in stubs/HTCondor make this machine a one-machine
     // LINUX pool; each test gives them a state folder of its own (HTCONDOR_STUB_STATE).
     [Collection("Console")]
     public class CondorTests
