@@ -56,7 +56,7 @@ namespace evtalio
 		/// <summary>
 		/// Generates the stylesheet written by the create button.
 		/// </summary>
-		private readonly Gnuplotexport gnuplotexport2;   // for creating stylesheet
+		private readonly Gnuplotexport gnuplotexport;   // for creating stylesheet
 
 		public GnuplotOptions()
 		{
@@ -64,7 +64,7 @@ namespace evtalio
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
 
-            gnuplotexport2 = new Gnuplotexport();
+            gnuplotexport = new Gnuplotexport();
 
             gpltLineThickness.Value = Properties.Settings.Default.GpltLineThickness;
             gpltBorderThickness.Value = Properties.Settings.Default.GpltBorderThickness;
@@ -250,7 +250,7 @@ namespace evtalio
 			myDirectory = Path.Combine(myDirectory, "style_sheet_pelrerel.plt");
 
 			StreamWriter wrt = new StreamWriter(myDirectory);
-			gnuplotexport2.createStylesheet(wrt);
+			gnuplotexport.createStylesheet(wrt);
 			wrt.Close();
 
 			// Setting the text raises TextChanged, which refreshes the visibility of the hint

@@ -287,7 +287,7 @@ namespace evtalio
             // create/overwrite file
             System.IO.StreamWriter stylesheet = new System.IO.StreamWriter(filePath);
             // Any existing stylesheet at this path is overwritten.
-            this.gnuplotexport2.createStylesheet(stylesheet);
+            this.gnuplotexport.createStylesheet(stylesheet);
             stylesheet.Close();
 
             // apply settings

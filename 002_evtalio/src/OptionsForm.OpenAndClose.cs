@@ -18,7 +18,7 @@ namespace evtalio
             InitializeComponent();
             // avoid exception in slow PCs
             ViewGraphControl.InitializeColorScaleProperties();
-            gnuplotexport2 = new Gnuplotexport();
+            gnuplotexport = new Gnuplotexport();
             // set folder for open file dialogs (we don't want the last download folder)
             openFileDialog1.InitialDirectory = Environment.CurrentDirectory;
 

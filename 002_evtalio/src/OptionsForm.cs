@@ -32,7 +32,7 @@ namespace evtalio
         /// Readonly, so it can only be assigned in its declaration or in a constructor of this
         /// class. Later code can use the object but never swap it for another.
         /// </summary>
-        private readonly Gnuplotexport gnuplotexport2;
+        private readonly Gnuplotexport gnuplotexport;
 
         /// <summary>
         /// These are Windows Forms designer fields. This is a partial class, so these declarations
