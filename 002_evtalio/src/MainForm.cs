@@ -425,9 +425,8 @@ namespace evtalio
                 return;
             }
 
-            // FileInfo is built before saving; an unsaved editor's name is "", which gets none,
-            // and the read-only check below is skipped because the save branch runs instead.
-            FileInfo file = ct.editorcontrol.FileName == "" ? null : new FileInfo(ct.editorcontrol.FileName);
+            // For an unsaved editor the name is "" and the save branch runs, so the read-only
+            // check below only meets saved files.
             if (ct.editorcontrol.Modified || ct.editorcontrol.FileName == "")
             {
                 if (!ct.editorcontrol.SaveFileUI())
@@ -435,7 +434,7 @@ namespace evtalio
                     return;
                 }
             }
-            else if (!(file.IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
+            else if (!(new FileInfo(ct.editorcontrol.FileName).IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
             {
                 File.SetLastAccessTime(ct.editorcontrol.FileName, DateTime.Now);
             }
@@ -482,7 +481,6 @@ namespace evtalio
                 return;
             }
 
-            FileInfo file = ct.editorcontrol.FileName == "" ? null : new FileInfo(ct.editorcontrol.FileName);
             if (ct.editorcontrol.Modified || ct.editorcontrol.FileName == "")
             {
                 if (!ct.editorcontrol.SaveFileUI())
@@ -490,7 +488,7 @@ namespace evtalio
                     return;
                 }
             }
-            else if (!(file.IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
+            else if (!(new FileInfo(ct.editorcontrol.FileName).IsReadOnly || IOQueries.IsInProgramFiles(ct.editorcontrol.FileName) ))
             {
                 File.SetLastAccessTime(ct.editorcontrol.FileName, DateTime.Now);
             }
