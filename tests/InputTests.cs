@@ -123,6 +123,46 @@ namespace SuiteTests
         }
 
         [Fact]
+        public void SaveAsOfANamedFileAndOntoAFileOpenInAnotherTab()
+        {
+            string folder = TestPaths.NewFolder(), other = TestPaths.Write(folder, "other.in", "# other\n"), copy = Path.Combine(folder, "copy.in");
+            var form = Ui.StartEmpty();
+            try
+            {
+                Open(form, other);
+                var input = Open(form, TestPaths.Write(folder, "named.in", Teltetor));
+                var menu = Ui.Field<ToolStripMenuItem>(form, "SyntaxHighlightingMainMenu");
+                menu.Checked = false;
+                Menu(form, "SyntaxHighlightingMainMenu_Click");
+                // highlighting off: after the Save As the editor still follows its selection
+                Ui.Answer = f => f.Text == "Save input file" ? Ui.PickFile(f, copy) : DialogResult.Cancel;
+                Menu(form, "saveAsMainMenu_Click");
+                Assert.Equal(Teltetor, File.ReadAllText(copy));
+                Select(input, Teltetor.IndexOf("300"), 3);
+                Assert.True(input.CutButton.Enabled);
+
+                // a new file saved on closing onto the file of the other tab, declined: nothing is saved, evtalio stays open
+                var added = (InputControl)Ui.Call(form, "AddInputTab");
+                form.setInputTab(added);
+                Box(added).Text = "# new\n";
+                added.editorcontrol.Modified = true;
+                Ui.Field<SaveFileDialog>(added.editorcontrol, "saveFileDialog1").OverwritePrompt = false;   // as if the user agreed to overwrite
+                Ui.Answer = f => f.Text == "Closing evtalio" ? DialogResult.Yes : f.Text == "Save input file" ? Ui.PickFile(f, other)
+                    : f.Text == "File is already open in evtalio" ? DialogResult.No : DialogResult.Cancel;
+                form.Close();
+                Assert.True(form.Visible);
+                Assert.Equal("# other\n", File.ReadAllText(other));
+                Assert.Equal("# new\n", Box(added).Text);
+            }
+            finally
+            {
+                Ui.Answer = f => DialogResult.No;
+                Ui.Close(form);
+                Ui.Answer = f => DialogResult.Cancel;
+            }
+        }
+
+        [Fact]
         public void SaveAndAddAsksForANewFilesNameFirst()
         {
             string path = Path.Combine(TestPaths.NewFolder(), "new.in");
@@ -281,10 +321,15 @@ namespace SuiteTests
                 Assert.False(input.SyntaxHighlightButton.Checked);
                 Assert.Equal("Enable Syntax Highlighting", menu.Text);
 
+                box.Select(box.TextLength, 0);
                 input.SyntaxHighlightButton.PerformClick();
                 Assert.True(input.editorcontrol.SyntaxHighlightingEnabled);
                 Assert.True(menu.Checked);
                 Assert.Equal("Disable Syntax Highlighting", menu.Text);
+                // a key typed while the highlighting runs is kept
+                Type(box, 'x');
+                Ui.WaitFor(() => input.editorcontrol.DisplayMessage == "");
+                Assert.Equal(Teltetor + "x", box.Text);
             }
             finally { Ui.Close(form); }
         }

@@ -495,8 +495,8 @@ public class EditorControl : UserControl
             return false;
         }
 
-        // Saving onto a path open in another tab closes that tab first. Declining returns true, so
-        // callers treat the save as done though nothing was written.
+        // Saving onto a path open in another tab closes that tab first. Declining saves nothing and
+        // returns false.
         int otherTabIndex = MainFormReference.GetExistingInpTabIndex(saveFileDialog1.FileName);
         if (otherTabIndex >= 0) 
         {
@@ -507,7 +507,7 @@ public class EditorControl : UserControl
             }
             else
             {
-                return true;
+                return false;
             }
         }
 
@@ -524,6 +524,7 @@ public class EditorControl : UserControl
             InitializeAutocomplete();
             InitializeSyntaxHighlighting();
         }
+        updating = false;
         try
         {
             SaveFile(saveFileDialog1.FileName);
@@ -1170,11 +1171,16 @@ public class EditorControl : UserControl
 
         this.statusStrip1.Update();
 
-        // The text is copied before the await, so edits made while the task runs are overwritten
-        // when the RTF is merged.
+        // The text is copied before the await; when it was edited while the task ran, the RTF of
+        // the old copy is dropped and the new text highlighted instead.
         string content = this.richTextBox1.Text;
 
         this.textRTF = await Task.Run(() => SyntaxHighlightingTask(content, version));
+        if (this.richTextBox1.Text != content)
+        {
+            SyntaxHighlightingAsync();
+            return;
+        }
 
         Cursor.Current = Cursors.WaitCursor;
         int vscrollPos = 0;
@@ -1762,8 +1768,8 @@ public class EditorControl : UserControl
                 {
                     if (c == '<')
                     {
-                        // Reads text[i + 1] without a bounds check, so a '<' as the last character
-                        // throws.
+                        // text ends with the line break added to the content, so a '<' always has a
+                        // next character.
                         if (text[i + 1] == '/')
                         {
                             bracketcount--;
