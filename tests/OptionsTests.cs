@@ -78,6 +78,7 @@ namespace SuiteTests
                     Ui.Field<CheckBox>(f, "replacetabwithspacesbox").Checked = tabs;
                     var count = Ui.Field<NumericUpDown>(f, "nofColors1NumericF");
                     count.Value = count.Value == 2 ? 3 : 2;
+                    Ui.Call(f, "ShResetButton_Click", f, EventArgs.Empty);
                     return DialogResult.Cancel;
                 };
                 Ui.Call(form, "optionsMainMenu_Click", form, EventArgs.Empty);
@@ -88,6 +89,7 @@ namespace SuiteTests
                 Assert.Equal(font, input.editorcontrol.EditorFont);
                 Assert.Equal(!tabs, s.TabReplaceWithSpaces);
                 Assert.Equal(colours, s.CustomColorScale1.Cast<string>());
+                Assert.Equal("Honeydew", s.SyntaxHlgthColorCollection[15]);
             }
             finally
             {

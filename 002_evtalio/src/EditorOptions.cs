@@ -69,11 +69,12 @@ namespace evtalio {
                 // MonospaceFont to the settings as soon as it is confirmed.
                 Properties.Settings.Default.MonospaceFont = backupFont;
                 Properties.Settings.Default.EditorSettingsChanged = true; // to be able to check if the size changed in UpdateUIELements()
+                // The colours too: the reset button writes the default colours to the settings.
+                Properties.Settings.Default.SyntaxHlgthColorCollection.Clear();
+                Properties.Settings.Default.SyntaxHlgthColorCollection.AddRange(backupColors);
                 // The other values reach the settings only through SaveSettingsUpdateUI, so
                 // without Apply there is nothing of them to roll back.
                 if (this.applyUsed) { // then first restore the saved settings
-                    Properties.Settings.Default.SyntaxHlgthColorCollection.Clear();
-                    Properties.Settings.Default.SyntaxHlgthColorCollection.AddRange(backupColors);
                     Properties.Settings.Default.SyntaxHighDefaultEnabled = backupSyntaxEnabled;
                     Properties.Settings.Default.TabReplaceWithSpaces = backupTabSpaceEnabled;
                     Properties.Settings.Default.Keywordhelp = backupKeywordEnabled;

@@ -561,10 +561,13 @@ namespace evtalio
 
         private void ShResetButton_Click(object sender, EventArgs e)
         {
+            var syntaxColors = evtalio.Properties.Settings.Default.SyntaxHlgthColorCollection;
             EditorControl.InitializeSyntaxColors();
 
             // update UI
             this.LoadSHGroupBox();
+            // Only the buttons take the defaults: OK writes them to the settings, Cancel keeps the old colours.
+            evtalio.Properties.Settings.Default.SyntaxHlgthColorCollection = syntaxColors;
 
             // This flag makes ApplyEditorButton_Click re-run syntax highlighting even when nothing
             // else changed.
