@@ -229,6 +229,12 @@ namespace SuiteTests
                 Assert.Equal(new[] { "3.0E-1", "5" }, Read(Path.Combine(dest, "A/0_alloy_3.0E-1/tmpl_alloy_3.0E-1.in")).Value);
                 Assert.Equal(new[] { "0.3", "2" }, Read(Path.Combine(dest, "B/1_n_2/tmpl_n_2.in")).Value);
                 Assert.Equal(0, Ui.Field<RunControl>(form, "runControl1").batchListControl1.Count);
+
+                // a template that can't be read creates nothing
+                Get<TextBox>(t, "templatePath").Text = TestPaths.Write("bad.xml", "<pelrerel.NEGF>\n<Constants>\n");
+                Ui.Call(t, "ReloadButton_Click", t, EventArgs.Empty);
+                Ui.Call(t, "CreateInputFiles_Click", t, EventArgs.Empty);
+                Assert.Contains(Ui.Dialogs, m => m.Contains("Cannot create input file(s)"));
             }
             finally { Close(form); }
         }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -203,7 +204,7 @@ namespace evtalio
 			StreamWriter streamwriter = new StreamWriter(destpath);
 			streamwriter.Write("<" + "Template" + ">");
 			streamwriter.Write("<" + "File" + " filename=");
-			streamwriter.Write("\"" + this.templatePath.Text + "\"" + ">");
+			streamwriter.Write("\"" + SecurityElement.Escape(this.templatePath.Text) + "\"" + ">");
 			streamwriter.Write(" </" + "File" + ">");
 			for (int count = 0; count < this.treeView1.Nodes.Count; count++)
 			{
@@ -241,8 +242,8 @@ namespace evtalio
 					inputnode.maxvalue = tempdouble;
 					double.TryParse(reader.GetAttribute("minvalue"), out tempdouble);
 					inputnode.minvalue = tempdouble;
-					int.TryParse(reader.GetAttribute("novalues"), out tempint);
-					inputnode.stepvalues = tempint;
+					double.TryParse(reader.GetAttribute("novalues"), out tempdouble);
+					inputnode.stepvalues = tempdouble;
 					// Values are appended to any the node already holds.
 					inputnode.values.AddRange(reader.GetAttribute("values").Split(Convert.ToChar(",")));
 				}
@@ -253,7 +254,7 @@ namespace evtalio
 		{
 			streamwriter.Write("<");
 			streamwriter.Write("Node name=");
-			streamwriter.Write("\"" + inputnode.Text + "\"");
+			streamwriter.Write("\"" + SecurityElement.Escape(inputnode.Text) + "\"");
 			streamwriter.Write(" rangeindex=");
 			streamwriter.Write("\"" + inputnode.ranngeboxindex.ToString() + "\"");
 			streamwriter.Write(" listindex=");
@@ -269,7 +270,7 @@ namespace evtalio
 			streamwriter.Write(" novalues=");
 			streamwriter.Write("\"" + inputnode.stepvalues.ToString() + "\"");
 			streamwriter.Write(" values=");
-			streamwriter.Write("\"" + string.Join(",", inputnode.values.ToArray()) + "\"");
+			streamwriter.Write("\"" + SecurityElement.Escape(string.Join(",", inputnode.values.ToArray())) + "\"");
 			streamwriter.Write(">");
 			// Children are written inside the parent's Node element, so the nesting mirrors the
 			// tree.
@@ -665,7 +666,7 @@ namespace evtalio
 
 		private void CreateInputFiles_Click(System.Object sender, System.EventArgs e)
 		{
-			if (this.templatePath.Text == "" || ! (File.Exists(this.templatePath.Text.Trim())))
+			if (this.templatePath.Text == "" || ! (File.Exists(this.templatePath.Text.Trim())) || this.template == null)
 			{
 				MessageBox.Show("No template file selected.", "Cannot create input file(s)", MessageBoxButtons.OK);
 				return;
