@@ -185,11 +185,24 @@ namespace SuiteTests
             Assert.Contains("--noautooutdir 'tel.in'", tel.Arguments);
             Assert.Contains("Missing License File", tel.CheckFiles(Path.Combine(dir, "tel.in")));
 
+            // a submit file that can't be written stops the job before it is submitted
+            string blocked = Path.Combine(Path.GetTempPath(), "blocked" + Guid.NewGuid().ToString("N") + ".sub");
+            Directory.CreateDirectory(blocked);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => service.PrepareJob(TestPaths.Write(dir, Path.GetFileNameWithoutExtension(blocked) + ".in", "custom-executable-input\n"),
+                    "blocked", new HashSet<InputFileType>(), new HashSet<InputFileType>(), InputFileType.custom));
+            }
+            finally { Directory.Delete(blocked); }
+
             // any OS with machine limits and extra parameters: no empty term in the requirements
             Assert.Equal("requirements = (( TARGET.Machine == \"a\" ))\n +Prio = 1\n",
                 HTCondorRemoteExecutionService.CalcRequirementsAndAddParamsString("( TARGET.Machine == \"a\" )", "+Prio = 1", RemoteServicePoolOS.ANY));
-            Assert.Equal("requirements = ((TARGET.OpSys==\"WINDOWS\") && ( TARGET.Machine == \"a\" ) && Memory > 100)\n",
+            Assert.Equal("requirements = ((TARGET.OpSys==\"WINDOWS\") && ( TARGET.Machine == \"a\" ) && ((Memory > 100)))\n",
                 HTCondorRemoteExecutionService.CalcRequirementsAndAddParamsString("( TARGET.Machine == \"a\" )", "requirements = (Memory > 100)", RemoteServicePoolOS.WINDOWS));
+            // the user's whole expression, with or without brackets, and the parameters around it
+            Assert.Equal("requirements = ((TARGET.OpSys==\"LINUX\") && (Memory > 100 || (Disk > 5 && (Cpus > 1))))\n +Prio = 1\n\n+Group = \"a\"\n",
+                HTCondorRemoteExecutionService.CalcRequirementsAndAddParamsString("", "+Prio = 1\nrequirements = Memory > 100 || (Disk > 5 && (Cpus > 1))\n+Group = \"a\"", RemoteServicePoolOS.LINUX));
         }
 
         static string Slot(string name, string machine, string os, int cpus, string state) =>

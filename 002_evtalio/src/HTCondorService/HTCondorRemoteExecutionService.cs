@@ -405,6 +405,7 @@ namespace evtalio.HTCondorService
             catch (Exception ee)
             {
                 logger.Error(ee, "Tried to do something but failed.");
+                throw;
             }
 
             if (pelreRelVersion != InputFileType.custom)
@@ -448,19 +449,19 @@ namespace evtalio.HTCondorService
             string extractString = "";
             string formattedParams;
             // A "requirements" clause in the user's extra submit parameters is cut out so it can
-            // be merged into the single requirements line built here. Only the text between the
-            // first '(' and the first ')' after the keyword is kept.
+            // be merged into the single requirements line built here. Its expression, from the '='
+            // to the end of its line, is kept in brackets.
             if (additionalParams.Contains("requirements"))
             {
                 int startPos = additionalParams.IndexOf("requirements");
                 string leftString = additionalParams.Substring(0, startPos);
                 string rightString = additionalParams.Substring(startPos+ "requirements".Length);
-                int firstBracket = rightString.IndexOf("(");
-                int lastBracket = rightString.IndexOf(")");
-                // Example: "+Prio=1 requirements = (Memory > 100) x" gives extractString "Memory >
-                // 100" and formattedParams "+Prio=1  x".
-                extractString = rightString.Substring(firstBracket + 1, lastBracket - firstBracket - 1);
-                string lastPart = rightString.Substring(lastBracket + 1, rightString.Length - lastBracket-1);
+                int equalsPos = rightString.IndexOf("=");
+                int lineEnd = rightString.IndexOf("\n") < 0 ? rightString.Length : rightString.IndexOf("\n");
+                // Example: "+Prio=1\nrequirements = Memory > 100\nx" gives extractString "(Memory >
+                // 100)" and formattedParams "+Prio=1\n\nx".
+                extractString = "(" + rightString.Substring(equalsPos + 1, lineEnd - equalsPos - 1).Trim() + ")";
+                string lastPart = rightString.Substring(lineEnd);
                 formattedParams = leftString + lastPart;
             }
             else
