@@ -369,6 +369,9 @@ namespace SuiteTests
                 WaitAllEnded();
                 Assert.Equal(expected, list[0].Status);
                 Assert.Contains(softkill ? "SOFT_KILL found" : "(simulation canceled)", Log("a", "a"));
+                // the SOFT_KILL files written are closed again
+                var fds = new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true };
+                Assert.DoesNotContain("SOFT_KILL", Process.Start(fds).StandardOutput.ReadToEnd());
             }
             finally { Close(); }
         }

@@ -582,6 +582,7 @@ namespace evtalio
 
             var filename = Path.Combine(executer[ex].SimPath, "SOFT_KILL");
             FileStream fs = File.Create(filename);
+            fs.Close();
         }
 
         private void StopSimulation(int line, int ex)
@@ -842,7 +843,7 @@ namespace evtalio
                                     // ends the process through the executor.
                                     if (Properties.Settings.Default.AutoCancelTimeSoftkill)
                                     {
-                                        System.IO.File.Create(Path.Combine(executer[i].SimPath, "SOFT_KILL"));
+                                        System.IO.File.Create(Path.Combine(executer[i].SimPath, "SOFT_KILL")).Close();
                                     }
                                     else
                                     {
