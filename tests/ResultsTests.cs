@@ -488,6 +488,33 @@ namespace SuiteTests
         }
 
         [Fact]
+        public void ReadersTakeDecimalPointsUnderALanguageWithADecimalComma()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1.25, ReadAscii("x y\n0.5 1.25\n").Value[0, 0, 0, 0]);
+                string dir = TestPaths.NewFolder();
+                File.WriteAllText(Path.Combine(dir, "m.mtx"), "0.5 1.5\n2.5 3.5\n");
+                var d = new SciData();
+                d.ReadMatrix(Path.Combine(dir, "m.mtx"));
+                Assert.Equal(3.5, d.Value[0, 1, 1, 0]);
+                File.WriteAllText(Path.Combine(dir, "c.txt"), "0.5 1.5\n");
+                File.WriteAllText(Path.Combine(dir, "v.txt"), "2.5 3.5\n");
+                d = ReadAvs(dir, "ndim=1\ndim1=2\nveclen=1\ndata=double\nfield=rectilinear\nlabel=v\n" +
+                    "coord 1 file=c.txt filetype=ascii skip=0 offset=0 stride=1\nvariable 1 file=v.txt filetype=ascii skip=0 offset=0 stride=1\n");
+                Assert.Equal(1.5, d.Coord[0, 1]);
+                Assert.Equal(3.5, d.Value[0, 1, 0, 0]);
+                File.WriteAllText(Path.Combine(dir, "f.vtr"), Vtr("0.5 1", "0", "0", ("f", "2.5 3")));
+                d.ReadVTR(Path.Combine(dir, "f.vtr"));
+                Assert.Equal(0.5, d.Coord[0, 0]);
+                Assert.Equal(2.5, d.Value[0, 0, 0, 0]);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
         public void AsciiReaderTakesCurveNamesFromAPltFile()
         {
             string dir = TestPaths.NewFolder();

@@ -217,8 +217,8 @@ namespace evtalio
                         if (NofCoordDim == 0)
                         { Coord[0, CurrNoPoints] = CurrNoPoints; }
                         else
-                        { for (int k = 0; k < NofCoordDim; k++) { Coord[k, CurrNoPoints] = double.Parse(LineArr[k]); } }
-                        for (int k = 0; k < NofValueDim; k++) { Value[k, CurrNoPoints, 0, 0] = double.Parse(LineArr[NofCoordDim + k]); }
+                        { for (int k = 0; k < NofCoordDim; k++) { Coord[k, CurrNoPoints] = double.Parse(LineArr[k], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture); } }
+                        for (int k = 0; k < NofValueDim; k++) { Value[k, CurrNoPoints, 0, 0] = double.Parse(LineArr[NofCoordDim + k], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture); }
                         CurrNoPoints++;
                     }
                     i++;
@@ -260,8 +260,7 @@ namespace evtalio
                         break;
                     }
                 }
-                // This TryParse uses the current culture, unlike TryParseLine.
-                if (TotalNumCol == 0 && double.TryParse(FileTextArray[0], out double val)) // check if value is just a single number
+                if (TotalNumCol == 0 && double.TryParse(FileTextArray[0], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double val)) // check if value is just a single number
                 {
                     TotalNumCol = 1;
                     NumberDelim[0] = '\r';
@@ -298,7 +297,7 @@ namespace evtalio
                     if (WordArr.Length != TotalNumCol) { throw new Exception("Wrong number of entries in line " + (j + 1).ToString()); } // not enough / too many values. Fix data file
                     // Columns map to the first axis and rows to the second, so Value[0, col, row,
                     // 0].
-                    for (k = 0; k < TotalNumCol; k++) { Value[0, k, j, 0] = double.Parse(WordArr[k]); }
+                    for (k = 0; k < TotalNumCol; k++) { Value[0, k, j, 0] = double.Parse(WordArr[k], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture); }
                 }
                 GetMinMax();
             }
@@ -405,8 +404,7 @@ namespace evtalio
             string[] WordArr = Line.Split(Delim, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < WordArr.Length; i++)
             {
-                // Parsing is invariant-culture here, but the data lines are read later with the
-                // current culture through double.Parse.
+                // Parsing is invariant-culture here, as the data lines are read later.
                 if (!double.TryParse(WordArr[i], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double val)) { return 0; }	// Line contains not a valid number
             }
             return WordArr.Length;	// all words can be parsed as double
@@ -559,11 +557,11 @@ namespace evtalio
                 for (int j = 0; j < NoPoints[i]; j++)
                 {
                     if (i == 0)
-                        Coord[i, j] = Convert.ToDouble(WordArrayX[j]);
+                        Coord[i, j] = Convert.ToDouble(WordArrayX[j], System.Globalization.CultureInfo.InvariantCulture);
                     if (i == 1)
-                        Coord[i, j] = Convert.ToDouble(WordArrayY[j]);
+                        Coord[i, j] = Convert.ToDouble(WordArrayY[j], System.Globalization.CultureInfo.InvariantCulture);
                     if (i == 2)
-                        Coord[i, j] = Convert.ToDouble(WordArrayZ[j]);
+                        Coord[i, j] = Convert.ToDouble(WordArrayZ[j], System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
@@ -579,7 +577,7 @@ namespace evtalio
                             // Values are stored with x varying fastest, then y, then z. Example:
                             // with NoPoints 4,3,2 the point l=1,j=2,k=1 is at 1*3*4 + 2*4 + 1 =
                             // 21.
-                            Value[i, l, j, k] = Convert.ToDouble(nextnext[i, k * NoPoints[1] * NoPoints[0] + j * NoPoints[0] + l]); // here iterate through each dimension, finding the values in the fields array
+                            Value[i, l, j, k] = Convert.ToDouble(nextnext[i, k * NoPoints[1] * NoPoints[0] + j * NoPoints[0] + l], System.Globalization.CultureInfo.InvariantCulture); // here iterate through each dimension, finding the values in the fields array
                         }
                     }
                 }
@@ -932,13 +930,13 @@ namespace evtalio
                 if (firstValue)
                 {
                     firstValue = false;
-                    return double.Parse(CurrLine[0]);
+                    return double.Parse(CurrLine[0], System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     // When the file ends, ReadLine returns null and double.Parse throws. No
                     // end-of-file message is given in this path.
-                    return double.Parse(textstream.ReadLine());
+                    return double.Parse(textstream.ReadLine(), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             if (firstValue)
@@ -962,7 +960,7 @@ namespace evtalio
                     }
                 }
             }
-            return double.Parse(CurrLine[CurrPos]);
+            return double.Parse(CurrLine[CurrPos], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public override void Close()
