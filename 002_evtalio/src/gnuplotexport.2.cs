@@ -49,8 +49,8 @@ namespace evtalio
         }
 
         /// <summary>
-        /// Writes one plot clause per selected value column of the current item, each ending in a
-        /// comma. Column numbers are the value index plus two, since column 1 holds the coordinate.
+        /// Writes one plot clause per selected value column of the current item, separated by
+        /// commas. Column numbers are the value index plus two, since column 1 holds the coordinate.
         /// </summary>
         public void pltplots_current(StreamWriter stream, Datasets datafield, List<int> valueindex)
         {
@@ -69,13 +69,15 @@ namespace evtalio
             for (int i = 0; i < valueindex.Count; i++)
             {
                 string Filename = System.IO.Path.Combine(Path.GetDirectoryName(datafield.CurrentItem.Filename), Path.GetFileNameWithoutExtension(datafield.CurrentItem.Filename));
+                if (i > 0)
+                    stream.Write(",");
 
                 // Value indices below 5 take a fixed colour, but the colour is chosen by list
                 // position i, not by the value index. More than five entries in the list with
                 // small value indices would read past the colour list.
                 if (valueindex[i] < 5)
                 {
-                    stream.Write(" '" + Filename + ".dat'  using 1:" + (valueindex[i] + 2).ToString() + " title \"" + datafield.CurrentItem.ValueName[valueindex[i]] + " \" noenhanced  linetype rgb \"#" + colors[i] +"\" pt 5,");
+                    stream.Write(" '" + Filename + ".dat'  using 1:" + (valueindex[i] + 2).ToString() + " title \"" + datafield.CurrentItem.ValueName[valueindex[i]] + " \" noenhanced  linetype rgb \"#" + colors[i] +"\" pt 5");
                 }
 
                 else 
@@ -86,10 +88,11 @@ namespace evtalio
 
                    // The three random bytes are written as six hex digits, giving a colour like
                    // #1A2B3C.
-                   stream.Write(" '" + Filename + ".dat'  using 1:" + (valueindex[i] + 2).ToString() + " title \"" + datafield.CurrentItem.ValueName[valueindex[i]]  + " \" noenhanced  linetype rgb \"#" + G.ToString("X2") + B.ToString("X2") + R.ToString("X2") + "\" pt 5,");
+                   stream.Write(" '" + Filename + ".dat'  using 1:" + (valueindex[i] + 2).ToString() + " title \"" + datafield.CurrentItem.ValueName[valueindex[i]]  + " \" noenhanced  linetype rgb \"#" + G.ToString("X2") + B.ToString("X2") + R.ToString("X2") + "\" pt 5");
                 }
 
             }
+            stream.Write("\n");
  
            
         }
