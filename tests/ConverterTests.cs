@@ -98,6 +98,18 @@ namespace SuiteTests
             Assert.Contains(" # not converted:  mystery-key = 42", lines);
             Assert.DoesNotContain(lines, l => l.Contains("not converted") && !l.Contains("unknown-section") && !l.Contains("mystery-key"));
 
+            // the same under a language that writes a decimal comma
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { RunConverter("--outputdirectory", folder, "--galralia-file", input); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(lines, File.ReadAllLines(converted));
+
+            // a grid without its nodes: the conversion goes on and says so
+            File.WriteAllLines(input, SmallGalraliaFile.Where(l => l != " x-nodes = 9"));
+            RunConverter("--outputdirectory", folder, "--galralia-file", input);
+            Assert.Contains("# Could not parse  of x-nodes in $grid-specification.", File.ReadAllLines(converted));
+
             Assert.Contains("Error: Arguments not specified.", RunConverter("--galralia-file", input));
             Assert.Contains("Error: Input file does not exist", RunConverter("--outputdirectory", folder, "--galralia-file", Path.Combine(folder, "missing.in")));
         }
@@ -128,6 +140,11 @@ namespace SuiteTests
             Assert.Equal(new[] { "region-number", "base-geometry", "region-priority" }, galralia.Keywords);
             Assert.Equal(new[] { "1", "line", "2" }, galralia.Values);
             Assert.Equal(" the well", galralia.Comment[2]);
+
+            // without spaces around the '=', and a tab before it
+            galralia = Galralia("x-nodes=9 y-nodes=5", " dimension\t= 1");
+            Assert.Equal(new[] { "x-nodes", "y-nodes", "dimension" }, galralia.Keywords);
+            Assert.Equal(new[] { "9", "5", "1" }, galralia.Values);
         }
 
         [Fact]

@@ -64,7 +64,8 @@ namespace galralia_teltetor_syntax_converter
                     kwPos = s.IndexOf('=', kwPos + 1);
                     if (kwPos >= 0 && kwPos <= nomarkPos)
                     {
-                        while (s[kwPos] != ' ' && kwPos > 0) kwPos--;
+                        // Back from the second '=' over the spaces before it, then over its keyword.
+                        kwPos--;
                         while (s[kwPos] == ' ' && kwPos > 0) kwPos--;
                         while (s[kwPos] != ' ' && kwPos > 0) kwPos--;
                         Lines[i] = s.Substring(0, kwPos).TrimEnd();
@@ -117,7 +118,7 @@ namespace galralia_teltetor_syntax_converter
                     s = s.Insert(mark, " ");
                     s = s.Insert(mark + 2, " ");
                 }
-                items = s.Split(SpaceDelim, System.StringSplitOptions.RemoveEmptyEntries);
+                items = s.Split(ArrDelim, System.StringSplitOptions.RemoveEmptyEntries);
                 
                 // A blank or comment-only line gets empty keyword and value, so the lists stay
                 // aligned.

@@ -708,7 +708,7 @@ namespace galralia_teltetor_syntax_converter
                         }
                         else
                         {
-                            if (IsMacro(intArray[0]))
+                            if (intArray.Length > 0 && IsMacro(intArray[0]))
                             {
                                 intArray[0] = intArray[0].Replace("$", "%");
                                 intArray = galralia.GetMultipleMacroValues(intArray[0], false);
@@ -735,7 +735,7 @@ namespace galralia_teltetor_syntax_converter
                         }
                         else
                         {
-                            if (IsMacro(stringArray[0]))
+                            if (stringArray.Length > 0 && IsMacro(stringArray[0]))
                             {
                                 stringArray[0] = stringArray[0].Replace("$", "%");
                                 stringArray = galralia.GetMultipleMacroValues(stringArray[0], false);
@@ -751,6 +751,8 @@ namespace galralia_teltetor_syntax_converter
                         // MaxValue means no line has been written yet, so the first inserted
                         // helper line is never judged as already present.
                         Single linepreceding = Single.MaxValue;       // no grid line written yet
+                        // Missing nodes are one empty entry, which the loop reports as not parsable.
+                        if (stringArray.Length == 0) stringArray = new string[] { "" };
                         for (secondline = 0; secondline < intArray.Length; secondline++)
                         {
                             Single thisgridline;

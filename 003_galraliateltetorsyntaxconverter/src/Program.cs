@@ -11,6 +11,8 @@ namespace galralia_teltetor_syntax_converter
         /// </summary>
         static void Main(string[] args)
         {
+            // galralia and teltetor files write their numbers with a decimal point, whatever the machine's language.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             string inputPath = "";
             string outputPath = "";
             string outputFile = "";
