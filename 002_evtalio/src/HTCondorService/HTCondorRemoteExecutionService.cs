@@ -457,7 +457,7 @@ namespace evtalio.HTCondorService
                 string leftString = additionalParams.Substring(0, startPos);
                 string rightString = additionalParams.Substring(startPos+ "requirements".Length);
                 int equalsPos = rightString.IndexOf("=");
-                int lineEnd = rightString.IndexOf("\n") < 0 ? rightString.Length : rightString.IndexOf("\n");
+                int lineEnd = (rightString + "\n").IndexOf("\n");
                 // Example: "+Prio=1\nrequirements = Memory > 100\nx" gives extractString "(Memory >
                 // 100)" and formattedParams "+Prio=1\n\nx".
                 extractString = "(" + rightString.Substring(equalsPos + 1, lineEnd - equalsPos - 1).Trim() + ")";
